@@ -1,0 +1,7 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public partial class AdminMapData : MonoBehaviour
+{
+  
+}

@@ -1,0 +1,21 @@
+using UnityEngine;
+
+/// <summary>
+/// One row of a name table, holding an index plus English and Korean text; its layout matches the
+/// other name table.
+/// </summary>
+[System.Serializable]
+public class hunterNameWData
+{
+	[SerializeField]
+	private int		idx;
+	[SerializeField]
+	private string		eng;
+	[SerializeField]
+	private string		kor;
+
+
+	public int Idx { get { return idx; } set { idx = value; } }
+	public string Eng { get { return eng; } set { eng = value; } }
+	public string Kor { get { return kor; } set { kor = value; } }
+}
