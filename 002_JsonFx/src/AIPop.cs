@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using SimpleJSON;
 using CodeStage.AntiCheat.ObscuredTypes;
 
 /// <summary>

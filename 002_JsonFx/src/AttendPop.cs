@@ -3,7 +3,6 @@ using UnityEngine.UI;
 using System.Collections;
 using System.Collections.Generic;
 using System;
-using SimpleJSON;
 using CodeStage.AntiCheat.ObscuredTypes;
 
 /// <summary>

@@ -1441,7 +1441,7 @@ public class BuildingPop : MonoBehaviour
                     // subDesc is a template. "lvLevel" becomes the next level, and each descText*
                     // token is replaced with the value for the current level's slot, or with entry
                     // 0 when the array holds a single value.
-                    var text = DataManager.getInstance().mAdminBuildData[mBuildingIndex].subDesc;
+                    string text = DataManager.getInstance().mAdminBuildData[mBuildingIndex].subDesc;
                     text = text.Replace("lvLevel", "Lv." + ((int)BuildManager.getInstance().mBuildData.data[mBuildingStringIndex].value[mBuildStringIndex].buildingLevel + 1));
 
                     // descTextThird and descTextSecond are replaced before descText. "descText" is

@@ -474,6 +474,92 @@ public class ConstantData : MonoBehaviour
     public static readonly  int EFFECT_ICEARMOR = 3;
 
     /// <summary>
+    /// Hunter jobs as stored in HunterData.job: 0 and 1 fight in melee, 2 and 3 shoot. Skills are
+    /// laid out SKILL_JOB_NUM per job, so the attack skill is job * 2 and the defence skill
+    /// job * 2 + 1.
+    /// </summary>
+    public static readonly int SWORD = 0;
+    public static readonly int HAMMER = 1;
+    public static readonly int BOW = 2;
+    public static readonly int STAFF = 3;
+    public static readonly int SKILL_JOB_NUM = 2;
+
+    /// <summary>
+    /// Buff indices, the same numbers as the AdminSkillData skill indices; 0..7 are also rows of
+    /// the skill table.
+    /// </summary>
+    public static readonly int BUFF_SKILLSPEED = 0;
+    public static readonly int BUFF_WARCRY = 1;
+    public static readonly int BUFF_HOLYLIGHT = 2;
+    public static readonly int BUFF_SHIELD = 3;
+    public static readonly int BUFF_MULTISHOT = 4;
+    public static readonly int BUFF_DODGE = 5;
+    public static readonly int BUFF_THUNDERBOLT = 6;
+    public static readonly int BUFF_ICE_ARMOR = 7;
+    public static readonly int BUFF_QUADRO = 9;
+    public static readonly int BUFF_HEAL = 10;
+
+    /// <summary>
+    /// Label types of DamageCtrl: 1 plain hit, 2 critical hit, 3 dodge, 11 immune. A critical hit
+    /// deals CRITICAL_VALUE times the damage.
+    /// </summary>
+    public static readonly int DAMAGE_NORMAL = 1;
+    public static readonly int DAMAGE_CRITICAL = 2;
+    public static readonly int DAMAGE_DODGE = 3;
+    public static readonly int DAMAGE_IMMUNE = 11;
+    public static readonly float CRITICAL_VALUE = 1.5f;
+
+    /// <summary>
+    /// Rows of the revive property table: 0 quicken, 1 double attack, 2 curse, 3 stone skin.
+    /// </summary>
+    public static readonly int REVIVE_DOUBLEATTACK = 1;
+    public static readonly int REVIVE_CURSE = 2;
+
+    /// <summary>
+    /// Rows of StatusData.GearProperty, the gear option sums; each number is the gear property
+    /// index. StatusData itself reads 1..8 and 29 as stats: 9 doubles gold, 10 lucky material,
+    /// 11..13 race damage, 14 sure critical, 15 double attack, 16 second holy light, 17 and 18
+    /// longer defence skills of hammer and staff, 19..25 chance skills, 26 and 27 extra thunderbolt
+    /// jumps and damage, 30 regeneration, 34 life steal, 35 immune chance, 36 burn.
+    /// </summary>
+    public static readonly int STATUS_9 = 9;
+    public static readonly int STATUS_11 = 11;
+    public static readonly int STATUS_12 = 12;
+    public static readonly int STATUS_13 = 13;
+    public static readonly int STATUS_14 = 14;
+    public static readonly int STATUS_15 = 15;
+    public static readonly int STATUS_16 = 16;
+    public static readonly int STATUS_17 = 17;
+    public static readonly int STATUS_18 = 18;
+    public static readonly int STATUS_19 = 19;
+    public static readonly int STATUS_20 = 20;
+    public static readonly int STATUS_21 = 21;
+    public static readonly int STATUS_22 = 22;
+    public static readonly int STATUS_23 = 23;
+    public static readonly int STATUS_24 = 24;
+    public static readonly int STATUS_25 = 25;
+    public static readonly int STATUS_26 = 26;
+    public static readonly int STATUS_27 = 27;
+    public static readonly int STATUS_30 = 30;
+    public static readonly int STATUS_35 = 35;
+    public static readonly int STATUS_36 = 36;
+    public static readonly int GEAR_OPTION_11 = 11;
+    public static readonly int GEAR_OPTION_12 = 12;
+    public static readonly int GEAR_OPTION_13 = 13;
+    public static readonly int GEAR_OPTION_14 = 14;
+    public static readonly int GEAR_OPTION_35 = 35;
+
+    /// <summary>
+    /// Achievement row counting potions drunk, the same row HunterCtrl counts as 5.
+    /// </summary>
+    public static readonly int COUNT_POTION = 5;
+
+    /// <summary>
+    /// Zero, for empty counts and the first index of a path.
+    /// </summary>
+    public static readonly int DEFAULT_INT = 0;
+
+    /// <summary>
     /// Trait indices 0..32, so a table of traits needs 33 entries.
     /// </summary>
     public static readonly int PERSONAL_0 = 0;

@@ -28,7 +28,7 @@ public class ConvertUtility : MonoBehaviour
         return screen_y;
     }
 
-    public static Vector3 convertScreenVector(int isoX, int isoY, bool isCenter, bool isOriginalTrasform)
+    public static Vector3 convertScreenVector(int isoX, int isoY, bool isCenter = true, bool isOriginalTrasform = true)
     {
         Vector3 vector = new Vector3(convertScreenX(isoX, isoY, isCenter), convertScreenY(isoX, isoY, isOriginalTrasform));
         return vector;
@@ -54,7 +54,7 @@ public class ConvertUtility : MonoBehaviour
         return (int)Mathf.Floor(isometric_y + 0.0001f);
     }
 
-    public static int convertIsometicZ(float screenX, float screenY, bool isOriginalTrasform)
+    public static int convertIsometicZ(float screenX, float screenY, bool isOriginalTrasform = true)
     {
         if (isOriginalTrasform)
             screenY -= ConstantData.TILE_ISOMETRIC_CENTER_Y;

@@ -1,14 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
+using Spine.Unity;
 
-[System.Serializable]
-public class AdminPropertyData {
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt						index;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredString						title;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredString						unit;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt						minValue;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt						maxValue;
-}
 [System.Serializable]
 public class AdminGearData {
 	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt						index;
@@ -43,22 +36,6 @@ public class AdminItemData {
 	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt						level;
 }
 [System.Serializable]
-public class AdminSkillData {
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt						index;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredString						title;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt						job;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredString						desc;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredString						detailDesc;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt						maxLevel;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredFloat						coolTime;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredFloat[]					keepTime;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt[]						value;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredFloat[]					valueTime;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt[]						valueCount;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt[]						studyLevel;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt[]						studyMoney;
-}
-[System.Serializable]
 public class AdminEvilData {
 	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt						index;
 	public CodeStage.AntiCheat.ObscuredTypes.ObscuredString						title;
@@ -91,51 +68,6 @@ public class AdminConsumData {
 	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt[][]					metValue;
 }
 [System.Serializable]
-public class AdminRaidData {
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt						index;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredString						title;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredString						desc;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt						floor;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt						floorTime;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt						restTime;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt[]						evilIndex;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt						bossEvilIndex;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt						needOption1Count;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt						needOption2Count;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt						needOption3Count;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt[]						treasureGoldCount;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt						treasureGearType;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt[]						treasureGearIndex;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt[]						treasureGearLevel;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt[]						treasureGearRating;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt[]						treasureGearPercent;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt						damage;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt						armor;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt						hp;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt[]						exp;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt[]						gold;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt[]						metIdx;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt[]						metCount;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt[]						metPercent;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt						bossDamage;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt						bossArmor;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt						bossHp;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt						bossExp;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt						bossGold;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt[]						bossMetIdx;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt[]						bossMetCount;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt[]						bossMetPercent;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredFloat						time;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredFloat[]					createTime;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt[]						createEvilIndex;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt[]						createEvilCount;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredFloat[]					breakTime;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredFloat[]					breakTimeValue;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt						improve;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt						darkStone;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt						gem;
-}
-[System.Serializable]
 public class AdminHunterData {
 	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt						index;
 	public CodeStage.AntiCheat.ObscuredTypes.ObscuredString						title;
@@ -149,24 +81,6 @@ public class AdminHunterData {
 	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt						armorPercent;
 	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt						hpPercent;
 	public CodeStage.AntiCheat.ObscuredTypes.ObscuredFloat						attackSpeed;
-}
-[System.Serializable]
-public class AdminRevivePropertyData {
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt						index;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredString						title;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredString						desc;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredString						detailDesc;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt						maxLevel;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt[]						value;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredFloat[]					valueTime;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt[]						studyPoint;
-}
-[System.Serializable]
-public class AdminPersonalityData {
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt						index;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredString						title;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredString						desc;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt						value;
 }
 [System.Serializable]
 public class AdminBuffData {
@@ -220,34 +134,7 @@ public class AdminBuildData {
 	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt						inBuildingFlag;
 	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt						visible;
 	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt						move;
-}
-[System.Serializable]
-public class AdminReviveBuildingData {
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt						index;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredString						title;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredString						desc;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredString						subDesc;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt[]						time;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt[]						cash;
-}
-[System.Serializable]
-public class AdminProductData {
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt						index;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredString						title;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredString						desc;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt						type;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt						level;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt						buildingIndex;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt						value;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt						money;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt						needCashCount;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt						cashCompleteCount;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt						needEleCount;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt						eleCompleteCount;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredFloat						time;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt[]						needMetIdx;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt[]						needMetCount;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt[]						completeCount;
+	public int														sort;			// BuildInfo's list order: 1 once maxBuild is reached, else 0
 }
 [System.Serializable]
 public class AdminExpData {
@@ -283,65 +170,12 @@ public class AdminHunterNameWData {
 	public CodeStage.AntiCheat.ObscuredTypes.ObscuredString						kor;
 }
 [System.Serializable]
-public class AdminNpcSpeachData {
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt						index;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredString						title;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt						count;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt						npcidx;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt						percent;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredString						speach1;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredString						speach2;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredString						speach3;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredString						speach4;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredString						speach5;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredString						speach6;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredString						speach7;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredString						speach8;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredString						speach9;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredString						speach10;
-}
-[System.Serializable]
 public class AdminAchieveData {
 	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt						index;
 	public CodeStage.AntiCheat.ObscuredTypes.ObscuredString						contents;
 	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt[]						reward;
 	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt[]						count;
 	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt						rewardIdx;
-}
-[System.Serializable]
-public class AdminShopData {
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt						index;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt						category;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt						subCategory;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredString						name;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredString						contents;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredString[]					valueFirst;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredString[]					valueSecond;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredString[]					valuethird;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt						priceIdx;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt						price;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt						count;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt						order;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt						duplicateIdx;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt						duplicateCount;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt						visible;
-}
-[System.Serializable]
-public class AdminMissionData {
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt						index;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredString						title;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredString						contents;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredString						valueFirst;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt						clearIdx;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt						clearCount;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt						clearType;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredString						speach1;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredString						speach2;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredString						speach3;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredString						speach4;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredString						speach5;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt						speachCount;
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredString						tip;
 }
 
 /// <summary>

@@ -3201,7 +3201,7 @@ public class GameManager : MonoBehaviour {
         });
     }
 
-    public void BuyListAction(string itemIdx, string receipt, string mode, Action<string> buyResult) {
+    public void BuyListAction(string itemIdx, string receipt, string mode, Action<string> buyResult = null) {
         ReceiptData receiptData = new ReceiptData() {
             mode = mode,
             userCode = mUserData.userCode,

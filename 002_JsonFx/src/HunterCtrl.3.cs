@@ -3,8 +3,6 @@ using System;
 using CodeStage.AntiCheat.ObscuredTypes;
 
 using UnityEngine.UI; //#appcontents
-using aproperty;
-using NS_AppComponent;
 
 public partial class HunterCtrl : MonoBehaviour
 {

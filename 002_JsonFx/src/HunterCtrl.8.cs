@@ -2,6 +2,7 @@ using UnityEngine;
 using CodeStage.AntiCheat.ObscuredTypes;
 using System.Collections;
 using System.Collections.Generic;
+using Spine.Unity;
 
 
 public partial class HunterCtrl : MonoBehaviour

@@ -1,9 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.AI;
 using UnityEngine.UI;
-using TableOrganize;
 using CodeStage.AntiCheat.ObscuredTypes;
 using BackEnd;
 

@@ -4,7 +4,6 @@ using UnityEngine.UI;
 using System.Collections;
 using System.Collections.Generic;
 using System.Text;
-using EnumData;
 
 /// <summary>
 /// Panel for one selected hunter. A loop running every fixed-update step rebuilds the action

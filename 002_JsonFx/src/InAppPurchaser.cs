@@ -3,7 +3,6 @@ using System;
 using System.Security.Cryptography;
 
 using UnityEngine.Purchasing;
-using UnityEngine.Purchasing.Security;
 using BackEnd;
 
 using CodeStage.AntiCheat.ObscuredTypes;

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using CodeStage.AntiCheat.Storage;
 
 /// <summary>
 /// Owns the tile grid. Awake builds every tile's position, then tags each tile with its zone from

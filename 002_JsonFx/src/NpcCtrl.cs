@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.Rendering;
+using Spine.Unity;
 
 public class NpcCtrl : MonoBehaviour
 {

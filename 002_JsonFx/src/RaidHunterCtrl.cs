@@ -3,6 +3,7 @@ using System.Collections;
 using CodeStage.AntiCheat.ObscuredTypes;
 using System.Collections.Generic;
 using Spine;
+using Spine.Unity;
 
 public class RaidHunterCtrl : MonoBehaviour
 {

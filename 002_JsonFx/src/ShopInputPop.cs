@@ -24,7 +24,7 @@ public class ShopInputPop : MonoBehaviour
     /// Type 0 renames the chief; any other value renames the hunter keyed by subIndex2. Index and
     /// subIndex pick the item to spend.
     /// </summary>
-    public void PopupShow(int type, int index, int subIndex, string subIndex2)
+    public void PopupShow(int type, int index, int subIndex, string subIndex2 = "")
     {
         Type = type;
         Index = index;

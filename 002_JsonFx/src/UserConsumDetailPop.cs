@@ -36,7 +36,7 @@ public class UserConsumDetailPop : MonoBehaviour
         this.gameObject.SetActive(false);
     }
 
-    public void PopupShow(int index,int level, int type)
+    public void PopupShow(int index,int level, int type = 1)
     {
         mIndex = index;
         mlevel = level;

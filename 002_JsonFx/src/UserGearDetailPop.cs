@@ -1,7 +1,6 @@
 using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine;
 using UnityEngine.UI;
-using TMPro;
 
 /// <summary>
 /// Detail popup for an owned gear item, with the option to break it down.

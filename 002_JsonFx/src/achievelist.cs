@@ -6,7 +6,6 @@ using UnityEngine.UI;
 
 using CodeStage.AntiCheat.ObscuredTypes;
 
-using Debug = NSLog.Debug;
 
 /// <summary>
 /// One achievement row. UserAchieveData.reward is the number of reward tiers already claimed and is

@@ -3,7 +3,6 @@ using System.Text;
 using UnityEngine;
 using UnityEngine.UI;
 
-using Debug = NSLog.Debug;
 
 /// <summary>
 /// One building entry. Click builds when buildPossible is set; otherwise it explains what is

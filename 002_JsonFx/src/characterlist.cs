@@ -1,8 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
-using DarkTonic.MasterAudio;
 
-using Debug = NSLog.Debug;
 
 /** InventoryPopup의 캐릭터 리스트 클래스 */
 public class CharacterList : MonoBehaviour

@@ -1,0 +1,134 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// Rules carried by the game's own helper classes: the cipher of the server's fields, the name
+    /// check of NpcSelectPop and ShopInputPop, and PathfindManager's A* over Node and Heap.
+    /// </summary>
+    [Collection("Engine")]
+    public class GameRulesTests : IDisposable
+    {
+        public GameRulesTests()
+        {
+            Engine.Reset();
+        }
+
+        public void Dispose()
+        {
+            Engine.Reset();
+            MapManager.mMapData = null;
+        }
+
+        [Fact]
+        public void EncryptedFieldsDecryptWithTheSameKey()
+        {
+            string plain = "{\"gold\":3000,\"heroName\":\"미라\"}";
+            string cipher = ServerUtility.Encrypt(plain, ConstantData.TYCOON);
+
+            Assert.NotEqual(plain, cipher);
+            Convert.FromBase64String(cipher);
+            Assert.Equal(plain, ServerUtility.Decrypt(cipher, ConstantData.TYCOON));
+            Assert.NotEqual(cipher, ServerUtility.Encrypt(plain, "ANOTHER_KEY_16B!"));
+        }
+
+        // NpcSelectPop.OnClickGameStart's rule: 1 to 6 letters, each Korean or English.
+        static bool ValidName(string name)
+        {
+            return name.Length >= 1 && name.Length <= 6 && name.All(c => ServerUtility.IsKorean(c) || ServerUtility.IsEnglish(c));
+        }
+
+        [Fact]
+        public void NamesTakeOnlyKoreanOrEnglishLetters()
+        {
+            Assert.True(ValidName("홍길동"));
+            Assert.True(ValidName("Mira"));
+            Assert.True(ValidName("미라Kim"));
+            Assert.False(ValidName("Abcdefg"));
+            Assert.False(ValidName(""));
+            Assert.False(ValidName("Mira 1"));
+            Assert.False(ValidName("ㅋㅋ"));
+            Assert.False(ValidName("Miré"));
+        }
+
+        [Fact]
+        public void HeapHandsOutTheCheapestNodeFirst()
+        {
+            var heap = new Heap<Node>(16);
+            int[][] costs = { new[] { 30, 10 }, new[] { 10, 40 }, new[] { 20, 5 }, new[] { 0, 25 }, new[] { 5, 20 } };
+            for (int i = 0; i < costs.Length; i++)
+                heap.Add(new Node(i, 0) { gCost = costs[i][0], hCost = costs[i][1] }, i, 0);
+
+            Assert.True(heap.Contains(new Node(2, 0), 2, 0));
+            Assert.False(heap.Contains(new Node(2, 1), 2, 1));
+
+            var order = new List<int>();
+            while (heap.Count > 0)
+                order.Add(heap.RemoveFirst().gridX);
+            // fCost 25 three times, the smallest estimate first (h 5, 20, 25), then 40 and 50.
+            Assert.Equal(new[] { 2, 4, 3, 0, 1 }, order);
+            Assert.False(heap.Contains(new Node(2, 0), 2, 0));
+        }
+
+        [Fact]
+        public void PathGoesAroundAWall()
+        {
+            int size = ConstantData.TILE_SIZE;
+            MapManager.mMapData = new MapData[size, size];
+            for (int x = 0; x < size; x++)
+                for (int y = 0; y < size; y++)
+                    MapManager.mMapData[x, y] = new MapData { areaIndex = ConstantData.AREA_HUNTING1_IDX };
+            for (int y = 0; y < 9; y++)
+                MapManager.mMapData[5, y].areaIndex = ConstantData.AREA_BLOCK_IDX;
+
+            PathfindManager finder = new GameObject("Pathfind").AddComponent<PathfindManager>();
+            List<Node> path = null;
+            bool failed = false;
+            finder.FindPath(new Vector2(2, 2), new Vector2(8, 2), ConstantData.AREA_HUNTING1_IDX, 7,
+                (nodes, state) => { path = nodes; Assert.Equal(7, state); },
+                (nodes, state, target, area) => failed = true);
+            for (int i = 0; i < 200 && path == null && !failed; i++)
+                Engine.Frame();
+
+            Assert.False(failed);
+            Assert.NotNull(path);
+            Assert.Equal(8, path.Last().gridX);
+            Assert.Equal(2, path.Last().gridY);
+            int px = 2, py = 2;
+            foreach (Node node in path)
+            {
+                Assert.Equal(1, Math.Abs(node.gridX - px) + Math.Abs(node.gridY - py));
+                Assert.NotEqual(ConstantData.AREA_BLOCK_IDX, MapManager.mMapData[node.gridX, node.gridY].areaIndex);
+                px = node.gridX;
+                py = node.gridY;
+            }
+            // Around the wall's end at y 8: 6 steps across, 7 up and 7 down.
+            Assert.Equal(20, path.Count);
+        }
+
+        [Fact]
+        public void BlockedTargetFails()
+        {
+            int size = ConstantData.TILE_SIZE;
+            MapManager.mMapData = new MapData[size, size];
+            for (int x = 0; x < size; x++)
+                for (int y = 0; y < size; y++)
+                    MapManager.mMapData[x, y] = new MapData { areaIndex = x < 10 ? ConstantData.AREA_HUNTING1_IDX : ConstantData.AREA_HUNTING2_IDX };
+
+            PathfindManager finder = new GameObject("Pathfind").AddComponent<PathfindManager>();
+            bool succeeded = false, failed = false;
+            finder.FindPath(new Vector2(2, 2), new Vector2(20, 2), ConstantData.AREA_HUNTING1_IDX, 0,
+                (nodes, state) => succeeded = true,
+                (nodes, state, target, area) => failed = true);
+            for (int i = 0; i < 200 && !succeeded && !failed; i++)
+                Engine.Frame();
+
+            Assert.True(failed);
+            Assert.False(succeeded);
+        }
+    }
+}
