@@ -14,19 +14,17 @@ using Xunit;
 namespace Tests
 {
     // The SDK's jobs through Backend, against the server stand-in started here on a free port.
+    [Collection("Engine")]
     public class SdkTests : IDisposable
     {
+        static readonly string ShippedSettings =
+            Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Path.Combine("data", "backend-settings.json"));
         readonly StandIn.StandInServer server;
         readonly int port;
 
         public SdkTests()
         {
-            // The SDK's services are single instances: each test starts from none.
-            foreach (Type type in typeof(Backend).Assembly.GetTypes())
-                type.GetField("Instance", BindingFlags.NonPublic | BindingFlags.Static)?.SetValue(null, null);
-            typeof(Backend).GetProperty("IsInitialized").SetValue(null, false);
-            Token.accessToken = "";
-
+            Reset();
             TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
             port = ((IPEndPoint)probe.LocalEndpoint).Port;
@@ -36,16 +34,28 @@ namespace Tests
             WriteSettings(null, null);
         }
 
+        // The SDK's services are single instances: each test starts from none, and leaves none
+        // behind, with the shipped settings.
         public void Dispose()
         {
             server.Dispose();
+            File.Delete(Backend.SettingsFile);
+            Reset();
+            Backend.SettingsFile = ShippedSettings;
+        }
+
+        static void Reset()
+        {
+            foreach (Type type in typeof(Backend).Assembly.GetTypes())
+                type.GetField("Instance", BindingFlags.NonPublic | BindingFlags.Static)?.SetValue(null, null);
+            typeof(Backend).GetProperty("IsInitialized").SetValue(null, false);
+            Token.accessToken = "";
         }
 
         // The shipped settings with the stand-in's address, and one setting changed if asked.
         void WriteSettings(string key, string value)
         {
-            JsonData settings = JsonMapper.ToObject(File.ReadAllText(
-                Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Path.Combine("data", "backend-settings.json"))));
+            JsonData settings = JsonMapper.ToObject(File.ReadAllText(ShippedSettings));
             settings["serverAddress"] = "http://127.0.0.1:" + port;
             if (key != null) settings[key] = value;
             Backend.SettingsFile = Path.Combine(Path.GetTempPath(), "sdk-tests-settings-" + port + ".json");

@@ -62,6 +62,12 @@ namespace StandIn
             charts.Add(new Chart { Name = "eventNotice" });
         }
 
+        // The ids of the members signed up so far.
+        public IEnumerable<string> Members
+        {
+            get { return members.Keys; }
+        }
+
         void AddProduct(string name, int price)
         {
             products.Add(new Product { Uuid = Guid.NewGuid().ToString(), Name = name, Price = price });
