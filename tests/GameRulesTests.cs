@@ -13,14 +13,15 @@ namespace Tests
     [Collection("Engine")]
     public class GameRulesTests : IDisposable
     {
-        public GameRulesTests()
-        {
-            Engine.Reset();
-        }
+        GameObject host;
 
         public void Dispose()
         {
-            Engine.Reset();
+            if (host != null)
+            {
+                UnityEngine.Object.Destroy(host);
+                Engine.Frame();
+            }
             MapManager.mMapData = null;
         }
 
@@ -85,7 +86,8 @@ namespace Tests
             for (int y = 0; y < 9; y++)
                 MapManager.mMapData[5, y].areaIndex = ConstantData.AREA_BLOCK_IDX;
 
-            PathfindManager finder = new GameObject("Pathfind").AddComponent<PathfindManager>();
+            host = new GameObject("Pathfind");
+            PathfindManager finder = host.AddComponent<PathfindManager>();
             List<Node> path = null;
             bool failed = false;
             finder.FindPath(new Vector2(2, 2), new Vector2(8, 2), ConstantData.AREA_HUNTING1_IDX, 7,
@@ -119,7 +121,8 @@ namespace Tests
                 for (int y = 0; y < size; y++)
                     MapManager.mMapData[x, y] = new MapData { areaIndex = x < 10 ? ConstantData.AREA_HUNTING1_IDX : ConstantData.AREA_HUNTING2_IDX };
 
-            PathfindManager finder = new GameObject("Pathfind").AddComponent<PathfindManager>();
+            host = new GameObject("Pathfind");
+            PathfindManager finder = host.AddComponent<PathfindManager>();
             bool succeeded = false, failed = false;
             finder.FindPath(new Vector2(2, 2), new Vector2(20, 2), ConstantData.AREA_HUNTING1_IDX, 0,
                 (nodes, state) => succeeded = true,

@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using BackEnd;
 using PlayerHost;
 using StandIn;
 using UnityEngine;
@@ -12,8 +13,8 @@ namespace Tests
 {
     /// <summary>
     /// Start-up through the player's own scenes and command loop: a first launch plays the story,
-    /// takes a name and reaches the town where the first hunter arrives and hunts; a later launch
-    /// goes to the title and loads the same town from the save.
+    /// takes a name and reaches the town, where the first hunter arrives and is sent hunting; a
+    /// later launch goes to the title and loads the same town from the save.
     /// </summary>
     public class StartTests : IDisposable
     {
@@ -28,16 +29,17 @@ namespace Tests
             probe.Stop();
             var server = new StandInServer(port);
             server.Start();
-            // The game's server address names another host: requests reach the stand-in through
-            // the proxy, as http_proxy does for a run. Mono reads http_proxy once, at the first web
-            // request of the process, so the proxy is also set directly in case one came earlier.
-            Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + port);
-            WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + port);
             return server;
         }
 
         public StartTests()
         {
+            // The game's server address names another host: requests reach the stand-in through
+            // the proxy, as http_proxy does for a run. Mono reads http_proxy only at the first web
+            // request of the process, so the proxy is also set directly for this test.
+            string proxy = "http://127.0.0.1:" + Server.Port;
+            Environment.SetEnvironmentVariable("http_proxy", proxy);
+            WebRequest.DefaultWebProxy = new WebProxy(proxy);
             Directory.CreateDirectory(dataDir);
             Environment.SetEnvironmentVariable("GAME_DATA_DIR", dataDir);
             Engine.Reset();
@@ -46,6 +48,7 @@ namespace Tests
         public void Dispose()
         {
             Engine.Reset();
+            Environment.SetEnvironmentVariable("GAME_DATA_DIR", null);
             Directory.Delete(dataDir, true);
         }
 
@@ -56,6 +59,8 @@ namespace Tests
             return output.ToString();
         }
 
+        // The story, a name refused twice (empty, 7 letters) and then accepted, the town; the
+        // first hunter is selected and sent to the first field (pattern menu slot 1, then 1).
         const string FirstLaunch = @"
 wait 45
 tap IntroManager.OpenMainScene
@@ -65,13 +70,18 @@ show NpcSelectPop.InputExplan
 type NpcSelectPop.InputField Abcdefg
 tap NpcSelectPop.OnClickGameStart
 show NpcSelectPop.InputExplan
+show IntroManager.gameObject.activeSelf
 type NpcSelectPop.InputField Mira
 tap NpcSelectPop.OnClickGameStart
-wait 5
+wait 10
 show GameManager.mGoldText
 show GameManager.mUserData.heroName
-wait 60
-show GameManager.mHunterData.data.Count
+tap HunterCtrl[0].selectUnit
+wait 1
+tap HunterPatternCtrl.ChangePattern 1
+wait 1
+tap HunterPatternCtrl.ChangePattern 1
+wait 40
 ";
 
         [Fact]
@@ -79,42 +89,49 @@ show GameManager.mHunterData.data.Count
         {
             string output = Play(FirstLaunch);
 
-            Assert.Contains("NpcSelectPop.InputExplan = 이름은 최대 6자", output);
+            Assert.DoesNotContain("ERROR", output);
+            Assert.Equal(2, output.Split('\n').Count(l => l.StartsWith("NpcSelectPop.InputExplan = 이름은 최대 6자")));
+            Assert.Contains("IntroManager.gameObject.activeSelf = True", output);
             Assert.Contains("GameManager.mGoldText = 3,000", output);
             Assert.Contains("GameManager.mUserData.heroName = Mira", output);
-            Assert.DoesNotContain("ERROR", output);
-            Assert.DoesNotContain("서버와의 연동이 실패했습니다", output);
+
             GameManager game = GameManager.getInstance();
-            Assert.True(BuildManager.getInstance().mBuildData.data.ContainsKey(ConstantData.BUILD_TOWNHALL_IDX.ToString()));
-            Assert.True(game.mUserData.timeData.totalSecond > 50);
-            HunterCtrl hunter = game.mHunterCtrl.Values.Single();
-            Assert.Equal(ConstantUnitData.UNIT_FSM_HUNTING, (int)hunter.getHunterData().state);
-            Assert.Contains(Server.Backend.Members, m => m == (string)game.mUserData.userCode);
+            Assert.False(game.mNotiPop.gameObject.activeSelf);
+            Assert.True(game.mUserData.timeData.totalSecond > 40);
+            foreach (int building in new[] { ConstantData.BUILD_TOWNHALL_IDX, ConstantData.BUILD_REVIVE_IDX, ConstantData.BUILD_EXCHANGE_IDX, 42, ConstantData.BUILD_ROAD_IDX })
+                Assert.True(BuildManager.getInstance().mBuildData.data.ContainsKey(building.ToString()));
+            HunterData first = game.mHunterData.data["1"];
+            Assert.Equal(ConstantUnitData.UNIT_FSM_HUNTING, (int)first.state);
+            Assert.Equal(ConstantData.AREA_HUNTING1_IDX, (int)first.areaIndex);
+            // The game signed up and logged in with its user code (password "1234").
+            Assert.Equal("409", Backend.BMember.CustomSignUp(game.mUserData.userCode, "1234", "").GetStatusCode());
+            Assert.True(Backend.BMember.CustomLogin(game.mUserData.userCode, "1234", "").IsSuccess());
         }
 
         [Fact]
         public void LaterLaunchLoadsTheSave()
         {
-            Play(FirstLaunch + "wait 6\n");
+            Play(FirstLaunch);
             GameManager first = GameManager.getInstance();
             string userCode = first.mUserData.userCode;
-            string hunter = first.mHunterData.data.Values.Single().title;
-            int gold = first.mUserData.gold;
+            string hunter = first.mHunterData.data["1"].title;
 
             Engine.Reset();
             string output = Play(@"
 wait 4
+show IntroManager.OpeningBorder.activeSelf
 tap IntroManager.OpenMainScene
-wait 5
+wait 6
 show GameManager.mUserData.heroName
 ");
 
             Assert.DoesNotContain("ERROR", output);
+            Assert.Contains("IntroManager.OpeningBorder.activeSelf = False", output);
             Assert.Contains("GameManager.mUserData.heroName = Mira", output);
             GameManager game = GameManager.getInstance();
             Assert.Equal(userCode, (string)game.mUserData.userCode);
-            Assert.Equal(hunter, (string)game.mHunterData.data.Values.Single().title);
-            Assert.True(game.mUserData.gold >= gold);
+            Assert.Equal(hunter, (string)game.mHunterData.data["1"].title);
+            Assert.True(game.mUserData.gold >= 3000);
             Assert.True(BuildManager.getInstance().mBuildData.data.ContainsKey(ConstantData.BUILD_TOWNHALL_IDX.ToString()));
         }
     }

@@ -128,7 +128,8 @@ namespace PlayerHost
             string[] path = parts[0].Split('.');
             if (path.Length != 2)
                 throw new ArgumentException("tap wants Type.Method");
-            Component target = FindComponent(path[0]);
+            // A button may be wired to a hidden popup's method (PopupShow).
+            Component target = FindComponent(path[0], true);
             string argText = parts.Length > 1 ? parts[1].Trim() : string.Empty;
             const BindingFlags flags = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.FlattenHierarchy;
             MethodInfo[] methods = target.GetType().GetMethods(flags).Where(m => m.Name == path[1]).ToArray();
@@ -228,7 +229,7 @@ namespace PlayerHost
         static object Show(string path)
         {
             string[] names = path.Split('.');
-            object value = FindComponent(names[0]);
+            object value = FindComponent(names[0], true);
             for (int i = 1; i < names.Length; i++)
                 value = Member(value, names[i]);
             return value;
@@ -280,8 +281,11 @@ namespace PlayerHost
             throw new ArgumentException("cannot index a " + collection.GetType().Name);
         }
 
-        /// <summary>"Type" or "Type[N]": the Nth active component of that type in the loaded scene.</summary>
-        static Component FindComponent(string spec)
+        /// <summary>
+        /// "Type" or "Type[N]": the Nth active component of that type in the loaded scene (or, to
+        /// look at a hidden one, the Nth inactive one when none is active).
+        /// </summary>
+        static Component FindComponent(string spec, bool orInactive = false)
         {
             int n = 0;
             int bracket = spec.IndexOf('[');
@@ -292,6 +296,8 @@ namespace PlayerHost
             }
             Type type = FindType(spec);
             List<Component> found = Engine.FindAll(type, false);
+            if (found.Count == 0 && orInactive)
+                found = Engine.FindAll(type, true);
             if (n >= found.Count)
                 throw new ArgumentException("no active " + spec + (n > 0 ? "[" + n + "]" : "") + " (" + found.Count + " active)");
             return found[n];

@@ -78,6 +78,10 @@ namespace PlayerHost
             game.cameraTrs = camera.transform;
             game.mMainCameraTrs = camera.transform;
             game.mCurrentSelectUnit = Missing();
+            // The buff icons of the top bar are shown only while a buff runs.
+            game.BuffIcon = new GameObject[9];
+            for (int i = 0; i < game.BuffIcon.Length; i++)
+                game.BuffIcon[i] = Child(game, "BuffIcon" + i, false);
 
             // The bottom menu's five panels: build, raid, characters, storage, shop. Their
             // groups are what MenuClick shows and hides.
@@ -155,7 +159,12 @@ namespace PlayerHost
             Popup<ShopRandPop>();
             Popup<HunterSelectPop>();
             Popup<NotiPop>();
-            Popup<AttendPop>();
+            // Ten days of attendance rewards.
+            AttendPop attend = Popup<AttendPop>();
+            attend.Icon = new Image[10];
+            attend.Check = new GameObject[10];
+            attend.dayText = new Text[10];
+            attend.countText = new Text[10];
             ShopInputPop shopInput = Popup<ShopInputPop>();
             shopInput.InputField = Child<InputField>(shopInput, "InputField");
             shopInput.InputText = Child<Text>(shopInput.InputField, "Text");
@@ -306,7 +315,8 @@ namespace PlayerHost
             hunter.mCharacter = Child(hunter, "Character").transform;
             hunter.mAnimation = hunter.mCharacter.gameObject.AddComponent<SkeletonAnimation>();
             hunter.skeletonRenderer = hunter.mAnimation;
-            hunter.mCollider = prefab.AddComponent<CapsuleCollider2D>();
+            prefab.tag = "Unit";
+            hunter.mCollider = Sight(prefab);
             hunter.MentCtrl = Child<MentCtrl>(hunter, "Ment", false);
             hunter.mEffect = new GameObject[4];
             hunter.mSkillMent = SkillMents(hunter);
@@ -326,9 +336,18 @@ namespace PlayerHost
             evil.mTransform = prefab.transform;
             evil.mCharacter = Child(evil, "Character").transform;
             evil.mAnimation = evil.mCharacter.gameObject.AddComponent<SkeletonAnimation>();
-            evil.mCollider = prefab.AddComponent<CapsuleCollider2D>();
+            evil.mCollider = Sight(prefab);
             evil.MentCtrl = Child<MentCtrl>(evil, "Ment", false);
             return prefab;
+        }
+
+        /// <summary>The trigger by which hunters and monsters notice each other within 1.5 units.</summary>
+        static CapsuleCollider2D Sight(GameObject go)
+        {
+            CapsuleCollider2D sight = go.AddComponent<CapsuleCollider2D>();
+            sight.isTrigger = true;
+            sight.size = new Vector2(1.5f, 1.5f);
+            return sight;
         }
 
         static GameObject NpcPrefab()

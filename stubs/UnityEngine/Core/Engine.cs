@@ -36,6 +36,7 @@ namespace UnityEngine
             Input.BeginFrame();
             RunStarts();
             fixedUpdates.Run();
+            Physics2D.Step();
             Coroutines.Resume(true);
             updates.Run();
             Coroutines.Resume(false);
@@ -142,6 +143,7 @@ namespace UnityEngine
             foreach (var c in sceneComponents.ToArray())
                 if (c is Transform t && t.inScene && !t.destroyed && t.parentTr == null) DestroyGameObject(t.gameObject);
             sceneComponents.Clear();
+            Physics2D.Clear();
             startQueue.Clear();
             fixedUpdates.Clear(); updates.Clear(); lateUpdates.Clear();
             Coroutines.running.RemoveAll(c => c.done);
@@ -156,6 +158,7 @@ namespace UnityEngine
             if (c.gameObject.isAsset) return;
             c.inScene = true;
             sceneComponents.Add(c);
+            if (c is Collider2D col) Physics2D.Add(col);
             if (sceneComponents.Count > 1024 && sceneComponents.Count % 1024 == 0)
                 sceneComponents.RemoveAll(x => !x.inScene || x.destroyed);
         }

@@ -18,7 +18,7 @@ namespace UnityEngine
     public static class Application
     {
         public static RuntimePlatform platform => RuntimePlatform.Android;
-        public static string version => "1.0.0";
+        public static string version => "1.0";
         public static bool runInBackground { get; set; }
         public static int targetFrameRate { get; set; } = -1;
 

@@ -9,7 +9,11 @@ namespace UnityEngine
         public Rect rect { get; set; }
     }
 
-    public sealed class AudioClip : Object { }
+    public sealed class AudioClip : Object
+    {
+        /// <summary>Blank art: a clip lasts no time.</summary>
+        public float length { get; set; }
+    }
 
     public class RuntimeAnimatorController : Object { }
 
@@ -29,6 +33,7 @@ namespace UnityEngine
     public abstract class Collider2D : Behaviour
     {
         public Vector2 offset { get; set; }
+        public bool isTrigger { get; set; }
     }
 
     public sealed class CapsuleCollider2D : Collider2D
@@ -75,10 +80,14 @@ namespace UnityEngine
 
         public AudioClip clip { get; set; }
         public float volume { get => vol; set => vol = Mathf.Clamp01(value); }
-        public bool isPlaying { get; private set; }
+        bool playing;
+        float endTime;
 
-        public void Play() { isPlaying = true; }
-        public void Stop() { isPlaying = false; }
+        /// <summary>Playing until the clip's length has passed: a blank clip ends at once.</summary>
+        public bool isPlaying => playing && Time.time < endTime;
+
+        public void Play() { playing = true; endTime = Time.time + (clip != null ? clip.length : 0f); }
+        public void Stop() { playing = false; }
 
         /// <summary>A one-shot sound: nothing to hear and it leaves isPlaying as it is.</summary>
         public void PlayOneShot(AudioClip clip) { }
