@@ -1,11 +1,5 @@
-using System;
-using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using BackEnd;
-using PlayerHost;
-using StandIn;
 using UnityEngine;
 using Xunit;
 
@@ -16,49 +10,8 @@ namespace Tests
     /// takes a name and reaches the town, where the first hunter arrives and is sent hunting; a
     /// later launch goes to the title and loads the same town from the save.
     /// </summary>
-    public class StartTests : IDisposable
+    public class StartTests : GameHarness
     {
-        static readonly StandInServer Server = StartServer();
-        readonly string dataDir = Path.Combine(Path.GetTempPath(), "start-tests-" + Guid.NewGuid().ToString("N"));
-
-        static StandInServer StartServer()
-        {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            var server = new StandInServer(port);
-            server.Start();
-            return server;
-        }
-
-        public StartTests()
-        {
-            // The game's server address names another host: requests reach the stand-in through
-            // the proxy, as http_proxy does for a run. Mono reads http_proxy only at the first web
-            // request of the process, so the proxy is also set directly for this test.
-            string proxy = "http://127.0.0.1:" + Server.Port;
-            Environment.SetEnvironmentVariable("http_proxy", proxy);
-            WebRequest.DefaultWebProxy = new WebProxy(proxy);
-            Directory.CreateDirectory(dataDir);
-            Environment.SetEnvironmentVariable("GAME_DATA_DIR", dataDir);
-            Engine.Reset();
-        }
-
-        public void Dispose()
-        {
-            Engine.Reset();
-            Environment.SetEnvironmentVariable("GAME_DATA_DIR", null);
-            Directory.Delete(dataDir, true);
-        }
-
-        static string Play(string commands)
-        {
-            var output = new StringWriter();
-            Player.Run(new StringReader(commands), output);
-            return output.ToString();
-        }
-
         // The story, a name refused twice (empty, 7 letters) and then accepted, the town; the
         // first hunter is selected and sent to the first field (pattern menu slot 1, then 1).
         const string FirstLaunch = @"
