@@ -5,6 +5,8 @@
 //                             button wired to it would, then runs one frame
 //   type Type[N].field TEXT   types TEXT into the InputField held in that field
 //   key KEYNAME               presses a key (Escape is the back key) and runs one frame
+//   drag Type[N] X Y          a finger held on that object moves to screen pixel X Y (its
+//                             OnMouseDrag runs, as the engine calls it), then one frame
 //   pause / resume            the app goes to the background / comes back, then one frame
 //   show Type[N].field[.member...]  prints what that Text shows, or that value
 // Lines starting with # and blank lines are skipped. It stops at the end of the input or when the
@@ -94,6 +96,10 @@ namespace PlayerHost
                     break;
                 case "type":
                     TypeText(rest);
+                    Engine.Frame();
+                    break;
+                case "drag":
+                    Drag(rest);
                     Engine.Frame();
                     break;
                 case "key":
@@ -209,6 +215,30 @@ namespace PlayerHost
                 }
             }
             throw new InvalidCastException("cannot make a " + type.Name + " of " + word);
+        }
+
+        /// <summary>
+        /// "Type[N] X Y": one touch in phase Moved at screen pixel (X, Y), and the mouse there,
+        /// while the object's OnMouseDrag runs; then the finger is lifted.
+        /// </summary>
+        static void Drag(string rest)
+        {
+            string[] parts = rest.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
+            Component target = FindComponent(parts[0]);
+            var point = new Vector2(float.Parse(parts[1], CultureInfo.InvariantCulture), float.Parse(parts[2], CultureInfo.InvariantCulture));
+            Input.touches = new[] { new Touch { position = point, deltaPosition = point - (Vector2)Input.mousePosition, deltaTime = Time.deltaTime, phase = TouchPhase.Moved } };
+            Input.mousePosition = point;
+            try
+            {
+                MethodInfo drag = target.GetType().GetMethod("OnMouseDrag", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+                if (drag == null)
+                    throw new MissingMethodException(target.GetType().Name, "OnMouseDrag");
+                drag.Invoke(target, null);
+            }
+            finally
+            {
+                Input.touches = new Touch[0];
+            }
         }
 
         /// <summary>"Type.field TEXT": sets the InputField's text and the Text that displays it.</summary>

@@ -53,12 +53,16 @@ namespace PlayerHost
             // The town's middle, where the camera rests (GameManager.mainCameraDes).
             camera.transform.position = new Vector3(18.2f, 10.68f, -1f);
             camera.gameObject.AddComponent<MobileTouchCamera>();
+            // The input hub: a touch on a building asks it whether the finger is over the UI.
+            Add<UnityEngine.EventSystems.EventSystem>("EventSystem").gameObject.AddComponent<EventSystemSetting>();
 
             // Managers. Awake runs in this order: DataManager and BuildManager before GameManager,
             // and PoolingSystem's Start fills the pools before GameManager's Start.
             Add<DataManager>("DataManager");
             Add<MapManager>("MapManager");
-            Add<ImageManager>("ImageManager");
+            // The raid chest opens in three pictures (closed, opening, open), which its animation
+            // steps through.
+            Add<ImageManager>("ImageManager").mChest = new Sprite[3];
             Add<SoundManager>("SoundManager");
             Add<PathfindManager>("PathfindManager");
             Add<BuffManager>("BuffManager");
@@ -86,10 +90,17 @@ namespace PlayerHost
             // The bottom menu's five panels: build, raid, characters, storage, shop. Their
             // groups are what MenuClick shows and hides.
             BuildInfo buildInfo = Add<BuildInfo>("BuildInfo", false);
+            // Its two tabs: each group holds its list, so the rows of the hidden tab are hidden.
+            buildInfo.mBuildGroup = Child(buildInfo, "BuildGroup");
+            buildInfo.mBuildParent = Child(buildInfo.mBuildGroup.transform, "BuildParent");
+            buildInfo.mDecoGroup = Child(buildInfo, "DecoGroup", false);
+            buildInfo.mDecoParent = Child(buildInfo.mDecoGroup.transform, "DecoParent");
             RaidInfo raidInfo = BuildRaidInfo();
             CharacterInfo characterInfo = Add<CharacterInfo>("CharacterInfo", false);
             StorageInfo storageInfo = Add<StorageInfo>("StorageInfo", false);
             StoreInfo storeInfo = Add<StoreInfo>("StoreInfo", false);
+            // The shop's rows are laid out in its grid, shown with the panel.
+            storeInfo.Grid = Child(storeInfo, "Grid");
             game.mMenuGroup = new[] { buildInfo.gameObject, raidInfo.mViewCheckObj, characterInfo.gameObject, storageInfo.gameObject, storeInfo.gameObject };
             game.mMunuBg = new Image[5];
             game.mMunuIcon = new Image[5];
@@ -109,6 +120,12 @@ namespace PlayerHost
             pattern.PatternList = new PatternList[7];
             for (int i = 0; i < pattern.PatternList.Length; i++)
                 pattern.PatternList[i] = Child<PatternList>(pattern, "PatternList" + i);
+            // The button labels, indexed by the action ids (HunterPatternCtrl.PATTERN_*, 0-33).
+            pattern.PatternName = new[] {
+                "아이템", "구매", "무기 구매", "방어구 구매", "악세사리 구매", "포션 구매", "강화", "개선", "판매", "", "", "",
+                "사냥터", "침략의땅", "망자의땅", "파멸의땅", "마을", "학습", "스킬", "특성",
+                "휴식", "식사", "기분전환", "수면", "치료", "기타", "기부", "추방",
+                "필드보스", "부활", "지하던전", "환생", "수련", "뒤로" };
             Add<HunterSelectCtrl>("HunterSelectCtrl", false);
 
             // Popups: hidden until their PopupShow activates them.
@@ -137,7 +154,8 @@ namespace PlayerHost
             for (int i = 0; i < reviveStudy.mRevivePropertyStudyList.Length; i++)
                 reviveStudy.mRevivePropertyStudyList[i] = Child<RevivePropertyStudyList>(reviveStudy, "RevivePropertyStudyList" + i);
             Popup<ExchangePop>();
-            Popup<ExchangeSelectPop>();
+            // The buy-order popup refreshes the exchange building's list through its parent.
+            ExchangeSelectPop exchangeSelect = Popup<ExchangeSelectPop>();
             Popup<LevelChangePop>();
             Popup<LevelChangeCheckPop>();
             Popup<BuildingDeletePop>();
@@ -149,15 +167,28 @@ namespace PlayerHost
             Popup<BuildingReviveCheckPop>();
             Popup<BuildingCompCheckPop>();
             Popup<SettingPop>();
-            Popup<AIPop>();
+            // The auto-potion thresholds are percentages: the sliders run from 0 to 100.
+            AIPop ai = Popup<AIPop>();
+            ai.slider01 = Percent(ai, "Slider01");
+            ai.slider02 = Percent(ai, "Slider02");
+            ai.slider03 = Percent(ai, "Slider03");
+            ai.slider04 = Percent(ai, "Slider04");
             Popup<LicensePop>();
-            Popup<BuildingPop>();
-            Popup<AchievePop>();
-            Popup<MailPop>();
-            Popup<CouponPop>();
+            exchangeSelect.mParent = Popup<BuildingPop>().gameObject;
+            // Popups with a list: the rows go under a visible child.
+            AchievePop achieve = Popup<AchievePop>();
+            achieve.parent = Child(achieve, "List");
+            MailPop mail = Popup<MailPop>();
+            mail.parent = Child(mail, "List");
+            // The coupon code is typed into an input whose text the popup reads.
+            CouponPop coupon = Popup<CouponPop>();
+            InputField couponField = Child<InputField>(coupon, "InputField");
+            coupon.InputText = Child<Text>(couponField, "Text");
+            InputDisplay[couponField] = coupon.InputText;
             Popup<ShopPop>();
             Popup<ShopRandPop>();
-            Popup<HunterSelectPop>();
+            HunterSelectPop hunterSelect = Popup<HunterSelectPop>();
+            hunterSelect.parent = Child(hunterSelect, "List");
             Popup<NotiPop>();
             // Ten days of attendance rewards.
             AttendPop attend = Popup<AttendPop>();
@@ -171,7 +202,8 @@ namespace PlayerHost
             InputDisplay[shopInput.InputField] = shopInput.InputText;
             Popup<GearCreateResultPop>();
             Popup<BossModeCancelPop>();
-            Popup<HelpListPop>();
+            HelpListPop helpList = Popup<HelpListPop>();
+            helpList.parent = Child(helpList, "List");
             Popup<HelpPop>();
             Popup<HunterWaitSelectPop>();
         }
@@ -184,6 +216,8 @@ namespace PlayerHost
         {
             RaidInfo raid = Add<RaidInfo>("RaidInfo");
             raid.mViewCheckObj = Child(raid, "ViewCheckObj", false);
+            // The result panel's failure line is a Text that RaidEvilWin and RaidExit write.
+            raid.FailText = Child<Text>(raid, "FailText").gameObject;
             raid.mRaidWaitHunterList = new RaidWaitHunterList[raid.maxHunterCount];
             for (int i = 0; i < raid.mRaidWaitHunterList.Length; i++)
                 raid.mRaidWaitHunterList[i] = Child<RaidWaitHunterList>(raid, "RaidWaitHunterList" + i);
@@ -203,15 +237,40 @@ namespace PlayerHost
                 hunter.mPotionEffect = Effects(hunter, "PotionEffect", 5);
                 hunter.mLevelUpEffect = Effects(hunter, "LevelUpEffect", 1)[0];
                 hunter.mHolyLightEffect = Effects(hunter, "HolyLightEffect", 1)[0];
+                // The trigger by which a raid hunter and a monster notice each other (the
+                // corridor is laid out in UI units, about 100 a body).
+                hunter.tag = "RaidUnit";
+                hunter.mCollider = RaidSight(hunter.gameObject, 100f);
                 action.mRaidHunterCtrl[i] = hunter;
 
                 RaidEvilCtrl evil = Child<RaidEvilCtrl>(action, "RaidEvil" + i);
                 evil.mTransform = evil.transform;
                 evil.mCharacter = Child(evil, "Character").transform;
                 evil.mAnimation = evil.mCharacter.gameObject.AddComponent<SkeletonAnimation>();
+                // RaidEvilCtrl scales itself by 240 to 360, which scales its box: 0.4 makes it
+                // 96 to 144 units.
+                evil.tag = "RaidEvil";
+                evil.mCollider = RaidSight(evil.gameObject, 0.4f);
                 action.mRaidEvilCtrl[i] = evil;
             }
             return raid;
+        }
+
+        /// <summary>A raid unit's trigger, a square box of that size before its object's scale.</summary>
+        static CapsuleCollider2D RaidSight(GameObject go, float size)
+        {
+            CapsuleCollider2D sight = go.AddComponent<CapsuleCollider2D>();
+            sight.isTrigger = true;
+            sight.size = new Vector2(size, size);
+            return sight;
+        }
+
+        /// <summary>A slider child set for a percentage (Unity's default range is 0 to 1).</summary>
+        static Slider Percent(Component owner, string name)
+        {
+            Slider slider = Child<Slider>(owner, name);
+            slider.maxValue = 100f;
+            return slider;
         }
 
         // ------------------------------------------------------------------ prefabs
@@ -250,7 +309,10 @@ namespace PlayerHost
             pool(ConstantData.COIN_RAID_OBJ_NAME, CoinPrefab<CoinCtrl>(ConstantData.COIN_RAID_OBJ_NAME), 3);
             pool(ConstantData.METRIAL_OBJ_NAME, Prefab<MetrialCtrl>(ConstantData.METRIAL_OBJ_NAME, false), 5);
             pool(ConstantData.METRIAL_RAID_OBJ_NAME, Prefab<MetrialCtrl>(ConstantData.METRIAL_RAID_OBJ_NAME, false), 3);
-            pool(ConstantData.METRIAL_TOUCH_OBJ_NAME, Prefab<MetrialTouchCtrl>(ConstantData.METRIAL_TOUCH_OBJ_NAME, false), 3);
+            // A drop to tap settles by moving its own transform.
+            GameObject touch = Prefab<MetrialTouchCtrl>(ConstantData.METRIAL_TOUCH_OBJ_NAME, false);
+            touch.GetComponent<MetrialTouchCtrl>().trs = touch.transform;
+            pool(ConstantData.METRIAL_TOUCH_OBJ_NAME, touch, 3);
             pool(ConstantData.RAID_ARROW_OBJ_NAME, Prefab<ArrowCtrl>(ConstantData.RAID_ARROW_OBJ_NAME, true), 5);
             pool(ConstantData.ARROW_LOCAL_OBJ_NAME, Prefab<ArrowCtrl>(ConstantData.ARROW_LOCAL_OBJ_NAME, false), 5);
             pool(ConstantData.THUNDER_OBJ_NAME, Prefab<ThunderCtrl>(ConstantData.THUNDER_OBJ_NAME, false), 3);
@@ -420,12 +482,20 @@ namespace PlayerHost
             return Prefab<T>(name, true);
         }
 
-        /// <summary>The twelve skill speech bubbles over a hunter (ConstantData.MENT_*).</summary>
+        /// <summary>
+        /// The twelve skill speech bubbles over a hunter (ConstantData.MENT_*), each pointing at
+        /// its own hunter (the five raid hunters are scene objects, which the fill would not tell
+        /// apart).
+        /// </summary>
         static SkillMentCtrl[] SkillMents(Component owner)
         {
             var ments = new SkillMentCtrl[12];
             for (int i = 0; i < ments.Length; i++)
+            {
                 ments[i] = Child<SkillMentCtrl>(owner, "SkillMent" + i, false);
+                ments[i].mHunterCtrl = owner as HunterCtrl;
+                ments[i].mRaidHunterCtrl = owner as RaidHunterCtrl;
+            }
             return ments;
         }
 

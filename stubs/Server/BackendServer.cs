@@ -68,6 +68,13 @@ namespace StandIn
             get { return members.Keys; }
         }
 
+        // The push token a member registered, or null (none, or deleted).
+        public string PushTokenOf(string id)
+        {
+            Member member;
+            return members.TryGetValue(id, out member) ? member.PushToken : null;
+        }
+
         void AddProduct(string name, int price)
         {
             products.Add(new Product { Uuid = Guid.NewGuid().ToString(), Name = name, Price = price });

@@ -1,8 +1,8 @@
 // Stand-in for the game's own server (the *.jsp pages under ConstantData.SITE): it keeps the mail
-// of each user (a new user id gets a welcome mail), the cloud saves it is sent and the purchase
-// receipts it has seen, in memory, and answers in the shapes GameManager parses. The fields the
-// game decrypts are encrypted with the game's own ServerUtility.Encrypt and the key in
-// ConstantData. No user is listed as a bad user.
+// of each user (a new user id gets a welcome mail) and the cloud saves it is sent, in memory, and
+// answers in the shapes GameManager parses. The fields the game decrypts are encrypted with the
+// game's own ServerUtility.Encrypt and the key in ConstantData. No user is listed as a bad user.
+// The purchase list (buy_list.jsp) is a purchase check: it takes no receipt.
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
@@ -20,12 +20,6 @@ namespace StandIn
             public DateTime Start, End;
         }
 
-        class Purchase
-        {
-            public string UserCode, ItemIdx;
-            public bool Used;
-        }
-
         static readonly string[] SaveFields = { "hunter", "evil", "raid", "gear", "item", "user", "buff", "consum", "build" };
         const string DateFormat = "yyyy-MM-dd HH:mm:ss";
 
@@ -41,7 +35,6 @@ namespace StandIn
         int lastMailIdx;
         // Cloud saves by user code, as they were sent (their fields still encrypted by the game).
         readonly Dictionary<string, JsonData> saves = new Dictionary<string, JsonData>();
-        readonly Dictionary<string, Purchase> receipts = new Dictionary<string, Purchase>();
 
         public int Handle(string method, string path, NameValueCollection query, string body, out string answer)
         {
@@ -142,26 +135,11 @@ namespace StandIn
             return Result("0", "SAVED");
         }
 
-        // mode "buy" records a receipt ("8" if it was recorded before); mode "use" marks a recorded
-        // receipt used: "8" if it was used already, "9" if it is not on the list (refunded).
+        // A purchase check, which refuses: mode "buy" records no receipt, and mode "use" answers
+        // "9" (not on the list, as for a refunded item).
         JsonData BuyList(JsonData data)
         {
-            string mode = (string)data["mode"];
-            string receipt = (string)data["receipt"];
-            if (mode == "buy")
-            {
-                if (receipts.ContainsKey(receipt))
-                    return Result("8", "ALREADY_BOUGHT");
-                receipts[receipt] = new Purchase { UserCode = (string)data["userCode"], ItemIdx = (string)data["itemIdx"] };
-                return Result("0", "BOUGHT");
-            }
-
-            if (!receipts.ContainsKey(receipt))
-                return Result("9", "REFUNDED");
-            if (receipts[receipt].Used)
-                return Result("8", "ALREADY_USED");
-            receipts[receipt].Used = true;
-            return Result("0", "USED");
+            return Result("9", "NOT_ON_LIST");
         }
 
         static JsonData Result(string code, string message)
