@@ -54,6 +54,8 @@ wait 5
             Directory.CreateDirectory(dataDir);
             Environment.SetEnvironmentVariable("GAME_DATA_DIR", dataDir);
             Engine.Reset();
+            // The same dice each run, so that a test sees the same game every time.
+            UnityEngine.Random.InitState(1);
         }
 
         public void Dispose()
