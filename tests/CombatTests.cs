@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using PlayerHost;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -17,8 +15,6 @@ namespace Tests
     /// </summary>
     public class CombatTests : GameHarness
     {
-        static GameManager Game { get { return GameManager.getInstance(); } }
-
         [Fact]
         public void HuntersKillDieReviveAndLeaveDropsToPickUp()
         {
@@ -113,7 +109,7 @@ tap GameManager.ChangeMonsterCount01");
             // Calming starts a minute's cooldown; after it the field fills again.
             string refused = "초 후에 변경가능합니다.</color>";
             Assert.Contains(refused, output);
-            Assert.Equal(1, Count(output.Substring(output.IndexOf(refused, StringComparison.Ordinal)), "TOAST: 침략의땅에 몬스터들이 몰려옵니다."));
+            Assert.Equal(1, Lines(output.Substring(output.IndexOf(refused, StringComparison.Ordinal)), "TOAST: 침략의땅에 몬스터들이 몰려옵니다."));
             Assert.Equal(1, (int)Game.mUserData.MonsterCountType01);
             Assert.Equal((int)DataManager.getInstance().mAdminOrganizeData[133].value, (int)Game.mUserData.MonsterZoneRespawnCount01);
         }
@@ -169,19 +165,17 @@ show LevelChangePop.gameObject.activeSelf");
         public void FieldBossComesWithTheHornAndFallsToTheHunters()
         {
             bool buttonBefore = true;
-            var steps = new List<object> { NewTown, (Action)(() => buttonBefore = Game.BossBtn.activeSelf) };
-            steps.AddRange(BuildHorn);
-            steps.Add("tap HunterManager.HunterBossHunting\nwait 15");
-            // The boss has been worn down to its last hit points.
-            steps.Add((Action)(() =>
-            {
-                EvilData boss = Game.mEvilData.data.Values.Single(e => (int)e.evilType == 3);
-                Assert.Equal(ConstantData.AREA_BOSS1_IDX, (int)boss.areaIndex);
-                boss.nowHp = 20;
-            }));
-            steps.Add(WaitUntil(() => !Game.mEvilData.data.Values.Any(e => (int)e.evilType == 3), 120));
-            steps.Add("tap HunterManager.HunterBossHunting");
-            string output = PlaySteps(steps.ToArray());
+            string output = PlaySteps(NewTown, (Action)(() => buttonBefore = Game.BossBtn.activeSelf), BuildHorn,
+                "tap HunterManager.HunterBossHunting\nwait 15",
+                // The boss has been worn down to its last hit points.
+                (Action)(() =>
+                {
+                    EvilData boss = Game.mEvilData.data.Values.Single(e => (int)e.evilType == 3);
+                    Assert.Equal(ConstantData.AREA_BOSS1_IDX, (int)boss.areaIndex);
+                    boss.nowHp = 20;
+                }),
+                WaitUntil(() => !Game.mEvilData.data.Values.Any(e => (int)e.evilType == 3), 120),
+                "tap HunterManager.HunterBossHunting");
 
             NoFaults(output);
             Assert.False(buttonBefore);
@@ -201,16 +195,13 @@ show LevelChangePop.gameObject.activeSelf");
         [Fact]
         public void FieldBossModeCanBeCalledOff()
         {
-            var steps = new List<object> { NewTown };
-            steps.AddRange(BuildHorn);
-            steps.Add(@"
+            string output = PlaySteps(NewTown, BuildHorn, @"
 tap HunterManager.HunterBossHunting
 wait 15
 tap HunterManager.HunterBossHunting
 show BossModeCancelPop.gameObject.activeSelf
 tap BossModeCancelPop.Confirm
 wait 2");
-            string output = PlaySteps(steps.ToArray());
 
             NoFaults(output);
             Assert.Contains("BossModeCancelPop.gameObject.activeSelf = True", output);
@@ -249,16 +240,16 @@ show RaidMoreInfoPop.mapTitle"
         public void RaidPartyClearsTheDungeonAndOpensTheChest()
         {
             int goldBefore = 0, gemsBefore = 0, stonesBefore = 0;
-            var steps = new List<object> { NewTown, StrongHunters };
-            // The player owns one speed scroll (shop item 40).
-            steps.Add((Action)(() =>
-            {
-                Game.mUserData.ShopData["40"] = new ShopData { Index = 40 };
-                Game.mUserData.ShopData["40"].Count[0] = 1;
-            }));
-            steps.AddRange(OpenFirstRaidMap);
-            // Three hunters, one taken off and put back; the scroll is switched on.
-            steps.Add(@"
+            string output = PlaySteps(NewTown, StrongHunters,
+                // The player owns one speed scroll (shop item 40).
+                (Action)(() =>
+                {
+                    Game.mUserData.ShopData["40"] = new ShopData { Index = 40 };
+                    Game.mUserData.ShopData["40"].Count[0] = 1;
+                }),
+                OpenFirstRaidMap,
+                // Three hunters, one taken off and put back; the scroll is switched on.
+                @"
 tap RequestCharacterList[0].Click
 tap RequestCharacterList[1].Click
 tap RequestCharacterList[2].Click
@@ -267,23 +258,21 @@ show RaidMoreInfoPop.hunterCount
 tap RequestCharacterList[2].Click
 show RaidMoreInfoPop.hunterCount
 show RaidMoreInfoPop.HireText
-tap RaidMoreInfoPop.OptionClick 2");
-            steps.Add((Action)(() =>
-            {
-                goldBefore = Game.mUserData.gold;
-                gemsBefore = Game.mItemData.data["31"].count;
-                stonesBefore = Game.mItemData.data["161"].count;
-            }));
-            steps.Add("tap RaidMoreInfoPop.RaidConfirm");
-            steps.Add(WaitUntil(() => Game.mRaidInfo.ChestShow, 300));
-            steps.Add(@"
+tap RaidMoreInfoPop.OptionClick 2",
+                (Action)(() =>
+                {
+                    goldBefore = Game.mUserData.gold;
+                    gemsBefore = Game.mItemData.data["31"].count;
+                    stonesBefore = Game.mItemData.data["161"].count;
+                }),
+                "tap RaidMoreInfoPop.RaidConfirm",
+                WaitUntil(() => Game.mRaidInfo.ChestShow, 300), @"
 show RaidInfo.RaidBottomText
 tap RaidActionList.ChestClick
 wait 20
 show RaidInfo.rewardResult
 tap RaidInfo.ResultHide
 wait 10");
-            string output = PlaySteps(steps.ToArray());
 
             NoFaults(output);
             Assert.Contains("RaidSelectMapList[1].poss = False", output);
@@ -313,38 +302,34 @@ wait 10");
         public void RaidNeedsHuntersAndTheirPayAndCanRetreat()
         {
             int stateWhenRefused = -1;
-            var steps = new List<object> { NewTown, StrongHunters };
-            steps.AddRange(OpenFirstRaidMap);
-            // Nobody picked; then one hunter with 50 gold left, short of the 100 gold fee.
-            steps.Add("tap RaidMoreInfoPop.RaidConfirm\nshow RaidMoreInfoPop.gameObject.activeSelf");
-            steps.Add((Action)(() => Game.mUserData.gold = 50));
-            steps.Add(@"
+            string output = PlaySteps(NewTown, StrongHunters, OpenFirstRaidMap,
+                // Nobody picked; then one hunter with 50 gold left, short of the 100 gold fee.
+                "tap RaidMoreInfoPop.RaidConfirm\nshow RaidMoreInfoPop.gameObject.activeSelf",
+                (Action)(() => Game.mUserData.gold = 50), @"
 tap RequestCharacterList[0].Click
 show RaidMoreInfoPop.HireText
 tap RaidMoreInfoPop.RaidConfirm
-show RaidMoreInfoPop.gameObject.activeSelf");
-            steps.Add((Action)(() =>
-            {
-                stateWhenRefused = Game.mRaidData.mFsmState;
-                Game.mUserData.gold = 1000;
-            }));
-            // With the gold there, the hunter is picked again and the party sets out; once the
-            // fight is on, the player calls it back.
-            steps.Add(@"
+show RaidMoreInfoPop.gameObject.activeSelf",
+                (Action)(() =>
+                {
+                    stateWhenRefused = Game.mRaidData.mFsmState;
+                    Game.mUserData.gold = 1000;
+                }),
+                // With the gold there, the hunter is picked again and the party sets out; once the
+                // fight is on, the player calls it back.
+                @"
 tap RequestCharacterList[0].Click
 tap RequestCharacterList[0].Click
-tap RaidMoreInfoPop.RaidConfirm");
-            steps.Add(WaitUntil(() => Game.mRaidData.mFsmState == ConstantUnitData.RAID_FSM_FIGHT, 200));
-            steps.Add(@"
+tap RaidMoreInfoPop.RaidConfirm",
+                WaitUntil(() => Game.mRaidData.mFsmState == ConstantUnitData.RAID_FSM_FIGHT, 200), @"
 wait 2
 tap RaidInfo.RaidExit
 wait 10
 show RaidInfo.rewardResult
 tap RaidInfo.ResultHide");
-            string output = PlaySteps(steps.ToArray());
 
             NoFaults(output);
-            Assert.Equal(2, Count(output, "RaidMoreInfoPop.gameObject.activeSelf = True"));
+            Assert.Equal(2, Lines(output, "RaidMoreInfoPop.gameObject.activeSelf = True"));
             Assert.Contains("RaidMoreInfoPop.HireText = <color='#EB5050'>100골드</color>", output);
             Assert.Equal(ConstantUnitData.RAID_FSM_NOTHING, stateWhenRefused);
             Assert.Equal(900, (int)Game.mUserData.gold);
@@ -370,11 +355,10 @@ tap RequestList[0].Onclick"
         public void RequestPaysWhenItsHuntersMakeTheKills()
         {
             int goldBefore = 0;
-            var steps = new List<object> { NewTown };
-            steps.AddRange(OpenRequestBoard);
-            // A small request takes one hunter: without it the request does not go out, and a
-            // second one is turned away.
-            steps.Add(@"
+            string output = PlaySteps(NewTown, OpenRequestBoard,
+                // A small request takes one hunter: without it the request does not go out, and a
+                // second one is turned away.
+                @"
 tap RequestPop.Request
 show RequestPop.gameObject.activeSelf
 tap RequestCharacterList[0].Click
@@ -382,19 +366,18 @@ tap RequestCharacterList[1].Click
 show RequestPop.hunterCount
 tap RequestPop.Request
 show RequestPop.gameObject.activeSelf
-show BuildingPop.requestStateText");
-            // The hunter has made all but the last kill, and is strong enough to stay out.
-            steps.Add((Action)(() =>
-            {
-                Game.mUserData.request.nowCount = Game.mUserData.request.finishCount - 1;
-                Game.mHunterData.data["1"].hp = 2000;
-                Game.mHunterData.data["1"].nowHp = 2000;
-                Game.mHunterData.data["1"].damage = 200;
-                Game.mStatusData["1"].Init("1");
-                goldBefore = Game.mUserData.gold;
-            }));
-            steps.Add(WaitUntil(() => !Game.mUserData.request.requestCheck, 300));
-            string output = PlaySteps(steps.ToArray());
+show BuildingPop.requestStateText",
+                // The hunter has made all but the last kill, and is strong enough to stay out.
+                (Action)(() =>
+                {
+                    Game.mUserData.request.nowCount = Game.mUserData.request.finishCount - 1;
+                    Game.mHunterData.data["1"].hp = 2000;
+                    Game.mHunterData.data["1"].nowHp = 2000;
+                    Game.mHunterData.data["1"].damage = 200;
+                    Game.mStatusData["1"].Init("1");
+                    goldBefore = Game.mUserData.gold;
+                }),
+                WaitUntil(() => !Game.mUserData.request.requestCheck, 300));
 
             NoFaults(output);
             Assert.Contains("RequestList[0].title = Lv.1 슬라임 <color=#ADD8E6>10마리</color> 처치", output);
@@ -412,78 +395,22 @@ show BuildingPop.requestStateText");
         [Fact]
         public void RequestCanBeCalledOff()
         {
-            var steps = new List<object> { NewTown };
-            steps.AddRange(OpenRequestBoard);
-            steps.Add(@"
+            string output = PlaySteps(NewTown, OpenRequestBoard, @"
 tap RequestCharacterList[0].Click
 tap RequestPop.Request
 wait 5
 tap BuildingPop.RequestStateClick
 show RequestList[0].title");
 
-            string output = PlaySteps(steps.ToArray());
-
             NoFaults(output);
             // The board lists the monsters again.
-            Assert.Equal(2, Count(output, "RequestList[0].title = Lv.1 슬라임"));
+            Assert.Equal(2, Lines(output, "RequestList[0].title = Lv.1 슬라임"));
             Assert.False((bool)Game.mUserData.request.requestCheck);
             Assert.Empty(Game.mUserData.request.hunter);
             Assert.Equal(-1, (int)Game.mUserData.request.evilIndex);
         }
 
         // ------------------------------------------------------------------ helpers
-
-        /// <summary>
-        /// Plays the steps from the start of the game: a string holds command lines, and an
-        /// Action sets a precondition directly (or notes the game's state) at that point.
-        /// </summary>
-        static string PlaySteps(params object[] steps)
-        {
-            var output = new StringWriter();
-            Player.Run(new StepReader(steps), output);
-            return output.ToString();
-        }
-
-        sealed class StepReader : TextReader
-        {
-            readonly Queue<object> items = new Queue<object>();
-
-            public StepReader(object[] steps)
-            {
-                foreach (object step in steps)
-                {
-                    string text = step as string;
-                    if (text == null)
-                        items.Enqueue(step);
-                    else
-                        foreach (string line in text.Split('\n'))
-                            items.Enqueue(line.TrimEnd('\r'));
-                }
-            }
-
-            public override string ReadLine()
-            {
-                while (items.Count > 0)
-                {
-                    object item = items.Dequeue();
-                    Action action = item as Action;
-                    if (action == null)
-                        return (string)item;
-                    action();
-                }
-                return null;
-            }
-        }
-
-        /// <summary>Waits as "wait 1" does, a second at a time, until done (or that many seconds).</summary>
-        static Action WaitUntil(Func<bool> done, int seconds)
-        {
-            return () =>
-            {
-                for (int i = 0; i < seconds && !done(); i++)
-                    Engine.RunSeconds(1);
-            };
-        }
 
         /// <summary>
         /// The player scrolls the town until the middle of the screen, where a new building
@@ -501,8 +428,7 @@ show RequestList[0].title");
                         for (int y = cy - r; y <= cy + r; y++)
                             if (Fits(x, y, size))
                             {
-                                Vector3 spot = MapManager.mMapData[x, y].position;
-                                camera.position = new Vector3(spot.x, spot.y, camera.position.z);
+                                CenterCameraOn(x, y);
                                 return;
                             }
                 throw new InvalidOperationException("no free spot");
@@ -528,11 +454,6 @@ show RequestList[0].title");
         static void NoFaults(string output)
         {
             Assert.DoesNotContain("Exception", output);
-        }
-
-        static int Count(string output, string linePrefix)
-        {
-            return output.Split('\n').Count(l => l.StartsWith(linePrefix, StringComparison.Ordinal));
         }
 
         static List<string> AreaMonsters(int area)

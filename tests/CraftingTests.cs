@@ -1,8 +1,5 @@
 using System;
-using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using PlayerHost;
 using Xunit;
 
 namespace Tests
@@ -22,52 +19,9 @@ namespace Tests
         const string ConvertShop = "tap BuildManager.BuildAction 17 28 35\ntap BuildSelectCtrl.Confirm\n";
         const string ComposeShop = "tap BuildManager.BuildAction 18 30 35\ntap BuildSelectCtrl.Confirm\n";
 
-        static GameManager Game { get { return GameManager.getInstance(); } }
-
         static int Count(int item)
         {
             return Game.mItemData.data[item.ToString()].count;
-        }
-
-        /// <summary>
-        /// Plays the steps in order: a string is one or more command lines, an Action sets up a
-        /// precondition directly at that point of the game.
-        /// </summary>
-        static string PlaySteps(params object[] steps)
-        {
-            var output = new StringWriter();
-            Player.Run(new StepReader(steps), output);
-            return output.ToString();
-        }
-
-        sealed class StepReader : TextReader
-        {
-            readonly Queue<object> steps = new Queue<object>();
-
-            public StepReader(object[] steps)
-            {
-                foreach (object step in steps)
-                {
-                    if (step is string)
-                        foreach (string line in ((string)step).Split('\n'))
-                            this.steps.Enqueue(line);
-                    else
-                        this.steps.Enqueue(step);
-                }
-            }
-
-            public override string ReadLine()
-            {
-                while (steps.Count > 0)
-                {
-                    object step = steps.Dequeue();
-                    if (step is Action)
-                        ((Action)step)();
-                    else
-                        return (string)step;
-                }
-                return null;
-            }
         }
 
         [Fact]
@@ -116,7 +70,7 @@ show GearCreateResultPop.gameObject.activeSelf
             Assert.Contains("GearCreatePop.property[0] = <color=#157DD3>공격력 +2~5%</color>", output);
             Assert.Contains("BuildingPop.title = Lv.1 가공소", output);
             Assert.Contains("GearCreatePop.title = 은 목걸이", output);
-            Assert.Equal(2, output.Split('\n').Count(l => l.StartsWith("GearCreateResultPop.gameObject.activeSelf = True")));
+            Assert.Equal(2, Lines(output, "GearCreateResultPop.gameObject.activeSelf = True"));
 
             GearData axe = Game.mGearData.data["0"].Values.Single();
             Assert.Equal(1, (int)axe.gearIndex);

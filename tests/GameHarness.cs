@@ -1,10 +1,13 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using PlayerHost;
 using StandIn;
 using UnityEngine;
+using Xunit;
 
 namespace Tests
 {
@@ -31,6 +34,8 @@ wait 1
 tap HunterPatternCtrl.ChangePattern 1
 wait 5
 ";
+
+        protected static GameManager Game { get { return GameManager.getInstance(); } }
 
         static StandInServer StartServer()
         {
@@ -71,6 +76,95 @@ wait 5
             var output = new StringWriter();
             Player.Run(new StringReader(commands), output);
             return output.ToString();
+        }
+
+        /// <summary>
+        /// Plays the steps from the start of the game, in order, and returns what it printed: a
+        /// string is command lines, an Action sets up a precondition directly (or notes the game's
+        /// state) at that point, and an object[] is steps of the same kinds.
+        /// </summary>
+        protected static string PlaySteps(params object[] steps)
+        {
+            var output = new StringWriter();
+            var reader = new StepReader(steps);
+            Player.Run(reader, output);
+            // Every set-up step ran: the game did not quit before one.
+            Assert.DoesNotContain(reader.Left, step => step is Action);
+            return output.ToString();
+        }
+
+        sealed class StepReader : TextReader
+        {
+            readonly Queue<object> steps = new Queue<object>();
+
+            public StepReader(object[] steps)
+            {
+                Add(steps);
+            }
+
+            public IEnumerable<object> Left { get { return steps; } }
+
+            void Add(object step)
+            {
+                if (step is string)
+                    foreach (string line in ((string)step).Split('\n'))
+                        steps.Enqueue(line);
+                else if (step is object[])
+                    foreach (object inner in (object[])step)
+                        Add(inner);
+                else
+                    steps.Enqueue(step);
+            }
+
+            public override string ReadLine()
+            {
+                while (steps.Count > 0)
+                {
+                    object step = steps.Dequeue();
+                    if (step is Action)
+                        ((Action)step)();
+                    else
+                        return (string)step;
+                }
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// A step that runs the game half a second at a time until done holds (at most that many
+        /// seconds of game time), and checks that it does.
+        /// </summary>
+        protected static Action WaitUntil(Func<bool> done, int seconds)
+        {
+            return () =>
+            {
+                for (int i = 0; i < seconds * 2 && !done(); i++)
+                    Engine.RunSeconds(0.5f);
+                Assert.True(done());
+            };
+        }
+
+        /// <summary>The values a "show NAME" line printed, in order.</summary>
+        protected static List<string> Shown(string output, string name)
+        {
+            return output.Split('\n').Where(l => l.StartsWith(name + " = ")).Select(l => l.Substring(name.Length + 3).TrimEnd('\r')).ToList();
+        }
+
+        /// <summary>How many lines of the output start so (a toast, a value shown).</summary>
+        protected static int Lines(string output, string start)
+        {
+            return output.Split('\n').Count(l => l.StartsWith(start, StringComparison.Ordinal));
+        }
+
+        /// <summary>
+        /// Scrolls the town so that tile (isoX, isoY) is at the middle of the screen, where a new
+        /// building starts.
+        /// </summary>
+        protected static void CenterCameraOn(int isoX, int isoY)
+        {
+            Vector3 tile = MapManager.mMapData[isoX, isoY].position;
+            Transform camera = Camera.main.transform;
+            camera.position = new Vector3(tile.x, tile.y, camera.position.z);
         }
     }
 }

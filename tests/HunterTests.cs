@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using CodeStage.AntiCheat.ObscuredTypes;
-using PlayerHost;
 using UnityEngine;
 using Xunit;
 
@@ -12,14 +10,12 @@ namespace Tests
     /// <summary>
     /// The hunter jobs, played from a new town through the player's commands: recruitment and the
     /// waiting list, the roster and the detail popups, the chief's orders, the requests a hunter
-    /// makes from its speech bubble, and rebirth. A "#step" line runs the test's next precondition
-    /// (what a new player cannot have yet: gems, buildings, stock, a hunter's level) between two
-    /// commands; the jobs themselves run through the game's handlers.
+    /// makes from its speech bubble, and rebirth. An Action between the commands sets up the test's
+    /// next precondition (what a new player cannot have yet: gems, buildings, stock, a hunter's
+    /// level); the jobs themselves run through the game's handlers.
     /// </summary>
     public class HunterTests : GameHarness
     {
-        static GameManager Game => GameManager.getInstance();
-
         static HunterData Hunter(string key) => Game.mHunterData.data[key];
 
         // Submenu slots of the chief's main menu (HunterPatternCtrl.initFirstStep), when no boss,
@@ -32,11 +28,18 @@ namespace Tests
             var waiting = new List<string>();
             var expectedKept = new List<string>();
             string dismissedTitle = null;
-            string output = Play(NewTown + @"
+            string output = PlaySteps(NewTown + @"
 wait 70
 show GameManager.mHunterCreateTimer
-show GameManager.HunterNumber
-#step
+show GameManager.HunterNumber",
+                (Action)(() =>
+                {
+                    // One legendary invitation (six top stats) and three plain ones in storage.
+                    Game.mUserData.ShopData["46"] = new ShopData { Index = 46 };
+                    Game.mUserData.ShopData["46"].Count[0] = 1;
+                    Game.mUserData.ShopData["15"] = new ShopData { Index = 15 };
+                    Game.mUserData.ShopData["15"].Count[0] = 3;
+                }), @"
 tap GameManager.MenuClick 3
 tap StorageInfo.TabClick 3
 tap StorageSpecialItemList[0].OnClick
@@ -46,38 +49,23 @@ tap ShopPop.OnClickAllUse
 wait 1
 show GameManager.HunterNumber
 tap HunterWaitSelectPop.PopupShow
-show RequestCharacterList[0].poss
-#step
-tap RequestCharacterList[3].Click
-show HunterDetailPop.title
-tap HunterDetailPop.OutHunterClick
-#step
-tap HunterWaitSelectPop.OnClickConfirmShowBtn
-tap HunterWaitSelectPop.AllOutAction
-#step
-wait 3
-show GameManager.HunterNumber
-",
-                () =>
-                {
-                    // One legendary invitation (six top stats) and three plain ones in storage.
-                    Game.mUserData.ShopData["46"] = new ShopData { Index = 46 };
-                    Game.mUserData.ShopData["46"].Count[0] = 1;
-                    Game.mUserData.ShopData["15"] = new ShopData { Index = 15 };
-                    Game.mUserData.ShopData["15"].Count[0] = 3;
-                },
-                () =>
+show RequestCharacterList[0].poss",
+                (Action)(() =>
                 {
                     waiting.AddRange(Game.mHunterWaitData.data.Keys);
                     HunterData last = Game.mHunterWaitData.data[waiting[3]];
                     dismissedTitle = DataManager.getInstance().mAdminPersonality[last.personality].title + " " + last.title;
-                },
-                () => expectedKept.AddRange(Game.mHunterWaitData.data.Where(p => Game.GetHunterRating(p.Value) >= 8).Select(p => p.Key)),
-                () =>
-                {
-                    // A house makes room for two more hunters.
-                    Build(ConstantData.BUILD_HOUSE_IDX, 24, 35);
-                });
+                }), @"
+tap RequestCharacterList[3].Click
+show HunterDetailPop.title
+tap HunterDetailPop.OutHunterClick",
+                (Action)(() => expectedKept.AddRange(Game.mHunterWaitData.data.Where(p => Game.GetHunterRating(p.Value) >= 8).Select(p => p.Key))), @"
+tap HunterWaitSelectPop.OnClickConfirmShowBtn
+tap HunterWaitSelectPop.AllOutAction",
+                // A house makes room for two more hunters.
+                (Action)(() => Build(ConstantData.BUILD_HOUSE_IDX, 24, 35)), @"
+wait 3
+show GameManager.HunterNumber");
 
             Assert.DoesNotContain("ERROR", output);
             Assert.Contains("GameManager.mHunterCreateTimer = 정원이 가득참", output);
@@ -105,10 +93,21 @@ show GameManager.HunterNumber
         public void TheRosterAndTheDetailPopupsShowAHuntersStatsGearAndSkills()
         {
             var shown = new Dictionary<string, string>();
-            string output = Play(NewTown + @"
+            string output = PlaySteps(NewTown + @"
 tap GameManager.MenuClick 2
-wait 0.5
-#step
+wait 0.5",
+                (Action)(() =>
+                {
+                    HunterData first = Hunter("1");
+                    shown["title"] = first.title;
+                    shown["job"] = "Lv." + (first.level + 1) + " " + Game.GetHunterJobColor(first.job);
+                    shown["detail"] = DataManager.getInstance().mAdminPersonality[first.personality].title + " " + first.title;
+                    shown["money"] = string.Format("{0:#,##0}", (int)first.money);
+                    shown["skill"] = DataManager.getInstance().mAdminSkillData[first.job * 2].title;
+                    shown["gear"] = Game.GetItemName(0, first.gearInventory["0"].gearIndex, first.gearInventory["0"].rating);
+                    shown["damage"] = "+" + Game.GetGearDamage(first.gearInventory["0"], 0);
+                    shown["second"] = Hunter("2").title;
+                }), @"
 show CharacterList[0].title
 show CharacterList[0].job
 tap CharacterList[0].UnitDetailView
@@ -134,20 +133,7 @@ tap HunterDetailPop.PopupClose
 tap CharacterList[1].UnitLocation
 wait 0.5
 show HunterPatternCtrl.HunterNickname
-show HunterPatternCtrl.PatternList[0].Name
-",
-                () =>
-                {
-                    HunterData first = Hunter("1");
-                    shown["title"] = first.title;
-                    shown["job"] = "Lv." + (first.level + 1) + " " + Game.GetHunterJobColor(first.job);
-                    shown["detail"] = DataManager.getInstance().mAdminPersonality[first.personality].title + " " + first.title;
-                    shown["money"] = string.Format("{0:#,##0}", (int)first.money);
-                    shown["skill"] = DataManager.getInstance().mAdminSkillData[first.job * 2].title;
-                    shown["gear"] = Game.GetItemName(0, first.gearInventory["0"].gearIndex, first.gearInventory["0"].rating);
-                    shown["damage"] = "+" + Game.GetGearDamage(first.gearInventory["0"], 0);
-                    shown["second"] = Hunter("2").title;
-                });
+show HunterPatternCtrl.PatternList[0].Name");
 
             Assert.DoesNotContain("ERROR", output);
             // The roster lists the hunters by index.
@@ -160,9 +146,9 @@ show HunterPatternCtrl.PatternList[0].Name
             Assert.Contains("HunterDetailPop.skillTitle[0] = " + shown["skill"] + " (Lv.1)", output);
             Assert.Contains("HunterSkillPop.title = Lv.1 " + shown["skill"], output);
             // Every placeholder of the skill and trait texts is filled in.
-            Assert.DoesNotContain("keep", Line(output, "HunterSkillPop.subDesc"));
+            Assert.DoesNotContain("keep", Shown(output, "HunterSkillPop.subDesc")[0]);
             Assert.Contains("HunterRevivePropertyPop.title = " + DataManager.getInstance().mAdminRevivePropertyData[0].title, output);
-            Assert.DoesNotContain("keep", Line(output, "HunterRevivePropertyPop.subDesc"));
+            Assert.DoesNotContain("keep", Shown(output, "HunterRevivePropertyPop.subDesc")[0]);
             Assert.Contains("HunterGearDetailPop.title =  " + shown["gear"], output);
             Assert.Contains("HunterGearDetailPop.mainPropertyValue[0] = " + shown["damage"], output);
             // "Location" selects the hunter on the map and opens the chief's menu for it.
@@ -174,16 +160,17 @@ show HunterPatternCtrl.PatternList[0].Name
         [Fact]
         public void OrdersSendAHunterToAnotherFieldTheRaidAndTheBoss()
         {
-            string output = Play(NewTown + @"
-#step
+            string output = PlaySteps(NewTown,
+                (Action)(() => HuntersInOrder(3)),
+                WaitUntil(() => Hunter("1").areaIndex == ConstantData.AREA_HUNTING1_IDX, 90), @"
 tap HunterCtrl[0].selectUnit
 wait 0.5
 show HunterPatternCtrl.PatternList[1].Name
 tap HunterPatternCtrl.ChangePattern " + FieldMenu + @"
 wait 0.5
 tap HunterPatternCtrl.ChangePattern 1
-tap HunterPatternCtrl.ChangePattern 2
-#step
+tap HunterPatternCtrl.ChangePattern 2",
+                WaitUntil(() => Hunter("1").areaIndex == ConstantData.AREA_HUNTING2_IDX, 90), @"
 tap GameManager.MenuClick 1
 tap RaidInfo.showSelectMapPop
 tap RaidSelectMapList[0].Click
@@ -198,16 +185,8 @@ wait 1
 tap HunterCtrl[2].selectUnit
 wait 0.5
 show HunterPatternCtrl.PatternList[0].Name
-tap HunterPatternCtrl.ChangePattern 0
-#step
-",
-                () =>
-                {
-                    HuntersInOrder(3);
-                    WaitUntil(() => Hunter("1").areaIndex == ConstantData.AREA_HUNTING1_IDX);
-                },
-                () => WaitUntil(() => Hunter("1").areaIndex == ConstantData.AREA_HUNTING2_IDX),
-                () => WaitUntil(() => Hunter("3").areaIndex == ConstantData.AREA_BOSS1_IDX));
+tap HunterPatternCtrl.ChangePattern 0",
+                WaitUntil(() => Hunter("3").areaIndex == ConstantData.AREA_BOSS1_IDX, 90));
 
             Assert.DoesNotContain("ERROR", output);
             Assert.Contains("HunterPatternCtrl.PatternList[1].Name = 사냥터", output);
@@ -227,42 +206,10 @@ tap HunterPatternCtrl.ChangePattern 0
         public void OrdersToEatRestAndTrainNeedTheBuildingAndTheNeed()
         {
             int gold = 0, money = 0, exp = 0, level = 0;
-            string output = Play(NewTown + @"
-#step
-tap HunterCtrl[0].selectUnit
-wait 0.5
-tap HunterPatternCtrl.ChangePattern " + CareMenu + @"
-wait 0.5
+            string output = PlaySteps(NewTown, (Action)(() => HuntersInOrder(3)), OpenSubmenu(0, CareMenu) + @"
 show HunterPatternCtrl.PatternList[1].Name
-tap HunterPatternCtrl.ChangePattern 1
-#step
-tap HunterCtrl[0].selectUnit
-wait 0.5
-tap HunterPatternCtrl.ChangePattern " + CareMenu + @"
-wait 0.5
-tap HunterPatternCtrl.ChangePattern 1
-wait 3
-show HunterPatternCtrl.HunterText
-#step
-tap HunterCtrl[0].selectUnit
-wait 0.5
-tap HunterPatternCtrl.ChangePattern " + CareMenu + @"
-wait 0.5
-tap HunterPatternCtrl.ChangePattern 1
-tap HunterCtrl[1].selectUnit
-wait 0.5
-tap HunterPatternCtrl.ChangePattern " + CareMenu + @"
-wait 0.5
-show HunterPatternCtrl.PatternList[3].Name
-tap HunterPatternCtrl.ChangePattern 3
-tap HunterCtrl[2].selectUnit
-wait 0.5
-show HunterPatternCtrl.PatternList[0].Name
-tap HunterPatternCtrl.ChangePattern 0
-#step
-",
-                () => HuntersInOrder(3),
-                () =>
+tap HunterPatternCtrl.ChangePattern 1",
+                (Action)(() =>
                 {
                     Game.mUserData.gold = 10000;
                     Build(ConstantData.BUILD_HOTDOG_IDX, 24, 35);
@@ -274,8 +221,11 @@ tap HunterPatternCtrl.ChangePattern 0
                         BuildManager.getInstance().mBuildData.data[building.ToString()].value["0"].product["0"] = 1;
                     Game.mUserData.mStageLevel = 1;
                     Hunter("1").nowHungry = Hunter("1").hungry;
-                },
-                () =>
+                }), OpenSubmenu(0, CareMenu) + @"
+tap HunterPatternCtrl.ChangePattern 1
+wait 3
+show HunterPatternCtrl.HunterText",
+                (Action)(() =>
                 {
                     Hunter("1").nowHungry = 0;
                     Hunter("2").nowTire = 0;
@@ -283,14 +233,22 @@ tap HunterPatternCtrl.ChangePattern 0
                     money = Hunter("1").money;
                     exp = Hunter("3").exp;
                     level = Hunter("3").level;
-                },
-                () => WaitUntil(() => Hunter("1").nowHungry > 0 && Hunter("2").nowTire > 0 && (Hunter("3").level > level || Hunter("3").exp > exp)));
+                }), OpenSubmenu(0, CareMenu) + @"
+tap HunterPatternCtrl.ChangePattern 1
+" + OpenSubmenu(1, CareMenu) + @"
+show HunterPatternCtrl.PatternList[3].Name
+tap HunterPatternCtrl.ChangePattern 3
+tap HunterCtrl[2].selectUnit
+wait 0.5
+show HunterPatternCtrl.PatternList[0].Name
+tap HunterPatternCtrl.ChangePattern 0",
+                WaitUntil(() => Hunter("1").nowHungry > 0 && Hunter("2").nowTire > 0 && (Hunter("3").level > level || Hunter("3").exp > exp), 90));
 
             Assert.DoesNotContain("ERROR", output);
             Assert.Contains("HunterPatternCtrl.PatternList[1].Name = 식사", output);
             Assert.Contains("TOAST: 마을에 식사를 할만한 곳이 없습니다.", output);
             // A hunter that is not hungry says no.
-            string said = Line(output, "HunterPatternCtrl.HunterText").Substring("HunterPatternCtrl.HunterText = ".Length);
+            string said = Shown(output, "HunterPatternCtrl.HunterText")[0];
             Assert.Contains(said, DataManager.getInstance().googlePatternSpeachData.dataArray.Skip(64).Take(3).Select(r => r.Hunterspeachdeny));
             Assert.Contains("HunterPatternCtrl.PatternList[3].Name = 수면", output);
             Assert.Contains("HunterPatternCtrl.PatternList[0].Name = 수련", output);
@@ -308,36 +266,27 @@ tap HunterPatternCtrl.ChangePattern 0
         {
             int gold = 0, money = 0;
             string title = null;
-            string output = Play(NewTown + @"
-tap HunterCtrl[0].selectUnit
-wait 0.5
-tap HunterPatternCtrl.ChangePattern " + OtherMenu + @"
-wait 0.5
-show HunterPatternCtrl.PatternList[1].Name
-#step
-tap HunterPatternCtrl.ChangePattern 1
-#step
-tap HunterPatternCtrl.ChangePattern 1
-wait 3
-show HunterPatternCtrl.HunterText
-show HunterPatternCtrl.PatternList[2].Name
-tap HunterPatternCtrl.ChangePattern 2
-#step
-",
-                () =>
+            string output = PlaySteps(NewTown + OpenSubmenu(0, OtherMenu) + "show HunterPatternCtrl.PatternList[1].Name",
+                (Action)(() =>
                 {
                     HuntersInOrder(1);
                     gold = Game.mUserData.gold;
                     money = Hunter("1").money;
                     title = Hunter("1").title;
-                },
-                () =>
+                }),
+                "tap HunterPatternCtrl.ChangePattern 1",
+                (Action)(() =>
                 {
                     Assert.Equal(gold - 100, (int)Game.mUserData.gold);
                     Assert.Equal(money + 100, (int)Hunter("1").money);
                     Game.mUserData.gold = 50;
-                },
-                () => WaitUntil(() => !Game.mHunterData.data.ContainsKey("1")));
+                }), @"
+tap HunterPatternCtrl.ChangePattern 1
+wait 3
+show HunterPatternCtrl.HunterText
+show HunterPatternCtrl.PatternList[2].Name
+tap HunterPatternCtrl.ChangePattern 2",
+                WaitUntil(() => !Game.mHunterData.data.ContainsKey("1"), 90));
 
             Assert.DoesNotContain("ERROR", output);
             Assert.Contains("HunterPatternCtrl.PatternList[1].Name = 기부", output);
@@ -355,31 +304,8 @@ tap HunterPatternCtrl.ChangePattern 2
         {
             int gold = 0;
             GearData axe = null;
-            string output = Play(NewTown + @"
-#step
-tap HunterCtrl[0].selectUnit
-wait 0.5
-tap HunterPatternCtrl.ChangePattern " + ItemMenu + @"
-wait 0.5
-tap HunterPatternCtrl.ChangePattern 1
-wait 0.5
-show HunterPatternCtrl.PatternList[1].Name
-tap HunterPatternCtrl.ChangePattern 1
-#step
-tap HunterCtrl[0].SpeakTouch
-show GearExchangePop.title
-show GearBuyList[0].title
-tap GearBuyList[0].Select
-tap GearExchangePop.BuyGearCheck
-show GearExchangeCheckPop.gameObject.activeSelf
-#step
-tap GearBuyList[0].Select
-tap GearExchangePop.BuyGearCheck
-show GearExchangeCheckPop.moneyText
-tap GearExchangeCheckPop.Confirm
-tap GearExchangePop.PopupClose
-",
-                () =>
+            string output = PlaySteps(NewTown,
+                (Action)(() =>
                 {
                     HuntersInOrder(1);
                     Game.mUserData.gold = 10000;
@@ -389,13 +315,28 @@ tap GearExchangePop.PopupClose
                     axe = Gear(0, 1, Hunter("1").money + 1);
                     Game.GearAddData(axe);
                     gold = Game.mUserData.gold;
-                },
-                () => WaitUntil(() => Game.mHunterCtrl["1"].SpeakIdx == ConstantData.SPEAK_ITEM_WEAPON),
-                () =>
+                }), OpenSubmenu(0, ItemMenu) + @"
+tap HunterPatternCtrl.ChangePattern 1
+wait 0.5
+show HunterPatternCtrl.PatternList[1].Name
+tap HunterPatternCtrl.ChangePattern 1",
+                WaitUntil(() => Game.mHunterCtrl["1"].SpeakIdx == ConstantData.SPEAK_ITEM_WEAPON, 90), @"
+tap HunterCtrl[0].SpeakTouch
+show GearExchangePop.title
+show GearBuyList[0].title
+tap GearBuyList[0].Select
+tap GearExchangePop.BuyGearCheck
+show GearExchangeCheckPop.gameObject.activeSelf",
+                (Action)(() =>
                 {
                     Assert.True(Game.mGearData.data["0"].ContainsKey(axe.inventoryIndex.ToString()));
                     Hunter("1").money = axe.buyGold + 500;
-                });
+                }), @"
+tap GearBuyList[0].Select
+tap GearExchangePop.BuyGearCheck
+show GearExchangeCheckPop.moneyText
+tap GearExchangeCheckPop.Confirm
+tap GearExchangePop.PopupClose");
 
             Assert.DoesNotContain("ERROR", output);
             Assert.Contains("HunterPatternCtrl.PatternList[1].Name = 무기 구매", output);
@@ -415,46 +356,35 @@ tap GearExchangePop.PopupClose
         public void AHunterUpgradesItsWeaponWithStonesAndItsGold()
         {
             int money = 0;
-            string output = Play(NewTown + @"
-#step
-tap HunterCtrl[0].selectUnit
-wait 0.5
-tap HunterPatternCtrl.ChangePattern " + ItemMenu + @"
-wait 0.5
-show HunterPatternCtrl.PatternList[2].Name
-tap HunterPatternCtrl.ChangePattern 2
-#step
-tap HunterCtrl[0].SpeakTouch
-tap UpgradeGearList[0].Click
-show UpgradePop.stoneCount
-tap UpgradePop.UpgradeAction
-#step
-tap UpgradeGearList[0].Click
-show UpgradePop.stoneCount
-show UpgradePop.needMoneyCount
-tap UpgradePop.UpgradeAction
-wait 3
-show UpgradeResultPop.title
-",
-                () =>
+            string output = PlaySteps(NewTown,
+                (Action)(() =>
                 {
                     HuntersInOrder(1);
                     Game.mUserData.gold = 10000;
                     Build(ConstantData.BUILD_SMELT_IDX, 24, 35);
                     Game.mItemData.data["156"].count = 0;
-                },
-                () =>
-                {
-                    WaitUntil(() => Game.mHunterCtrl["1"].SpeakIdx == ConstantData.SPEAK_ITEM_UPGRADE);
-                    money = Hunter("1").money;
-                },
-                () =>
+                }), OpenSubmenu(0, ItemMenu) + @"
+show HunterPatternCtrl.PatternList[2].Name
+tap HunterPatternCtrl.ChangePattern 2",
+                WaitUntil(() => Game.mHunterCtrl["1"].SpeakIdx == ConstantData.SPEAK_ITEM_UPGRADE, 90),
+                (Action)(() => money = Hunter("1").money), @"
+tap HunterCtrl[0].SpeakTouch
+tap UpgradeGearList[0].Click
+show UpgradePop.stoneCount
+tap UpgradePop.UpgradeAction",
+                (Action)(() =>
                 {
                     // Without a stone nothing was spent; now the storage holds ten.
                     Assert.Equal(0, (int)Hunter("1").gearInventory["0"].level);
                     Assert.Equal(money, (int)Hunter("1").money);
                     Game.mItemData.data["156"].count = 10;
-                });
+                }), @"
+tap UpgradeGearList[0].Click
+show UpgradePop.stoneCount
+show UpgradePop.needMoneyCount
+tap UpgradePop.UpgradeAction
+wait 3
+show UpgradeResultPop.title");
 
             Assert.DoesNotContain("ERROR", output);
             Assert.Contains("HunterPatternCtrl.PatternList[2].Name = 강화", output);
@@ -473,44 +403,32 @@ show UpgradeResultPop.title
         public void HuntersLearnASkillAtTheAcademyWithTheirOwnGold()
         {
             int money = 0, gold = 0;
-            string output = Play(NewTown + @"
-#step
-tap HunterCtrl[0].selectUnit
-wait 0.5
-tap HunterPatternCtrl.ChangePattern " + StudyMenu + @"
-wait 0.5
-show HunterPatternCtrl.PatternList[1].Name
-tap HunterPatternCtrl.ChangePattern 1
-tap HunterCtrl[1].selectUnit
-wait 0.5
-tap HunterPatternCtrl.ChangePattern " + StudyMenu + @"
-wait 0.5
-tap HunterPatternCtrl.ChangePattern 1
-#step
-tap HunterCtrl[1].SpeakTouch
-show SkillStudyList[0].moneyCount
-tap SkillStudyList[0].Click
-tap SkillStudyPop.PopupClose
-#step
-tap HunterCtrl[0].SpeakTouch
-tap SkillStudyList[0].Click
-show SkillStudyList[0].title
-show SkillStudyList[0].desc
-tap SkillStudyPop.PopupClose
-",
-                () =>
+            string output = PlaySteps(NewTown,
+                (Action)(() =>
                 {
                     HuntersInOrder(2);
                     Game.mUserData.gold = 10000;
                     Build(ConstantData.BUILD_ACADEMY_IDX, 19, 40);
                     Hunter("2").money = 50;
-                },
-                () => WaitUntil(() => Game.mHunterCtrl["1"].SpeakIdx == ConstantData.SPEAK_SKILL_STUDY && Game.mHunterCtrl["2"].SpeakIdx == ConstantData.SPEAK_SKILL_STUDY),
-                () =>
+                }), OpenSubmenu(0, StudyMenu) + @"
+show HunterPatternCtrl.PatternList[1].Name
+tap HunterPatternCtrl.ChangePattern 1
+" + OpenSubmenu(1, StudyMenu) + "tap HunterPatternCtrl.ChangePattern 1",
+                WaitUntil(() => Game.mHunterCtrl["1"].SpeakIdx == ConstantData.SPEAK_SKILL_STUDY && Game.mHunterCtrl["2"].SpeakIdx == ConstantData.SPEAK_SKILL_STUDY, 90), @"
+tap HunterCtrl[1].SpeakTouch
+show SkillStudyList[0].moneyCount
+tap SkillStudyList[0].Click
+tap SkillStudyPop.PopupClose",
+                (Action)(() =>
                 {
                     money = Hunter("1").money;
                     gold = Game.mUserData.gold;
-                });
+                }), @"
+tap HunterCtrl[0].SpeakTouch
+tap SkillStudyList[0].Click
+show SkillStudyList[0].title
+show SkillStudyList[0].desc
+tap SkillStudyPop.PopupClose");
 
             Assert.DoesNotContain("ERROR", output);
             Assert.Contains("HunterPatternCtrl.PatternList[1].Name = 스킬", output);
@@ -525,24 +443,15 @@ tap SkillStudyPop.PopupClose
             Assert.Equal(money - price, (int)Hunter("1").money);
             Assert.True(Game.mUserData.gold >= gold + price / 2);
             Assert.Contains("SkillStudyList[0].title = " + DataManager.getInstance().mAdminSkillData[0].title + " (Lv.3)", output);
-            Assert.DoesNotContain("keep", Line(output, "SkillStudyList[0].desc"));
+            Assert.DoesNotContain("keep", Shown(output, "SkillStudyList[0].desc")[0]);
         }
 
         [Fact]
         public void AHunterSellsReservedMaterialsAtTheExchange()
         {
             int money = 0, stock = 0;
-            string output = Play(NewTown + @"
-#step
-tap HunterCtrl[0].selectUnit
-wait 0.5
-tap HunterPatternCtrl.ChangePattern " + ItemMenu + @"
-wait 0.5
-show HunterPatternCtrl.PatternList[4].Name
-tap HunterPatternCtrl.ChangePattern 4
-#step
-",
-                () =>
+            string output = PlaySteps(NewTown,
+                (Action)(() =>
                 {
                     HuntersInOrder(1);
                     // The hunter carries five of material 1 and the player ordered three. (A
@@ -552,8 +461,10 @@ tap HunterPatternCtrl.ChangePattern 4
                     Game.mItemData.data["1"].reservation = 3;
                     money = Hunter("1").money;
                     stock = Game.mItemData.data["1"].count;
-                },
-                () => WaitUntil(() => Game.mItemData.data["1"].reservation == 0));
+                }), OpenSubmenu(0, ItemMenu) + @"
+show HunterPatternCtrl.PatternList[4].Name
+tap HunterPatternCtrl.ChangePattern 4",
+                WaitUntil(() => Game.mItemData.data["1"].reservation == 0, 90));
 
             Assert.DoesNotContain("ERROR", output);
             Assert.Contains("HunterPatternCtrl.PatternList[4].Name = 판매", output);
@@ -566,36 +477,46 @@ tap HunterPatternCtrl.ChangePattern 4
         [Fact]
         public void RebirthAtLevel99GivesATraitPointToStudyAndReset()
         {
-            string output = Play(NewTown + @"
-#step
+            string output = PlaySteps(NewTown,
+                (Action)(() =>
+                {
+                    HuntersInOrder(1);
+                    Game.mUserData.gold = 10000;
+                    Build(ConstantData.BUILD_ACADEMY_IDX, 19, 40);
+                    Game.mItemData.data["31"].count = 0;
+                    Hunter("1").level = 98;
+                }), @"
+tap HunterCtrl[0].selectUnit
+wait 0.5
+show HunterPatternCtrl.PatternList[0].Name",
+                (Action)(() => Hunter("1").level = 99), @"
 tap HunterCtrl[0].selectUnit
 wait 0.5
 show HunterPatternCtrl.PatternList[0].Name
-#step
-tap HunterCtrl[0].selectUnit
-wait 0.5
-show HunterPatternCtrl.PatternList[0].Name
-tap HunterPatternCtrl.ChangePattern 0
-#step
+tap HunterPatternCtrl.ChangePattern 0",
+                WaitUntil(() => Hunter("1").inBuildingIndex == 888, 90),
+                (Action)(() => Game.mUserData.cash = 0), @"
 tap BuildingPop.RevivePopopShow
 show HunterInfoList[0].poss
 tap HunterInfoList[0].Click
-show BuildingReviveCheckPop.gameObject.activeSelf
-#step
+show BuildingReviveCheckPop.gameObject.activeSelf",
+                (Action)(() =>
+                {
+                    // No gem, no instant rebirth.
+                    Assert.Equal(0, (int)Hunter("1").revive);
+                    Game.mUserData.cash = 5;
+                }), @"
 wait 1.5
 show HunterInfoList[0].buttonText
 tap HunterInfoList[0].Click
 show BuildingReviveCheckPop.desc
 tap BuildingReviveCheckPop.Confirm
-tap BuildingPop.PopupClose
-#step
-tap HunterCtrl[0].selectUnit
-wait 0.5
-tap HunterPatternCtrl.ChangePattern " + StudyMenu + @"
-wait 0.5
+tap BuildingPop.PopupClose",
+                WaitUntil(() => Hunter("1").inBuildingIndex != 888 && Hunter("1").state != ConstantUnitData.UNIT_FSM_REVIVE_OUT, 90),
+                OpenSubmenu(0, StudyMenu) + @"
 show HunterPatternCtrl.PatternList[2].Name
-tap HunterPatternCtrl.ChangePattern 2
-#step
+tap HunterPatternCtrl.ChangePattern 2",
+                WaitUntil(() => Game.mHunterCtrl["1"].SpeakIdx == ConstantData.SPEAK_SKILL_REVIVE_STUDY, 90), @"
 tap HunterCtrl[0].SpeakTouch
 show RevivePropertyStudyPop.reviveText
 show RevivePropertyStudyList[0].desc
@@ -607,38 +528,14 @@ wait 0.5
 tap CharacterList[0].UnitDetailView
 show HunterDetailPop.reviveTitle[0]
 show HunterDetailPop.reviveResetItemCount
-tap HunterDetailPop.OnClickReviveReset
-#step
-tap HunterDetailPop.OnClickReviveReset
-show HunterDetailPop.reviveTitle[0]
-",
-                () =>
-                {
-                    HuntersInOrder(1);
-                    Game.mUserData.gold = 10000;
-                    Build(ConstantData.BUILD_ACADEMY_IDX, 19, 40);
-                    Game.mItemData.data["31"].count = 0;
-                    Hunter("1").level = 98;
-                },
-                () => Hunter("1").level = 99,
-                () =>
-                {
-                    WaitUntil(() => Hunter("1").inBuildingIndex == 888);
-                    Game.mUserData.cash = 0;
-                },
-                () =>
-                {
-                    // No gem, no instant rebirth.
-                    Assert.Equal(0, (int)Hunter("1").revive);
-                    Game.mUserData.cash = 5;
-                },
-                () => WaitUntil(() => Hunter("1").inBuildingIndex != 888 && Hunter("1").state != ConstantUnitData.UNIT_FSM_REVIVE_OUT),
-                () => WaitUntil(() => Game.mHunterCtrl["1"].SpeakIdx == ConstantData.SPEAK_SKILL_REVIVE_STUDY),
-                () =>
+tap HunterDetailPop.OnClickReviveReset",
+                (Action)(() =>
                 {
                     Assert.Equal(1, (int)Hunter("1").reviveQuicken);
                     Game.mItemData.data["31"].count = 10;
-                });
+                }), @"
+tap HunterDetailPop.OnClickReviveReset
+show HunterDetailPop.reviveTitle[0]");
 
             Assert.DoesNotContain("ERROR", output);
             // Only a hunter at level 99 is offered rebirth.
@@ -656,7 +553,7 @@ show HunterDetailPop.reviveTitle[0]
             // The rebirth point buys a trait at the academy.
             Assert.Contains("HunterPatternCtrl.PatternList[2].Name = 특성", output);
             Assert.Contains("RevivePropertyStudyPop.reviveText = 1", output);
-            Assert.DoesNotContain("keep", Line(output, "RevivePropertyStudyList[0].desc"));
+            Assert.DoesNotContain("keep", Shown(output, "RevivePropertyStudyList[0].desc")[0]);
             Assert.Contains("RevivePropertyStudyList[0].possible = False", output);
             string trait = DataManager.getInstance().mAdminRevivePropertyData[0].title;
             Assert.Contains("HunterDetailPop.reviveTitle[0] = " + trait + " (Lv.1)", output);
@@ -672,44 +569,13 @@ show HunterDetailPop.reviveTitle[0]
 
         // ------------------------------------------------------------------ helpers
 
-        /// <summary>Plays the commands; each "#step" line runs the next step first.</summary>
-        static string Play(string commands, params Action[] steps)
+        /// <summary>
+        /// Commands: the hunter at that position is selected, and the chief's menu opens that
+        /// submenu.
+        /// </summary>
+        static string OpenSubmenu(int hunter, string menu)
         {
-            var output = new StringWriter();
-            var reader = new StepReader(commands, steps);
-            Player.Run(reader, output);
-            Assert.Equal(0, reader.Left);
-            return output.ToString();
-        }
-
-        sealed class StepReader : TextReader
-        {
-            readonly StringReader lines;
-            readonly Queue<Action> steps;
-
-            public StepReader(string commands, Action[] steps)
-            {
-                lines = new StringReader(commands);
-                this.steps = new Queue<Action>(steps);
-            }
-
-            public int Left => steps.Count;
-
-            public override string ReadLine()
-            {
-                string line = lines.ReadLine();
-                if (line != null && line.Trim() == "#step")
-                    steps.Dequeue()();
-                return line;
-            }
-        }
-
-        /// <summary>Runs the game until the condition holds (at most 90 s of game time).</summary>
-        static void WaitUntil(Func<bool> done)
-        {
-            for (int i = 0; i < 180 && !done(); i++)
-                Engine.RunSeconds(0.5f);
-            Assert.True(done());
+            return "tap HunterCtrl[" + hunter + "].selectUnit\nwait 0.5\ntap HunterPatternCtrl.ChangePattern " + menu + "\nwait 0.5\n";
         }
 
         /// <summary>
@@ -720,9 +586,7 @@ show HunterDetailPop.reviveTitle[0]
         {
             Game.mHunterPatternCtrl.SelectCancel();
             Engine.RunSeconds(1);
-            Vector3 tile = MapManager.mMapData[isoX, isoY].position;
-            Transform camera = Camera.main.transform;
-            camera.position = new Vector3(tile.x, tile.y, camera.position.z);
+            CenterCameraOn(isoX, isoY);
             Game.MenuClick(0);
             Engine.FindAll<BuildList>().First(b => b.mBuildingIndex == building).Click();
             Engine.RunSeconds(1);
@@ -758,11 +622,6 @@ show HunterDetailPop.reviveTitle[0]
                 minusValue = new ObscuredInt[3],
                 buyGold = buyGold,
             };
-        }
-
-        static string Line(string output, string name)
-        {
-            return output.Split('\n').Select(l => l.TrimEnd('\r')).First(l => l.StartsWith(name + " = "));
         }
     }
 }

@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Threading;
 using CodeStage.AntiCheat.ObscuredTypes;
-using PlayerHost;
 using UnityEngine;
 using UnityEngine.Purchasing;
 using Xunit;
@@ -17,18 +15,10 @@ namespace Tests
     /// </summary>
     public class ShopAndSettingsTests : GameHarness
     {
-        static GameManager Game { get { return GameManager.getInstance(); } }
-
         /// <summary>How many of that shop item the storage holds.</summary>
         static int Count(string shopIndex)
         {
             return Game.mUserData.ShopData.ContainsKey(shopIndex) ? (int)Game.mUserData.ShopData[shopIndex].Count[0] : 0;
-        }
-
-        /// <summary>How many lines of the output start so.</summary>
-        static int Lines(string output, string start)
-        {
-            return output.Split('\n').Count(l => l.StartsWith(start));
         }
 
         // ------------------------------------------------------------------ shop
@@ -36,9 +26,11 @@ namespace Tests
         [Fact]
         public void ShopSellsForGemsAndGoldAndRefusesWhatCannotBePaid()
         {
-            string output = Run(NewTown + @"
-!gems 525
-!gold 1500
+            string output = PlaySteps(NewTown, (Action)(() =>
+            {
+                Game.mUserData.cash = 525;
+                Game.mUserData.gold = 1500;
+            }), @"
 tap GameManager.MenuClick 4
 show StoreInfo.BannerTitle
 show ShopItemList[2].name
@@ -91,19 +83,19 @@ tap ShopPop.ClickLeftBtn
         [Fact]
         public void ItemsForRealMoneyStayUnpaid()
         {
-            string output = Run(NewTown + @"
+            string output = PlaySteps(NewTown + @"
 tap GameManager.MenuClick 4
 tap StoreInfo.TabClick 1
 show ShopItemList[0].name
 tap ShopItemList[0].OnClick
 show ShopPop.BottomText
 tap ShopPop.ClickLeftBtn
-wait 1
-!pay
+wait 1",
+                // The store takes the next payment.
+                (Action)(() => UnityPurchasing.PayNextPurchaseForTest(GoogleReceipt)), @"
 tap ShopItemList[0].OnClick
 tap ShopPop.ClickLeftBtn
-wait 1
-");
+wait 1");
 
             Assert.DoesNotContain("ERROR", output);
             Assert.Contains("ShopItemList[0].name = 보석 한 줌", output);
@@ -121,15 +113,17 @@ wait 1
         {
             // Rows of the special tab, in the order the items came: 0 experience scrolls, 1
             // stones, 2 gold bag, 3 premium, 4 beginner's package, 5 invitation, 6 pet.
-            string output = Run(NewTown + @"
-!item 24 2
-!item 6 1
-!item 3 1
-!item 18 1
-!item 28 1
-!item 16 1
-!item 12 1
-!count
+            string output = PlaySteps(NewTown, (Action)(() =>
+            {
+                AddItem(24, 2);
+                AddItem(6, 1);
+                AddItem(3, 1);
+                AddItem(18, 1);
+                AddItem(28, 1);
+                AddItem(16, 1);
+                AddItem(12, 1);
+                NoteHoldings();
+            }), @"
 tap GameManager.MenuClick 3
 tap StorageInfo.TabClick 3
 tap StorageSpecialItemList[6].OnClick
@@ -182,9 +176,11 @@ tap ShopPop.ClickLeftBtn
         public void RenameTicketsTakeOnlyKoreanOrEnglishNames()
         {
             // Rows: 0 the chief's rename ticket, 1 a hunter's.
-            string output = Run(NewTown + @"
-!item 21 1
-!item 22 1
+            string output = PlaySteps(NewTown, (Action)(() =>
+            {
+                AddItem(21, 1);
+                AddItem(22, 1);
+            }), @"
 tap GameManager.MenuClick 3
 tap StorageInfo.TabClick 3
 tap StorageSpecialItemList[1].OnClick
@@ -229,10 +225,12 @@ tap ShopInputPop.Confirm
         public void HunterTakesACostumeAFairyAndANewPersonality()
         {
             // Rows: 0 two costumes, 1 a fairy, 2 a personality ticket.
-            string output = Run(NewTown + @"
-!item 9 2
-!item 43 1
-!item 47 1
+            string output = PlaySteps(NewTown, (Action)(() =>
+            {
+                AddItem(9, 2);
+                AddItem(43, 1);
+                AddItem(47, 1);
+            }), @"
 tap GameManager.MenuClick 3
 tap StorageInfo.TabClick 3
 tap StorageSpecialItemList[2].OnClick
@@ -280,9 +278,11 @@ tap HunterSelectPop.OnClick
         [Fact]
         public void LotteryBoxesForElementalsPayOutAtOnce()
         {
-            string output = Run(NewTown + @"
-!elementals 250
-!count
+            string output = PlaySteps(NewTown, (Action)(() =>
+            {
+                Game.mUserData.elemental = 250;
+                NoteHoldings();
+            }), @"
 tap GameManager.MenuClick 4
 tap StoreInfo.TabClick 2
 show ShopItemList[0].name
@@ -315,8 +315,8 @@ show ShopRandPop.gameObject.activeSelf
             Assert.Contains("ShopItemList[2].name = 던전 보급 상자", output);
             Assert.Contains("ShopPop.BottomText = <color='#d1f5ff'>100엘리멘탈</color>에 구매하시겠습니까?", output);
             // The treasure box pays gold or gems (the amount shown).
-            string[] shown = output.Split('\n').Where(l => l.StartsWith("ShopRandPop.Contents = ")).ToArray();
-            Assert.Equal(3, shown.Length);
+            List<string> shown = Shown(output, "ShopRandPop.Contents");
+            Assert.Equal(3, shown.Count);
             int amount = int.Parse(new string(shown[0].Where(char.IsDigit).ToArray()));
             if (shown[0].EndsWith("보석를 뽑았다!"))
                 Assert.Equal(amount, (int)Game.mUserData.cash);
@@ -341,11 +341,14 @@ show ShopRandPop.gameObject.activeSelf
         [Fact]
         public void MissionsPayTheirRewardAndMoveOn()
         {
-            string output = Run(NewTown + @"
+            string output = PlaySteps(NewTown + @"
 show MissionCtrl.Title
-show GameManager.mUserData.gold
-!mission 30
-!elementals 50
+show GameManager.mUserData.gold",
+                (Action)(() =>
+                {
+                    Game.mUserData.currentMissionIdx = 30;
+                    Game.mUserData.elemental = 50;
+                }), @"
 tap GameManager.MenuClick 4
 tap StoreInfo.TabClick 2
 show ShopItemList[0].name
@@ -373,7 +376,7 @@ show MissionCtrl.Title
         [Fact]
         public void AchievementsPayEachTierOnce()
         {
-            string output = Run(NewTown + @"
+            string output = Play(NewTown + @"
 show GameManager.NewAchieveIcon.activeSelf
 tap AchievePop.PopupShow
 show GameManager.NewAchieveIcon.activeSelf
@@ -405,11 +408,11 @@ show AchieveList[1].AchieveCnt
         [Fact]
         public void AttendanceSendsTheDaysRewardByMailOnceADay()
         {
-            Run(NewTown);
+            Play(NewTown);
 
             // The next start (the first launch shows no attendance) checks in the first day.
             Engine.Reset();
-            string output = Run(@"
+            string output = Play(@"
 wait 4
 tap IntroManager.OpenMainScene
 wait 8
@@ -453,7 +456,7 @@ tap MailList[1].RewardItem
         [Fact]
         public void MailFromTheGameServerIsCollected()
         {
-            string output = Run(NewTown + @"
+            string output = Play(NewTown + @"
 show GameManager.NewMailIcon.activeSelf
 tap MailPop.PopupShow
 show GameManager.NewMailIcon.activeSelf
@@ -482,7 +485,7 @@ tap MailList[0].RewardItem
         [Fact]
         public void CouponCodesAreChecked()
         {
-            string output = Run(NewTown + @"
+            string output = Play(NewTown + @"
 tap GameManager.SettingShow
 tap SettingPop.ClickSetting04
 show CouponPop.gameObject.activeSelf
@@ -509,7 +512,10 @@ show CouponPop.gameObject.activeSelf
         [Fact]
         public void SettingsToggleSoundNoticesAndGraphics()
         {
-            string output = Run(NewTown + @"
+            // The push token the backend holds for the player at each of these steps.
+            var tokens = new List<string>();
+            Action noteToken = () => tokens.Add(Server.Backend.PushTokenOf(Game.mUserData.userCode) ?? "null");
+            string output = PlaySteps(NewTown + @"
 tap GameManager.SettingShow
 show SettingPop.UserCode
 show SettingPop.Version
@@ -517,12 +523,8 @@ show SettingPop.BackSoundImage.sprite.name
 tap SettingPop.ClickBgm
 show SettingPop.BackSoundImage.sprite.name
 tap SettingPop.ClickEfm
-show SettingPop.EffectSoundImage.sprite.name
-!token
-tap SettingPop.ClickNotice
-!token
-tap SettingPop.ClickNotice
-!token
+show SettingPop.EffectSoundImage.sprite.name",
+                noteToken, "tap SettingPop.ClickNotice", noteToken, "tap SettingPop.ClickNotice", noteToken, @"
 tap SettingPop.ClickGraphic
 show SettingPop.GraphicText
 tap SettingPop.ClickSetting06
@@ -567,7 +569,7 @@ tap SettingPop.ClickSetting05
         [Fact]
         public void AutoPotionSettingsSnapToSteps()
         {
-            string output = Run(NewTown + @"
+            string output = Play(NewTown + @"
 tap AIPop.PopupShow
 show AIPop.text01
 show AIPop.slider01.value
@@ -594,7 +596,7 @@ tap AIPop.ToggleChage03 false
         [Fact]
         public void LogPanelFoldsAndChangesHeight()
         {
-            string output = Run(NewTown + @"
+            string output = Play(NewTown + @"
 tap ChattingInfo.Hide
 show ChattingInfo.showContentRect.sizeDelta
 show ChattingInfo.hideContent.activeSelf
@@ -623,7 +625,7 @@ show ChattingInfo.showContentRect.sizeDelta
         [Fact]
         public void BackKeyClosesTheTopPopupThenAsksToQuit()
         {
-            string output = Run(NewTown + @"
+            string output = Play(NewTown + @"
 tap GameManager.SettingShow
 tap SettingPop.ClickSetting06
 key Escape
@@ -654,8 +656,7 @@ show GameManager.mUserData.heroName
         [Fact]
         public void CloudSaveGoesToTheGameServerAndLoadsBack()
         {
-            string output = Run(NewTown + @"
-!gold 12345
+            string output = PlaySteps(NewTown, (Action)(() => Game.mUserData.gold = 12345), @"
 tap GameManager.SettingShow
 tap SettingPop.ClickSetting01
 tap NotiPop.UserCodeCopy
@@ -704,41 +705,20 @@ show GameManager.mUserData.heroName
         [Fact]
         public void AutoSaveAndTheSaveOnPauseCarryToTheNextStart()
         {
-            string output = Run(NewTown + @"
-!gold 5555
-wait 6
-!settle
-wait 6
-!settle
-wait 1
-");
+            string output = PlaySteps(NewTown, (Action)(() => Game.mUserData.gold = 5555), "wait 6", Settle, "wait 6", Settle, "wait 1");
             Assert.DoesNotContain("ERROR", output);
 
             Engine.Reset();
-            output = Run(@"
-wait 4
-tap IntroManager.OpenMainScene
-wait 6
-show GameManager.mUserData.gold
+            output = PlaySteps(LaterStart + @"
 tap GameManager.MiniMapMove1Zone
-wait 3
-!gold 7777
-pause
-!settle
-resume
-wait 1
-");
+wait 3",
+                (Action)(() => Game.mUserData.gold = 7777), "pause", Settle, "resume\nwait 1");
             Assert.DoesNotContain("ERROR", output);
             Assert.Contains("GameManager.mUserData.gold = 5555", output);
             Vector3 camera = Camera.main.transform.position;
 
             Engine.Reset();
-            output = Run(@"
-wait 4
-tap IntroManager.OpenMainScene
-wait 6
-show GameManager.mUserData.gold
-");
+            output = Play(LaterStart);
             Assert.DoesNotContain("ERROR", output);
             Assert.Contains("GameManager.mUserData.gold = 7777", output);
             // Only the save on pause keeps the camera's place.
@@ -747,71 +727,34 @@ show GameManager.mUserData.gold
 
         // ------------------------------------------------------------------ set-up steps
 
-        // The push token the backend holds for the player at each "!token" step.
-        readonly List<string> tokens = new List<string>();
+        // A later launch: the title, then the saved town and its gold.
+        const string LaterStart = @"
+wait 4
+tap IntroManager.OpenMainScene
+wait 6
+show GameManager.mUserData.gold
+";
 
-        // What the town held at the "!count" step.
+        // What the town held at NoteHoldings.
         (int pets, int hunters, int gold, int stones) before;
+
+        void NoteHoldings()
+        {
+            before = (Game.mUserData.PetData.Count, Game.mHunterData.data.Count + Game.mHunterWaitData.data.Count,
+                (int)Game.mUserData.gold, (int)Game.mItemData.data["154"].count);
+        }
+
+        /// <summary>A shop item in the storage, as a mail or a purchase brings it.</summary>
+        static void AddItem(int shopIndex, int count)
+        {
+            Game.mShopPop.AddShopItem(shopIndex, 0, count, false);
+        }
 
         // A Google Play receipt as the store hands it over: its payload holds the purchase.
         const string GoogleReceipt = "{\"Store\":\"GooglePlay\",\"TransactionID\":\"t1\",\"Payload\":\"{\\\"json\\\":\\\"{\\\\\\\"productId\\\\\\\":\\\\\\\"gem1\\\\\\\",\\\\\\\"purchaseToken\\\\\\\":\\\\\\\"token-1\\\\\\\"}\\\",\\\"signature\\\":\\\"\\\"}\"}";
 
-        /// <summary>
-        /// Plays the commands as Play does; a line "!step args" runs a set-up step on the game at
-        /// that point instead (what a new player lacks, or the real time a frame takes).
-        /// </summary>
-        string Run(string commands)
-        {
-            var output = new StringWriter();
-            Player.Run(new SetupReader(new StringReader(commands), Setup), output);
-            return output.ToString();
-        }
-
-        void Setup(string step, string[] args)
-        {
-            switch (step)
-            {
-                case "gems": Game.mUserData.cash = int.Parse(args[0]); break;
-                case "gold": Game.mUserData.gold = int.Parse(args[0]); break;
-                case "elementals": Game.mUserData.elemental = int.Parse(args[0]); break;
-                case "mission": Game.mUserData.currentMissionIdx = int.Parse(args[0]); break;
-                // A shop item in the storage, as a mail or a purchase brings it.
-                case "item": Game.mShopPop.AddShopItem(int.Parse(args[0]), 0, int.Parse(args[1]), false); break;
-                case "count":
-                    before = (Game.mUserData.PetData.Count, Game.mHunterData.data.Count + Game.mHunterWaitData.data.Count,
-                        (int)Game.mUserData.gold, (int)Game.mItemData.data["154"].count);
-                    break;
-                case "token": tokens.Add(Server.Backend.PushTokenOf(Game.mUserData.userCode) ?? "null"); break;
-                // The store takes the next payment.
-                case "pay": UnityPurchasing.PayNextPurchaseForTest(GoogleReceipt); break;
-                // Real time passes, as it does during a frame on a phone: a save running on its
-                // own thread ends.
-                case "settle": Thread.Sleep(500); break;
-                default: throw new ArgumentException("no set-up step " + step);
-            }
-        }
-
-        sealed class SetupReader : TextReader
-        {
-            readonly TextReader commands;
-            readonly Action<string, string[]> setup;
-
-            public SetupReader(TextReader commands, Action<string, string[]> setup)
-            {
-                this.commands = commands;
-                this.setup = setup;
-            }
-
-            public override string ReadLine()
-            {
-                string line;
-                while ((line = commands.ReadLine()) != null && line.StartsWith("!"))
-                {
-                    string[] words = line.Substring(1).Trim().Split(' ');
-                    setup(words[0], words.Skip(1).ToArray());
-                }
-                return line;
-            }
-        }
+        // Real time passes, as it does during a frame on a phone: a save running on its own thread
+        // ends.
+        static readonly Action Settle = () => Thread.Sleep(500);
     }
 }

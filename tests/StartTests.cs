@@ -1,4 +1,3 @@
-using System.Linq;
 using BackEnd;
 using UnityEngine;
 using Xunit;
@@ -43,31 +42,29 @@ wait 40
             string output = Play(FirstLaunch);
 
             Assert.DoesNotContain("ERROR", output);
-            Assert.Equal(2, output.Split('\n').Count(l => l.StartsWith("NpcSelectPop.InputExplan = 이름은 최대 6자")));
+            Assert.Equal(2, Lines(output, "NpcSelectPop.InputExplan = 이름은 최대 6자"));
             Assert.Contains("IntroManager.gameObject.activeSelf = True", output);
             Assert.Contains("GameManager.mGoldText = 3,000", output);
             Assert.Contains("GameManager.mUserData.heroName = Mira", output);
 
-            GameManager game = GameManager.getInstance();
-            Assert.False(game.mNotiPop.gameObject.activeSelf);
-            Assert.True(game.mUserData.timeData.totalSecond > 40);
+            Assert.False(Game.mNotiPop.gameObject.activeSelf);
+            Assert.True(Game.mUserData.timeData.totalSecond > 40);
             foreach (int building in new[] { ConstantData.BUILD_TOWNHALL_IDX, ConstantData.BUILD_REVIVE_IDX, ConstantData.BUILD_EXCHANGE_IDX, 42, ConstantData.BUILD_ROAD_IDX })
                 Assert.True(BuildManager.getInstance().mBuildData.data.ContainsKey(building.ToString()));
-            HunterData first = game.mHunterData.data["1"];
+            HunterData first = Game.mHunterData.data["1"];
             Assert.Equal(ConstantUnitData.UNIT_FSM_HUNTING, (int)first.state);
             Assert.Equal(ConstantData.AREA_HUNTING1_IDX, (int)first.areaIndex);
             // The game signed up and logged in with its user code (password "1234").
-            Assert.Equal("409", Backend.BMember.CustomSignUp(game.mUserData.userCode, "1234", "").GetStatusCode());
-            Assert.True(Backend.BMember.CustomLogin(game.mUserData.userCode, "1234", "").IsSuccess());
+            Assert.Equal("409", Backend.BMember.CustomSignUp(Game.mUserData.userCode, "1234", "").GetStatusCode());
+            Assert.True(Backend.BMember.CustomLogin(Game.mUserData.userCode, "1234", "").IsSuccess());
         }
 
         [Fact]
         public void LaterLaunchLoadsTheSave()
         {
             Play(FirstLaunch);
-            GameManager first = GameManager.getInstance();
-            string userCode = first.mUserData.userCode;
-            string hunter = first.mHunterData.data["1"].title;
+            string userCode = Game.mUserData.userCode;
+            string hunter = Game.mHunterData.data["1"].title;
 
             Engine.Reset();
             string output = Play(@"
@@ -81,10 +78,9 @@ show GameManager.mUserData.heroName
             Assert.DoesNotContain("ERROR", output);
             Assert.Contains("IntroManager.OpeningBorder.activeSelf = False", output);
             Assert.Contains("GameManager.mUserData.heroName = Mira", output);
-            GameManager game = GameManager.getInstance();
-            Assert.Equal(userCode, (string)game.mUserData.userCode);
-            Assert.Equal(hunter, (string)game.mHunterData.data["1"].title);
-            Assert.True(game.mUserData.gold >= 3000);
+            Assert.Equal(userCode, (string)Game.mUserData.userCode);
+            Assert.Equal(hunter, (string)Game.mHunterData.data["1"].title);
+            Assert.True(Game.mUserData.gold >= 3000);
             Assert.True(BuildManager.getInstance().mBuildData.data.ContainsKey(ConstantData.BUILD_TOWNHALL_IDX.ToString()));
         }
     }

@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
-using System.IO;
 using System.Linq;
-using PlayerHost;
 using UnityEngine;
 using Xunit;
 
@@ -28,66 +26,21 @@ wait 2
         // The town's 86 buildings (town hall, rebirth house, exchange, board, rubble, roads) come
         // first; the next one built is BuildCtrl[86].
         const string TouchNewBuilding = "tap BuildCtrl[86].OnMouseDown\ntap BuildCtrl[86].OnMouseUp\n";
-
-        static GameManager Game { get { return GameManager.getInstance(); } }
+        // An ice cream stand (the build menu's second row) put up and touched.
+        const string IceCreamStand = BuildMenu + @"
+tap BuildList[1].Click
+wait 2
+tap BuildSelectCtrl.Confirm
+" + TouchNewBuilding;
 
         static BuildingParent Built(int building)
         {
             return BuildManager.getInstance().mBuildData.data[building.ToString()];
         }
 
-        /// <summary>The values a "show NAME" line printed, in order.</summary>
-        static List<string> Shown(string output, string name)
-        {
-            return output.Split('\n').Where(l => l.StartsWith(name + " = ")).Select(l => l.Substring(name.Length + 3).TrimEnd('\r')).ToList();
-        }
-
         static List<int> ShownGold(string output)
         {
             return Shown(output, "GameManager.mUserData.gold").Select(v => int.Parse(v, CultureInfo.InvariantCulture)).ToList();
-        }
-
-        /// <summary>
-        /// Plays the steps in order: a string is command lines, an Action sets up a precondition
-        /// directly at that point of the game.
-        /// </summary>
-        static string PlaySteps(params object[] steps)
-        {
-            var lines = new Queue<object>();
-            foreach (object step in steps)
-            {
-                if (step is string)
-                    foreach (string line in ((string)step).Split('\n'))
-                        lines.Enqueue(line);
-                else
-                    lines.Enqueue(step);
-            }
-            var output = new StringWriter();
-            Player.Run(new StepReader(lines), output);
-            return output.ToString();
-        }
-
-        sealed class StepReader : TextReader
-        {
-            readonly Queue<object> steps;
-
-            public StepReader(Queue<object> steps)
-            {
-                this.steps = steps;
-            }
-
-            public override string ReadLine()
-            {
-                while (steps.Count > 0)
-                {
-                    object step = steps.Dequeue();
-                    if (step is Action)
-                        ((Action)step)();
-                    else
-                        return (string)step;
-                }
-                return null;
-            }
         }
 
         [Fact]
@@ -271,11 +224,7 @@ drag BuildCtrl[1] 505 449
 show GameManager.mUserData.gold
 tap BuildSelectCtrl.Confirm
 show GameManager.mUserData.gold
-" + BuildMenu + @"
-tap BuildList[1].Click
-wait 2
-tap BuildSelectCtrl.Confirm
-" + TouchNewBuilding + @"
+" + IceCreamStand + @"
 show BuildingPop.title
 tap BuildingPop.Delete
 show GameManager.mUserData.gold
@@ -316,11 +265,7 @@ show GameManager.mUserData.gold
             // then sent for a change of mood (menu slot 3, then 2) and buys one.
             string output = PlaySteps(NewTown + @"
 tap ElementalCtrl[0].Click
-" + BuildMenu + @"
-tap BuildList[1].Click
-wait 2
-tap BuildSelectCtrl.Confirm
-" + TouchNewBuilding + @"
+" + IceCreamStand + @"
 show ProductList[0].titleText
 tap ProductList[0].Click
 show ProductCreatePop.nowCount
