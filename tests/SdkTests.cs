@@ -44,11 +44,12 @@ namespace Tests
             Backend.SettingsFile = ShippedSettings;
         }
 
-        static void Reset()
+        internal static void Reset()
         {
             foreach (Type type in typeof(Backend).Assembly.GetTypes())
                 type.GetField("Instance", BindingFlags.NonPublic | BindingFlags.Static)?.SetValue(null, null);
             typeof(Backend).GetProperty("IsInitialized").SetValue(null, false);
+            typeof(Backend).GetProperty("Utils").SetValue(null, null);
             Token.accessToken = "";
         }
 

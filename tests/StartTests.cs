@@ -1,3 +1,5 @@
+using System.Net;
+using System.Net.Sockets;
 using BackEnd;
 using UnityEngine;
 using Xunit;
@@ -57,6 +59,28 @@ wait 40
             // The game signed up and logged in with its user code (password "1234").
             Assert.Equal("409", Backend.BMember.CustomSignUp(Game.mUserData.userCode, "1234", "").GetStatusCode());
             Assert.True(Backend.BMember.CustomLogin(Game.mUserData.userCode, "1234", "").IsSuccess());
+        }
+
+        [Fact]
+        public void NoServerShowsTheNoticeThenTheIntro()
+        {
+            // Nothing listens at the proxy's port, and the SDK starts anew, so its settings check fails.
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port);
+            probe.Stop();
+            SdkTests.Reset();
+
+            string output = Play(NewTown.Substring(0, NewTown.IndexOf("tap HunterCtrl")) + @"
+show NotiPop.gameObject.activeSelf
+tap NotiPop.OnClick
+wait 1
+show IntroManager.gameObject.activeSelf
+");
+
+            Assert.DoesNotContain("Exception", output);
+            Assert.Contains("NotiPop.gameObject.activeSelf = True", output);
+            Assert.Contains("IntroManager.gameObject.activeSelf = True", output);
         }
 
         [Fact]

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Runtime.Serialization;
 using BackEnd.Game;
 using BackEnd.Util;
 using LitJson;
@@ -72,6 +73,10 @@ namespace BackEnd
             catch (Exception e)
             {
                 Debug.LogError("Backend initialize failed: " + e.Message);
+                // Utils still answers, as the game calls it unguarded: its constructor, which runs
+                // the settings check, is skipped, and its requests fail as the server does.
+                if (Utils == null)
+                    Utils = (BackendUtils)FormatterServices.GetUninitializedObject(typeof(BackendUtils));
             }
 
             callback();
