@@ -224,6 +224,7 @@ tap HunterPatternCtrl.ChangePattern 1",
                 }), OpenSubmenu(0, CareMenu) + @"
 tap HunterPatternCtrl.ChangePattern 1
 wait 3
+show HunterPatternCtrl.NpcText
 show HunterPatternCtrl.HunterText",
                 (Action)(() =>
                 {
@@ -247,9 +248,9 @@ tap HunterPatternCtrl.ChangePattern 0",
             Assert.DoesNotContain("ERROR", output);
             Assert.Contains("HunterPatternCtrl.PatternList[1].Name = 식사", output);
             Assert.Contains("TOAST: 마을에 식사를 할만한 곳이 없습니다.", output);
-            // A hunter that is not hungry says no.
-            string said = Shown(output, "HunterPatternCtrl.HunterText")[0];
-            Assert.Contains(said, DataManager.getInstance().googlePatternSpeachData.dataArray.Skip(64).Take(3).Select(r => r.Hunterspeachdeny));
+            // A hunter that is not hungry refuses the meal, in the food order's own lines.
+            Assert.Equal("밥을 먹게.", Shown(output, "HunterPatternCtrl.NpcText")[0]);
+            Assert.Equal("배불러요.", Shown(output, "HunterPatternCtrl.HunterText")[0]);
             Assert.Contains("HunterPatternCtrl.PatternList[3].Name = 수면", output);
             Assert.Contains("HunterPatternCtrl.PatternList[0].Name = 수련", output);
             // Fed, rested and trained; the hunter paid for its hotdog.
