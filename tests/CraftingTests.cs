@@ -251,8 +251,8 @@ show StorageInfo.NotItem
                 Game.GearAddData(new GearData { index = 0, gearIndex = 1, inventoryIndex = Game.GetNowIndex(), quality = 2, group = 1 });
                 Game.MetPlus(6, 5);
                 Game.ConsumAddData(new ConsumData { index = 0, level = 0, count = 2 });
+                Game.mShopPop.AddShopItem(38, 0, 2, false);
             }), @"
-tap ShopPop.AddShopItem 38 0 2 False
 tap StorageInfo.TabClick 1
 show StorageMetList[0].count
 tap StorageMetList[0].Onclick

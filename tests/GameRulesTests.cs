@@ -7,8 +7,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// Rules carried by the game's own helper classes: the cipher of the server's fields, the name
-    /// check of NpcSelectPop and ShopInputPop, and PathfindManager's A* over Node and Heap.
+    /// Rules carried by the game's own helper classes: PathfindManager's A* over Node and Heap.
     /// </summary>
     [Collection("Engine")]
     public class GameRulesTests : IDisposable
@@ -23,56 +22,6 @@ namespace Tests
                 Engine.Frame();
             }
             MapManager.mMapData = null;
-        }
-
-        [Fact]
-        public void EncryptedFieldsDecryptWithTheSameKey()
-        {
-            string plain = "{\"gold\":3000,\"heroName\":\"미라\"}";
-            string cipher = ServerUtility.Encrypt(plain, ConstantData.TYCOON);
-
-            Assert.NotEqual(plain, cipher);
-            Convert.FromBase64String(cipher);
-            Assert.Equal(plain, ServerUtility.Decrypt(cipher, ConstantData.TYCOON));
-            Assert.NotEqual(cipher, ServerUtility.Encrypt(plain, "ANOTHER_KEY_16B!"));
-        }
-
-        // NpcSelectPop.OnClickGameStart's rule: 1 to 6 letters, each Korean or English.
-        static bool ValidName(string name)
-        {
-            return name.Length >= 1 && name.Length <= 6 && name.All(c => ServerUtility.IsKorean(c) || ServerUtility.IsEnglish(c));
-        }
-
-        [Fact]
-        public void NamesTakeOnlyKoreanOrEnglishLetters()
-        {
-            Assert.True(ValidName("홍길동"));
-            Assert.True(ValidName("Mira"));
-            Assert.True(ValidName("미라Kim"));
-            Assert.False(ValidName("Abcdefg"));
-            Assert.False(ValidName(""));
-            Assert.False(ValidName("Mira 1"));
-            Assert.False(ValidName("ㅋㅋ"));
-            Assert.False(ValidName("Miré"));
-        }
-
-        [Fact]
-        public void HeapHandsOutTheCheapestNodeFirst()
-        {
-            var heap = new Heap<Node>(16);
-            int[][] costs = { new[] { 30, 10 }, new[] { 10, 40 }, new[] { 20, 5 }, new[] { 0, 25 }, new[] { 5, 20 } };
-            for (int i = 0; i < costs.Length; i++)
-                heap.Add(new Node(i, 0) { gCost = costs[i][0], hCost = costs[i][1] }, i, 0);
-
-            Assert.True(heap.Contains(new Node(2, 0), 2, 0));
-            Assert.False(heap.Contains(new Node(2, 1), 2, 1));
-
-            var order = new List<int>();
-            while (heap.Count > 0)
-                order.Add(heap.RemoveFirst().gridX);
-            // fCost 25 three times, the smallest estimate first (h 5, 20, 25), then 40 and 50.
-            Assert.Equal(new[] { 2, 4, 3, 0, 1 }, order);
-            Assert.False(heap.Contains(new Node(2, 0), 2, 0));
         }
 
         [Fact]

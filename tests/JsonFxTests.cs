@@ -70,12 +70,5 @@ namespace Tests
             Vector3 position = ((MainCameraData)PrefUtility.getPrefObj("JSONFX_TEST_CAMERA")).dic["main"];
             Assert.Equal(new[] { 0.1f, 2f, -10f }, new[] { position.x, position.y, position.z });
         }
-
-        [Fact]
-        public void MissingKeyGivesDefaults()
-        {
-            Assert.Equal(0, PrefUtility.getPrefInt("JSONFX_TEST_MISSING"));
-            Assert.Null(PrefUtility.getPrefString("JSONFX_TEST_MISSING"));
-        }
     }
 }

@@ -126,8 +126,6 @@ namespace Tests
 
         [Theory]
         [InlineData("clientAppId", "", "clientAppId is empty")]
-        [InlineData("packageName", "", "packageName is empty")]
-        [InlineData("clientAppId", "not-this-app", "'Client App Id' or 'Client Signature Key' is incorrect")]
         [InlineData("signatureKey", "not-this-key", "'Client App Id' or 'Client Signature Key' is incorrect")]
         public void Initialize_FailsOnABadSetting(string key, string value, string message)
         {

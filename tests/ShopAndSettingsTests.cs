@@ -465,7 +465,6 @@ show MailList[0].RewardCnt
 show MailPop.NoMail.activeSelf
 tap MailList[0].RewardItem
 show MailPop.NoMail.activeSelf
-tap MailList[0].RewardItem
 ");
 
             Assert.DoesNotContain("ERROR", output);
@@ -597,6 +596,7 @@ tap AIPop.ToggleChage03 false
         public void LogPanelFoldsAndChangesHeight()
         {
             string output = Play(NewTown + @"
+tap HunterPatternCtrl.SelectCancel
 tap ChattingInfo.Hide
 show ChattingInfo.showContentRect.sizeDelta
 show ChattingInfo.hideContent.activeSelf

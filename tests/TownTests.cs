@@ -279,7 +279,6 @@ tap ProductCreatePop.Create
 show PreductCreateCompletePop.gameObject.activeSelf
 show ProductCreatePop.iconCount
 tap PreductCreateCompletePop.PopupClose
-tap ProductCreatePop.PopupClose
 tap BuildingPop.PopupClose
 ", (Action)(() => Game.mHunterData.data["1"].nowFeel = 0), @"
 tap HunterCtrl[0].selectUnit

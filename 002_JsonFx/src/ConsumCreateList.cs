@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-
 /** 제련 팝업의 재료 리스트 클래스 */
 public class ConsumCreateList : MonoBehaviour
 {

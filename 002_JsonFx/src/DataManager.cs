@@ -134,7 +134,7 @@ public class AdminBuildData {
 	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt						inBuildingFlag;
 	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt						visible;
 	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt						move;
-	public int														sort;			// BuildInfo's list order: 1 once maxBuild is reached, else 0
+	public CodeStage.AntiCheat.ObscuredTypes.ObscuredInt						sort;
 }
 [System.Serializable]
 public class AdminExpData {

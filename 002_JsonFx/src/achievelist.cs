@@ -6,7 +6,6 @@ using UnityEngine.UI;
 
 using CodeStage.AntiCheat.ObscuredTypes;
 
-
 /// <summary>
 /// One achievement row. UserAchieveData.reward is the number of reward tiers already claimed and is
 /// used as the index into the count and reward arrays.

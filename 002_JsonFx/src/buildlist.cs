@@ -3,7 +3,6 @@ using System.Text;
 using UnityEngine;
 using UnityEngine.UI;
 
-
 /// <summary>
 /// One building entry. Click builds when buildPossible is set; otherwise it explains what is
 /// missing, using only the first-level costs (index 0).

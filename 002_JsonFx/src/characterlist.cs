@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-
 /** InventoryPopup의 캐릭터 리스트 클래스 */
 public class CharacterList : MonoBehaviour
 {

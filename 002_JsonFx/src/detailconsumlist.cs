@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-
 /** 유저 재료 정보 상세 팝업의 재료 리스트 클래스 */
 public class DetailConsumList : MonoBehaviour
 {

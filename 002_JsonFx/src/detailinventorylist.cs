@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-
 /** 유저 장비 정보 상세(이미 보유한 장비 정보)의 장비 리스트 클래스 */
 public class DetailInventoryList : MonoBehaviour
 {

@@ -134,8 +134,9 @@ namespace PlayerHost
             string[] path = parts[0].Split('.');
             if (path.Length != 2)
                 throw new ArgumentException("tap wants Type.Method");
-            // A button may be wired to a hidden popup's method (PopupShow).
-            Component target = FindComponent(path[0], true);
+            // A button may be wired to a method that opens a hidden popup (PopupShow, or
+            // BuildingPop's RevivePopopShow); no other method of a hidden object can be tapped.
+            Component target = FindComponent(path[0], path[1] == "PopupShow" || path[1] == "RevivePopopShow");
             string argText = parts.Length > 1 ? parts[1].Trim() : string.Empty;
             const BindingFlags flags = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.FlattenHierarchy;
             MethodInfo[] methods = target.GetType().GetMethods(flags).Where(m => m.Name == path[1]).ToArray();

@@ -2,7 +2,7 @@
 # Launcher for the player (stand-in for starting the game on a phone): starts the server stand-in,
 # then the player with http_proxy pointing at it (so ConstantData.SITE's host reaches it) and
 # GAME_DATA_DIR naming the PlayerPrefs folder; commands come from standard input.
-# Usage: stubs/Player/run.sh DATA_DIR [PORT] < commands.txt   (build first: dotnet build stubs/Player/Player.csproj)
+# Usage: stubs/Player/run.sh DATA_DIR [PORT] < commands.txt   (build first: dotnet build tests/Tests.csproj)
 set -e
 if [ -z "$1" ]; then
     echo "usage: $0 DATA_DIR [PORT] < commands" >&2

@@ -62,12 +62,6 @@ namespace StandIn
             charts.Add(new Chart { Name = "eventNotice" });
         }
 
-        // The ids of the members signed up so far.
-        public IEnumerable<string> Members
-        {
-            get { return members.Keys; }
-        }
-
         // The push token a member registered, or null (none, or deleted).
         public string PushTokenOf(string id)
         {

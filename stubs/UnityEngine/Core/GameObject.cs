@@ -115,7 +115,6 @@ namespace UnityEngine
                 if (this is MonoBehaviour mb) Engine.EnabledChanged(mb);
             }
         }
-        public bool isActiveAndEnabled => isEnabled && gameObject.activeInHierarchy;
     }
 
     public class MonoBehaviour : Behaviour
@@ -141,6 +140,5 @@ namespace UnityEngine
         public void StopCoroutine(IEnumerator routine) => Coroutines.Stop(this, c => c.root == routine);
         public void StopCoroutine(Coroutine routine) => Coroutines.Stop(this, c => c == routine);
         public void StopCoroutine(string methodName) => Coroutines.Stop(this, c => c.methodName == methodName);
-        public void StopAllCoroutines() => Coroutines.Stop(this, c => true);
     }
 }

@@ -45,7 +45,6 @@ namespace UnityEngine
         static readonly HashSet<KeyCode> pressed = new HashSet<KeyCode>(), upThisFrame = new HashSet<KeyCode>();
         public static Vector3 mousePosition { get; set; }
         public static Touch[] touches { get; set; } = new Touch[0];
-        public static int touchCount => touches.Length;
         public static Touch GetTouch(int index) => touches[index];
         public static bool GetKeyUp(KeyCode key) => upThisFrame.Contains(key);
 

@@ -43,9 +43,6 @@ namespace UnityEngine
         // World point to this transform's local space (rotation and scale are not composed here).
         public Vector3 InverseTransformPoint(Vector3 position) => position - this.position;
 
-        public int childCount => children.Count;
-        public Transform GetChild(int index) => children[index];
-
         // A name, or a path of names separated by '/', below this transform.
         public Transform Find(string n)
         {

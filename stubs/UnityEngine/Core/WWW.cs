@@ -28,7 +28,6 @@ namespace UnityEngine
         const int Timeout = 30000;
 
         public string url { get; }
-        public bool isDone => done;
         public override bool keepWaiting => !finished.WaitOne(Timeout);
         public byte[] bytes => done ? body ?? new byte[0] : new byte[0];
         public string text => done && body != null ? Encoding.UTF8.GetString(body) : "";
