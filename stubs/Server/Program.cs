@@ -12,6 +12,7 @@ namespace StandIn
     public class StandInServer : IDisposable
     {
         readonly HttpListener listener = new HttpListener();
+        Thread loop;
         public readonly GameServer Game = new GameServer();
         public readonly BackendServer Backend = new BackendServer();
         public int Port { get; private set; }
@@ -25,7 +26,8 @@ namespace StandIn
         public void Start()
         {
             listener.Start();
-            new Thread(Loop) { IsBackground = true }.Start();
+            loop = new Thread(Loop) { IsBackground = true };
+            loop.Start();
         }
 
         void Loop()
@@ -63,7 +65,13 @@ namespace StandIn
             ctx.Response.Close();
         }
 
-        public void Dispose() { listener.Close(); }
+        // Waits for the loop to end, so that no thread of the stand-in's is still ending when the
+        // program that started it exits.
+        public void Dispose()
+        {
+            listener.Close();
+            loop?.Join();
+        }
     }
 
     public static class Program
