@@ -37,13 +37,19 @@ wait 5
 
         protected static GameManager Game { get { return GameManager.getInstance(); } }
 
-        static StandInServer StartServer()
+        /// <summary>A port of 127.0.0.1 where nothing listens.</summary>
+        internal static int FreePort()
         {
             var probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
             int port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
-            var server = new StandInServer(port);
+            return port;
+        }
+
+        static StandInServer StartServer()
+        {
+            var server = new StandInServer(FreePort());
             server.Start();
             return server;
         }

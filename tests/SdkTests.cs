@@ -1,7 +1,5 @@
 using System;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using BackEnd;
@@ -25,10 +23,7 @@ namespace Tests
         public SdkTests()
         {
             Reset();
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
+            port = GameHarness.FreePort();
             server = new StandIn.StandInServer(port);
             server.Start();
             WriteSettings(null, null);

@@ -1,5 +1,4 @@
 using System.Net;
-using System.Net.Sockets;
 using BackEnd;
 using UnityEngine;
 using Xunit;
@@ -65,10 +64,7 @@ wait 40
         public void NoServerShowsTheNoticeThenTheIntro()
         {
             // Nothing listens at the proxy's port, and the SDK starts anew, so its settings check fails.
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port);
-            probe.Stop();
+            WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + FreePort());
             SdkTests.Reset();
 
             string output = Play(NewTown.Substring(0, NewTown.IndexOf("tap HunterCtrl")) + @"

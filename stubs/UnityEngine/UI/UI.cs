@@ -10,13 +10,11 @@ namespace UnityEngine.Events
     [System.Serializable]
     public class UnityEvent
     {
-        readonly List<UnityAction> listeners = new List<UnityAction>();
-
-        /// <summary>Calls the listeners in the order they were added.</summary>
-        public void Invoke()
-        {
-            foreach (UnityAction call in listeners.ToArray()) call();
-        }
+        /// <summary>
+        /// Calls the listeners that the scene file wires to it: none here, as scenes are not
+        /// written as files.
+        /// </summary>
+        public void Invoke() { }
     }
 }
 
