@@ -245,6 +245,13 @@ namespace Tests
 
             Assert.True(Backend.Chart.GetChartAndSave().IsSuccess());
             Assert.Equal(contents, PlayerPrefs.GetString(name));
+
+            // A download that fails leaves the cached chart as it was.
+            BackendReturnObject list = Backend.Chart.GetChartList();
+            list.SetReturnValue(list.GetReturnValue().Replace(uuid, "no-such-chart"));
+            PlayerPrefs.SetString(name, "cached");
+            Backend.Chart.SaveChart(list);
+            Assert.Equal("cached", PlayerPrefs.GetString(name));
         }
 
         [Fact]

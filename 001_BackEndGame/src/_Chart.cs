@@ -68,9 +68,9 @@ namespace BackEnd.Game
                             // unchanged charts cost no PlayerPrefs.Save.
                             if (PlayerPrefs.GetString(ChartName).Length > 0)
                             {
-                                // This branch does not check the status code, so a failed
-                                // download's return value can replace a cached chart.
-                                if (!PlayerPrefs.GetString(ChartName).Equals(BRO1.GetReturnValue()))
+                                // Only a download with status 200 can replace a cached chart.
+                                if ((BRO1.GetStatusCode().Equals("200") || BRO1.GetStatusCode().Equals(200))
+                                    && !PlayerPrefs.GetString(ChartName).Equals(BRO1.GetReturnValue()))
                                 {
                                     PlayerPrefs.SetString(ChartName, BRO1.GetReturnValue());
                                     PlayerPrefs.Save();
