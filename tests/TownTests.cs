@@ -258,6 +258,26 @@ show GameManager.mUserData.gold
         }
 
         [Fact]
+        public void ABuildingPutUpAfterADemolitionTakesAnIdNotInUse()
+        {
+            // Two flower beds (building 41, the decorations tab's fourth row), the second moved
+            // off the first onto a road; the first is demolished, and a third goes up in its place.
+            const string FlowerBed = BuildMenu + "tap BuildInfo.TabClick 1\ntap BuildList[3].Click\nwait 2\n";
+            string output = Play(NewTown + FlowerBed + "tap BuildSelectCtrl.Confirm\n" + FlowerBed + @"
+drag BuildCtrl[87] 700 360
+tap BuildSelectCtrl.Confirm
+tap BuildingCompCheckPop.Confirm
+tap BuildManager.BuildingPop 0 41
+tap BuildingPop.Delete
+tap BuildingDeletePop.Click
+" + FlowerBed + "tap BuildSelectCtrl.Confirm\n");
+
+            Assert.DoesNotContain("ERROR", output);
+            Assert.Equal(new[] { "1", "2" }, Built(41).value.Keys.OrderBy(k => k));
+            Assert.Equal(2, (int)Built(41).indexCount);
+        }
+
+        [Fact]
         public void ShopProductionFillsTheStockThatHuntersBuy()
         {
             // An elemental tapped (25) pays for 10 crude ice creams (10 elementals a batch of 5);

@@ -1235,7 +1235,8 @@ public class BuildCtrl : MonoBehaviour
     private void startBuildAction(int index)
     {
         // Roads (index 0) take their id from totCount, which deleteBuild never decreases, so road
-        // ids stay unique after demolitions. Other buildings take their id from indexCount.
+        // ids stay unique after demolitions. Other buildings start from indexCount and skip ids
+        // that are still in use.
         if (index == 0)
         {
             mBuildIndex = (int)(BuildManager.getInstance().mBuildData.data[index.ToString()].totCount);
@@ -1245,6 +1246,10 @@ public class BuildCtrl : MonoBehaviour
             if (BuildManager.getInstance().mBuildData.data.ContainsKey(index.ToString()))
             {
                 mBuildIndex = (int)(BuildManager.getInstance().mBuildData.data[index.ToString()].indexCount);
+                while (BuildManager.getInstance().mBuildData.data[index.ToString()].value.ContainsKey(mBuildIndex.ToString()))
+                {
+                    mBuildIndex++;
+                }
             }
             else
             {
