@@ -321,6 +321,9 @@ public class BuildInfo : MonoBehaviour
 		mTabText[0].text = "<color=#8C8572>건물</color>";
 		mTabText[1].text = "<color=#FFF2D0>꾸미기</color>";
 
+		var townHall = BuildManager.getInstance().mBuildData.data["1"];
+		townHallLevel = (int)townHall.value["0"].buildingLevel;
+
 		int nowCount = 0;
 	
 		SortBuildData = new Dictionary<int, AdminBuildData>();
@@ -349,8 +352,8 @@ public class BuildInfo : MonoBehaviour
 		var orderBuildData = SortBuildData.OrderBy(x => x.Value.sort);
 		foreach (KeyValuePair<int, AdminBuildData> item in orderBuildData)
 		{
-			// townHallLevel is set only in BuildRefresh, so if this tab is the first one shown the
-			// level is still 0.
+			// townHallLevel is read from the town hall entry at the start of this refresh, so it is
+			// current even when this tab is the first one shown.
 			if ((int)item.Value.type == 1 && townHallLevel >= (int)item.Value.possibleBuild[0])
 			{
 				BuildList listScript;
