@@ -14,7 +14,11 @@ public class BuildingData
 {
     public BuildingData()
     {
+#if _BACK_END
+        this.product = new Dictionary<string, int?>();
+#else
         this.product = new Dictionary<string, ObscuredInt>();
+#endif
     }
 #if _BACK_END
 	public int? buildIndex { get; set; }
