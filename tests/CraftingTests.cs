@@ -207,33 +207,36 @@ show ComposeListPop.gameObject.activeSelf
                 hunter.nowTire = 0;
             }), @"
 tap BuildManager.BuildingPop 0 3
-show ExchangeList[1].index
-tap ExchangeList[1].Onclick
+show ExchangeList[0].index
+show ExchangeList[2].index
+tap ExchangeList[2].Onclick
 show ExchangeSelectPop.title
 tap ExchangeSelectPop.Plus
 tap ExchangeSelectPop.Plus
 show ExchangeSelectPop.goldCount
 tap ExchangeSelectPop.Reservation
 show BuildingPop.listTitle
-show ExchangeList[1].buttonText
-tap ExchangeList[1].Onclick
-show ExchangeList[1].buttonText
-tap ExchangeList[1].Onclick
+show ExchangeList[2].buttonText
+tap ExchangeList[2].Onclick
+show ExchangeList[2].buttonText
+tap ExchangeList[2].Onclick
 tap ExchangeSelectPop.Plus
 tap ExchangeSelectPop.Plus
 tap ExchangeSelectPop.Reservation
-show ExchangeList[1].cnt
+show ExchangeList[2].cnt
 ", (Action)(() => gold = Game.mUserData.gold), "wait 90");
 
             Assert.DoesNotContain("ERROR", output);
-            Assert.Contains("ExchangeList[1].index = 144", output);
+            // The phoenix feather (31) heads the list at every rating.
+            Assert.Contains("ExchangeList[0].index = 31", output);
+            Assert.Contains("ExchangeList[2].index = 144", output);
             Assert.Contains("ExchangeSelectPop.title = 조잡한 정수", output);
             Assert.Contains("ExchangeSelectPop.goldCount = 60골드", output);
             Assert.Contains("BuildingPop.listTitle = 구매예약 1건", output);
             // A second tap on a booked row cancels it.
-            Assert.Contains("ExchangeList[1].buttonText = 예약취소", output);
-            Assert.Contains("ExchangeList[1].buttonText = 구매예약", output);
-            Assert.Contains("ExchangeList[1].cnt = <color='#E99CFF'>3</color>", output);
+            Assert.Contains("ExchangeList[2].buttonText = 예약취소", output);
+            Assert.Contains("ExchangeList[2].buttonText = 구매예약", output);
+            Assert.Contains("ExchangeList[2].cnt = <color='#E99CFF'>3</color>", output);
             Assert.Equal(3, Count(144));
             Assert.Equal(0, (int)Game.mItemData.data["144"].reservation);
             Assert.Equal(0, (int)Game.mHunterData.data["1"].itemInventory["144"].count);

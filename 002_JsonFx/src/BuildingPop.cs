@@ -226,11 +226,12 @@ public class BuildingPop : MonoBehaviour
         }
         mOrderPotionDisplayList.Clear();
 
-        // This card is returned to the pool, but the field is not cleared. RequestCount's null
-        // check still passes afterwards until Request assigns a new card.
+        // This card is returned to the pool and the field is cleared, so RequestCount skips it
+        // until Request assigns a new card.
         if (mRequestInfoList != null)
         {
             PoolingSystem.Instance.DestroyList(mRequestInfoList.gameObject.gameObject, ConstantData.REQUEST_INFO_LIST_NAME);
+            mRequestInfoList = null;
         }
 
         for (int i = 0; i < mExchangeList.Count; ++i)
@@ -3176,7 +3177,7 @@ public class BuildingPop : MonoBehaviour
                 }
             }
 
-            if (check)
+            if (check || (int)DataManager.getInstance().mAdminItemData[i].index == 31)
             {
                 if ((int)DataManager.getInstance().mAdminItemData[i].rating == tabIndex || (int)DataManager.getInstance().mAdminItemData[i].index == 31)
                 {
