@@ -71,7 +71,7 @@ public class ComposePop : MonoBehaviour
         {
             // createCheck decides whether Convert may spend. It is recomputed on every Init, so
             // any change to createCount must be followed by Init.
-            if ((int)GameManager.getInstance().mItemData.data[mParentStringIndex].count >= (int)DataManager.getInstance().mAdminOrganizeData[120].value * createCount)
+            if ((int)GameManager.getInstance().mItemData.data[mParentStringIndex].count >= (int)DataManager.getInstance().mAdminOrganizeData[119].value * createCount)
             {
 				createCountText.text = "<color=#D2D2D2>" + createCount + "</color>";
                 // Shows cost against owned. For example, a value of 5 with createCount 3 shows "15
@@ -120,9 +120,9 @@ public class ComposePop : MonoBehaviour
     {
         if (GameManager.getInstance().mItemData.data.ContainsKey(mParentStringIndex))
         {
-            // The count grows only while the current amount is affordable. Once it is not, the
+            // The count grows only while the next amount is affordable. Once it is not, the
             // repeat stops itself.
-            if ((int)GameManager.getInstance().mItemData.data[mParentStringIndex].count >= (int)DataManager.getInstance().mAdminOrganizeData[119].value * createCount)
+            if ((int)GameManager.getInstance().mItemData.data[mParentStringIndex].count >= (int)DataManager.getInstance().mAdminOrganizeData[119].value * (createCount + 1))
             {
                 createCount++;
                 Init();
