@@ -115,9 +115,9 @@ public class ConvertPop : MonoBehaviour
     {
         if (GameManager.getInstance().mItemData.data.ContainsKey(mParentStringIndex))
         {
-            // The count increases only while the current amount is affordable. Otherwise the
+            // The count increases only while the next amount is affordable. Otherwise the
             // repeat stops itself.
-            if ((int)GameManager.getInstance().mItemData.data[mParentStringIndex].count >= (int)DataManager.getInstance().mAdminOrganizeData[119].value * createCount)
+            if ((int)GameManager.getInstance().mItemData.data[mParentStringIndex].count >= (int)DataManager.getInstance().mAdminOrganizeData[119].value * (createCount + 1))
             {
                 createCount++;
                 Init();
