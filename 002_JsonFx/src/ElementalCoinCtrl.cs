@@ -125,8 +125,9 @@ public class ElementalCoinCtrl : MonoBehaviour
         else if (step == 3)
         {
             rect.position = GameManager.getInstance().UiCamera.ScreenToWorldPoint(Camera.main.WorldToScreenPoint(target));
-            // Runs on every frame that stays in step 3, which is only the frame before InitAction
-            // reaches step 4 after its 0.2 s wait.
+            // Moving back to step 2 keeps the group following the target during InitAction's
+            // 0.2 s wait without starting it again on later frames.
+            step = 2;
             StartCoroutine(InitAction());
         }
         else if (step == 4)
