@@ -109,6 +109,7 @@ public class EvilCtrl : MonoBehaviour
     {
         sturn = false;
         attackSpeedSlow = 0f;
+        curseDamageValue = 0f;
         aniSpeed = 1.4f;
         bossPost = 1;
 

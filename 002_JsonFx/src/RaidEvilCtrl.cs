@@ -575,6 +575,7 @@ public class RaidEvilCtrl : MonoBehaviour
 		Show();
 		sturn = false;
 		attackSpeedSlow = 0f;
+		curseDamageValue = 0f;
 		aniSpeed = 1.4f;
 		mIndex = index;
 		mStringIndex = index.ToString();
