@@ -109,9 +109,9 @@ public class ExchangePop : MonoBehaviour {
                 tmpUser.icon.sprite = GameManager.getInstance().GetMetImage(item.Value[0]);
                 mOrderUserList.Add(tmpUser);
                 userTotalCount++;
-            	// The price lookup parses the dictionary key, not slot 0 of the entry. Example: 3
+            	// The price lookup uses slot 0 of the entry, the same index as the row display. Example: 3
             	// of an item priced 150 adds 450.
-            	totalMoney += (int)DataManager.getInstance().mAdminItemData[int.Parse(item.Key)].price * item.Value[1];
+            	totalMoney += (int)DataManager.getInstance().mAdminItemData[item.Value[0]].price * item.Value[1];
             }
         }
         for(int i = 0; i < tmpUserList.Count; i++){
