@@ -843,7 +843,7 @@ public class GameManager : MonoBehaviour {
     private ConsumDataDic consumClone = null;
     private BuildingDataDic buildClone = null;
 
-    private void ThreadSave() {
+    private void CloneSaveData() {
         hunterClone = null;
         hunterWaitClone = null;
         evilClone = null;
@@ -878,7 +878,9 @@ public class GameManager : MonoBehaviour {
             consumClone = null;
             buildClone = null;
         }
+    }
 
+    private void ThreadSave() {
         ThreadSaveString(hunterClone, PrefData.EDATA_HUNTER_DATA);
         ThreadSaveString(hunterWaitClone, PrefData.EDATA_HUNTER_WAIT_DATA);
         ThreadSaveString(evilClone, PrefData.EDATA_EVIL_DATA);
@@ -1024,6 +1026,7 @@ public class GameManager : MonoBehaviour {
                 mSaveData.data[PrefData.EDATA_CONSUM_DATA].clear = false;
                 mSaveData.data[PrefData.EDATA_BUILD_DATA].clear = false;
 
+                CloneSaveData();
                 var autoSaveThread = new Thread(() => {
                     ThreadSave();
                 });
