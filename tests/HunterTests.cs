@@ -334,6 +334,17 @@ show GearExchangeCheckPop.gameObject.activeSelf",
                     Hunter("1").money = axe.buyGold + 500;
                 }), @"
 tap GearBuyList[0].Select
+tap GearExchangePop.BuyGearCheck",
+                // The hunter's gold is gone by the time the trade is confirmed: the axe stays in
+                // the storage.
+                (Action)(() => Hunter("1").money = 0), @"
+tap GearExchangeCheckPop.Confirm",
+                (Action)(() =>
+                {
+                    Assert.True(Game.mGearData.data["0"].ContainsKey(axe.inventoryIndex.ToString()));
+                    Hunter("1").money = axe.buyGold + 500;
+                }), @"
+tap GearBuyList[0].Select
 tap GearExchangePop.BuyGearCheck
 show GearExchangeCheckPop.moneyText
 tap GearExchangeCheckPop.Confirm
@@ -346,6 +357,7 @@ tap GearExchangePop.PopupClose");
             // Short of gold, the hunter says so and no trade opens.
             Assert.Contains("GearExchangeCheckPop.gameObject.activeSelf = False", output);
             Assert.Contains("GearExchangeCheckPop.moneyText = " + string.Format("{0:#,##0}골드에", (int)axe.buyGold), output);
+            Assert.Contains("TOAST: <color=#EB5050>헌터가 보유하고 있는 골드가 부족합니다.</color>", output);
             // The axe moves to the hunter, its gold to the player.
             Assert.Same(axe, Hunter("1").gearInventory["0"]);
             Assert.False(Game.mGearData.data["0"].ContainsKey(axe.inventoryIndex.ToString()));

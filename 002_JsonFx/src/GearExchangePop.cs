@@ -300,7 +300,7 @@ public class GearExchangePop : MonoBehaviour {
         else
         {
             // With an empty slot there is nothing to compare, and the trade is allowed further
-            // down.
+            // down if the job and gold checks pass.
             NowGear = null;
 
             nowGearTitle.text = string.Empty;
@@ -429,9 +429,23 @@ public class GearExchangePop : MonoBehaviour {
         }
         else
         {
-            // With no gear in this slot, any pick is treated as an upgrade.
-            ShowMent(54, 0);
-            poss = true;
+            // With no gear in this slot, any pick that passes the job and gold checks is treated as an upgrade.
+            if (DataManager.getInstance().mAdminGearData[SelectGear.index][SelectGear.gearIndex].job != 999
+                && DataManager.getInstance().mAdminGearData[SelectGear.index][SelectGear.gearIndex].job != getHunterData().job)
+            {
+                ShowMent(60, 2);
+                poss = false;
+            }
+            else if (getHunterData().money < SelectGear.buyGold)
+            {
+                ShowMent(55, 2);
+                poss = false;
+            }
+            else
+            {
+                ShowMent(54, 0);
+                poss = true;
+            }
         }
 
         if (poss)
@@ -584,6 +598,7 @@ public class GearExchangePop : MonoBehaviour {
                 }
                 else
                 {
+                    GameManager.getInstance().mGearData.data[mOrderList[selectListIndex].index.ToString()].Add(mOrderList[selectListIndex].inventoryIndex.ToString(), selectGearData);
                     GameManager.getInstance().mToastMsg.Show("<color=#EB5050>헌터가 보유하고 있는 골드가 부족합니다.</color>", 2f);
                 }
             }
