@@ -161,10 +161,10 @@ public partial class HunterCtrl : MonoBehaviour
 						realBuyCnt2 = maxBuyCnt;
 					}
 					int usingGoldCount = 0;
-					// Counts down from maxBuyCnt and adds one to usingGoldCount for each count the
-					// hunter cannot afford. Example: price 10, money 25, maxBuyCnt 3 gives 30
+					// Counts down from realBuyCnt2 and adds one to usingGoldCount for each count the
+					// hunter cannot afford. Example: price 10, money 25, realBuyCnt2 3 gives 30
 					// unaffordable and 20 affordable, so usingGoldCount is 1.
-					for (int n = maxBuyCnt; n >= 0; n--)
+					for (int n = realBuyCnt2; n >= 0; n--)
 					{
 						int expectPrice = (int)DataManager.getInstance().mAdminConsumData[potionIdx].price[i] * n;
 						if ((int)getHunterData().money < expectPrice)
@@ -174,8 +174,8 @@ public partial class HunterCtrl : MonoBehaviour
 						}
 						break;
 					}
-					// The reduction is taken from maxBuyCnt while realBuyCnt2 may be capped by
-					// stock, so the result can be 0 or negative. Only positive counts are bought.
+					// The reduction is taken from realBuyCnt2, so the result is the affordable
+					// count and can be 0. Only positive counts are bought.
 					realBuyCnt2 -= usingGoldCount;
 					if (realBuyCnt2 > 0)
 					{
