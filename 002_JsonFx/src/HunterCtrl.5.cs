@@ -857,15 +857,15 @@ public partial class HunterCtrl : MonoBehaviour
     {
         WalkStop();
 
-        // que refers to the same queue object that FsmClearQueue clears.
-        Queue<int> que = getHunterData().mFsmQueue;
+        // que is a copy of the pending steps, taken before FsmClearQueue clears the live queue.
+        Queue<int> que = new Queue<int>(getHunterData().mFsmQueue);
 
         FsmClearQueue();
 
         FsmInsertQueue((int)getHunterData().state);
         // The current state is put back at the head of the queue so that the step the hunter was
         // in is carried out again before the steps that followed it.
-        for (int i = 0; i < que.Count; i++)
+        while (que.Count > 0)
         {
             FsmInsertQueue(que.Dequeue());
         }
