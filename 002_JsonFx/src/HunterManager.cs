@@ -1399,6 +1399,7 @@ public class HunterManager : MonoBehaviour
             // row 4 / 100; for example, 500 hp at 300 gives 1500.
             data.hp = (ObscuredInt)((int)DataManager.getInstance().mAdminEvilData[(int)data.evilIndex].hp * 10);
             data.nowHp = data.hp;
+            data.exp = DataManager.getInstance().mAdminEvilData[(int)data.evilIndex].exp;
 
 			if ((int)data.specialType == 1)
 			{
@@ -1413,8 +1414,7 @@ public class HunterManager : MonoBehaviour
 				GameManager.getInstance().mToastMsg.Show("<color='#4471AA'>푸른빛을 띤 돌연변이 몬스터가 나타났다!!</color>", true, 3.0f);
 				GameManager.getInstance().mChattingInfo.InsertChat("<color='#4471AA'>푸른빛을 띤 돌연변이 몬스터가 나타났다!!</color>");
 
-                // Type 2 sets exp to table exp × row 5 / 100. Types 1, 3 and 4 leave exp at its
-                // default here.
+                // Type 2 sets exp to table exp × row 5 / 100. Types 1, 3 and 4 keep the table exp.
                 data.exp = (ObscuredInt)((int)((int)DataManager.getInstance().mAdminEvilData[(int)data.evilIndex].exp * (int)DataManager.getInstance().mAdminOrganizeData[5].value * 0.01f));
             }
 			else if ((int)data.specialType == 3)
