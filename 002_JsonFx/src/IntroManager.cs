@@ -65,6 +65,7 @@ public class IntroManager : MonoBehaviour {
 	Coroutine FadeImage1Routine;
 	Coroutine FadeImage2Routine;
 	Coroutine FadeImage3Routine;
+	Coroutine OpeningRoutine;
 
 	bool RotationRoutine;
 
@@ -262,7 +263,7 @@ public class IntroManager : MonoBehaviour {
 	}
 	
 	void InitOpening() {
-		StartCoroutine(OpeningAction());
+		OpeningRoutine = StartCoroutine(OpeningAction());
 	}
 	
 
@@ -278,7 +279,7 @@ public class IntroManager : MonoBehaviour {
 			
 			SkipBtn.gameObject.SetActive(false);
 			
-			StopCoroutine(OpeningAction());
+			if(OpeningRoutine!=null)StopCoroutine(OpeningRoutine);
 			StartCoroutine(AudioFadeOut(Bgm,3.0f));
 			if(FadeTextRoutine!=null)StopCoroutine(FadeTextRoutine);
 			if(FadeImage1Routine!=null)StopCoroutine(FadeImage1Routine);
