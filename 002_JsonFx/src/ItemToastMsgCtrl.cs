@@ -19,6 +19,18 @@ public class ItemToastMsgCtrl : MonoBehaviour
     ShowStack = new List<ItemToastMsgCtrl.Data>();
   }
 
+  private void OnEnable()
+  {
+    if (Routine == null && ShowStack != null && ShowStack.Count > 0)
+      Routine = StartCoroutine(ShowAction());
+  }
+
+  private void OnDisable()
+  {
+    // Deactivation stops the coroutine, so the handle is cleared to allow a restart.
+    Routine = null;
+  }
+
   public void Show(int metIndex, string text)
   {
     Data data = new ItemToastMsgCtrl.Data();
