@@ -146,6 +146,7 @@ public class LevelChangePop : MonoBehaviour
         {
             descTite.text = "-------";
             descText.text = "기본 난이도입니다.";
+            changePoss = true;
         }
         else
         {
