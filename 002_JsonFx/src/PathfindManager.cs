@@ -380,7 +380,7 @@ public class PathfindManager : MonoBehaviour
                                 tempTarget.Add(_target);
                             }
                         }
-                        for (int j = _startX; j < _endX - 1; j++)
+                        for (int j = _startX; j < _endX; j++)
                         {//endy1
                             if (!MoveException((int)j, (int)_endY, ConstantData.AREA_BUILD_IDX))
                             {
@@ -391,7 +391,7 @@ public class PathfindManager : MonoBehaviour
                                 tempTarget.Add(_target);
                             }
                         }
-                        for (int j = _startY + 1; j < _endY - 1; j++)
+                        for (int j = _startY + 1; j < _endY; j++)
                         {//startx1
                             if (!MoveException((int)_startX, (int)j, ConstantData.AREA_BUILD_IDX))
                             {
@@ -468,7 +468,7 @@ public class PathfindManager : MonoBehaviour
                                 result.Add(_target);
                             }
                         }
-                        for (int j = _startX; j < _endX - 1; j++)
+                        for (int j = _startX; j < _endX; j++)
                         {//endy1
                             if (!MoveException((int)j, (int)_endY, ConstantData.AREA_BUILD_IDX))
                             {
@@ -479,7 +479,7 @@ public class PathfindManager : MonoBehaviour
                                 result.Add(_target);
                             }
                         }
-                        for (int j = _startY + 1; j < _endY - 1; j++)
+                        for (int j = _startY + 1; j < _endY; j++)
                         {//startx1
                             if (!MoveException((int)_startX, (int)j, ConstantData.AREA_BUILD_IDX))
                             {
@@ -539,7 +539,7 @@ public class PathfindManager : MonoBehaviour
                             result.Add(_target);
                         }
                     }
-                    for (int j = _startX; j < _endX - 1; j++)
+                    for (int j = _startX; j < _endX; j++)
                     {//endy1
                         if (!MoveException((int)j, (int)_endY, ConstantData.AREA_BUILD_IDX))
                         {
@@ -550,7 +550,7 @@ public class PathfindManager : MonoBehaviour
                             result.Add(_target);
                         }
                     }
-                    for (int j = _startY + 1; j < _endY - 1; j++)
+                    for (int j = _startY + 1; j < _endY; j++)
                     {//startx1
                         if (!MoveException((int)_startX, (int)j, ConstantData.AREA_BUILD_IDX))
                         {
