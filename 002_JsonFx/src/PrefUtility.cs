@@ -78,7 +78,7 @@ public class PrefUtility : MonoBehaviour
 
         try
         {
-            szRet = (float)getPrefObj(szKey);
+            szRet = Convert.ToSingle(getPrefObj(szKey));
         }
         catch (Exception)
         {
