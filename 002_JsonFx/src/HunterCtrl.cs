@@ -886,9 +886,9 @@ public partial class HunterCtrl : MonoBehaviour
 		}
 		else if((int)this.attackPercentIndex == 24)
 		{
-			// reviveCurse is used as a one-based index, so it must be at least 1 when property 24
-			// is active.
-			this.mTargetEvil.CurseDamage(8, (float)DataManager.getInstance().mAdminRevivePropertyData[2].valueTime[(int)this.getHunterData().reviveCurse - 1], 20);
+			// reviveCurse is used as a one-based index; a hunter without the curse revive gets the
+			// first level's time.
+			this.mTargetEvil.CurseDamage(8, (float)DataManager.getInstance().mAdminRevivePropertyData[2].valueTime[Mathf.Max((int)this.getHunterData().reviveCurse - 1, 0)], 20);
 		}
 		else if((int)this.attackPercentIndex == 25)
 		{

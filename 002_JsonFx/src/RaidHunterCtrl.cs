@@ -564,7 +564,7 @@ public class RaidHunterCtrl : MonoBehaviour
 		} else if ((int)attackPercentIndex == ConstantData.STATUS_23) {
 			BuffManager.getInstance ().RaidHunterBuff (mListIndex, mStringIndex, ConstantData.BUFF_THUNDERBOLT, DataManager.getInstance ().mAdminSkillData [ConstantData.BUFF_THUNDERBOLT].keepTime [0], DataManager.getInstance ().mAdminSkillData [ConstantData.BUFF_THUNDERBOLT].value [0], DataManager.getInstance ().mAdminSkillData [ConstantData.BUFF_THUNDERBOLT].valueCount [0]);
 		} else if ((int)attackPercentIndex == ConstantData.STATUS_24) {
-			mTargetEvil.CurseDamage (8, (float)DataManager.getInstance ().mAdminRevivePropertyData [ConstantData.REVIVE_CURSE].valueTime [(int)getOriHunterData ().reviveCurse - 1], 20);
+			mTargetEvil.CurseDamage (8, (float)DataManager.getInstance ().mAdminRevivePropertyData [ConstantData.REVIVE_CURSE].valueTime [Mathf.Max ((int)getOriHunterData ().reviveCurse - 1, 0)], 20);
 		} else if ((int)attackPercentIndex == ConstantData.STATUS_25) {
 			BuffManager.getInstance ().RaidHunterBuff (mListIndex, mStringIndex, 9, 0, 400);
 		}
@@ -1172,7 +1172,7 @@ public class RaidHunterCtrl : MonoBehaviour
 					}
 					DamageManager.getInstance ().RaidShow (0, (int)1, mTransform.position);
 				} else {
-					getHunterData ().nowHp = (int)(getHunterData ().nowHp) - (int)(takeDamageValue * ConstantData.IMMUNE_VALUE);
+					getHunterData ().nowHp = (int)(getHunterData ().nowHp) - takeDamageValue;
 					if (!PrefUtility.getPrefBool (PrefData.EDATA_GRAPHIC_YN_DATA)) {
 						PoolingSystem.Instance.InstantiateAPSCtrl (ConstantData.DAMAGE_EFFECT_RAID, 1, gameObject).GetComponent<DamageEffectRaidCtrl> ().Show ();
 					}
@@ -1333,7 +1333,7 @@ public class RaidHunterCtrl : MonoBehaviour
 		if (evilList != null && evilList.Count > 0) {
 			for (int i = 0; i < evilList.Count; i++) {
 				try {
-					if (evilList [i] != null && evilList [i].getEvilData () != null && !evilList [i].getEvilData ().dead && Vector2.SqrMagnitude(mTransform.localPosition - evilList[i].transform.position) < mSkillRange) {
+					if (evilList [i] != null && evilList [i].getEvilData () != null && !evilList [i].getEvilData ().dead && Vector2.SqrMagnitude(mTransform.localPosition - evilList[i].transform.localPosition) < mSkillRange) {
 						
 						DamageData tempDamage = getDamage (true);
 
@@ -1377,7 +1377,7 @@ public class RaidHunterCtrl : MonoBehaviour
 			}
 
 			for (int i = evilList.Count; i > 0; i--) {
-				if (Vector2.SqrMagnitude(mTransform.localPosition - evilList[i - 1].transform.position) < mSkillRange) {
+				if (Vector2.SqrMagnitude(mTransform.localPosition - evilList[i - 1].transform.localPosition) < mSkillRange) {
 					DamageData tempDamage = getDamage (true);
 					ThunderBoltDamage (evilList [i - 1], count, (int)((int)tempDamage.damage * ((value + (int)GameManager.getInstance ().mStatusData [mStringIndex].GearProperty [ConstantData.STATUS_27] [0]) * 0.01f)), tempDamage.type);
 				}
