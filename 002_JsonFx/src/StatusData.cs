@@ -235,7 +235,7 @@ public class StatusData
     {
         // Each revive adds 0.1 to the base of 1. For example, revive 2 gives 1.2.
         float tempMoveSpeed = 1f + ((int)getHunterData().revive * 0.1f);
-        tempMoveSpeed *= (1 + (PersonalMoveSpeed + OptionMoveSpeed + SpeedPotionValue) * 0.01f);
+        tempMoveSpeed *= (1 + (PersonalMoveSpeed + OptionMoveSpeed) * 0.01f + SpeedPotionValue);
 
         //속도 증가 장비(신발)은 0.2씩 증가.
         if ((ObscuredInt)getHunterData().costumeIndex == 9 || (ObscuredInt)getHunterData().costumeIndex == 10
@@ -667,8 +667,7 @@ public class StatusData
     #region[[[ 물약 ]]]
     public void SetPotionSpeed(float value)
     {
-        // The same value acts as a fraction in the attack-speed divisor and, in initMoveSpeed, is
-        // multiplied by 0.01 again.
+        // The same value acts as a fraction in the attack-speed divisor and in initMoveSpeed.
         SpeedPotionValue = value * 0.01f;
         initAttackSpeed();
         initMoveSpeed();
