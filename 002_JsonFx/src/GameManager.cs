@@ -5,7 +5,7 @@ using System.Text;
 using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Threading;
-using SyvoTra;
+using BitBenderGames;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;

@@ -9,6 +9,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Spine.Unity;
+using BitBenderGames;
 
 namespace PlayerHost
 {

@@ -1,17 +1,19 @@
-// Stand-in for MobileTouchCamera of the Mobile Touch Camera asset (referenced by the game without a
-// using, so it lives in the global namespace here): the component that pans and zooms the camera
-// with touches. No touch input is handled; it keeps the zoom the game sets and reads.
+// Stand-in for MobileTouchCamera of the Mobile Touch Camera asset: the component that pans and
+// zooms the camera with touches. No touch input is handled; it keeps the zoom the game sets and reads.
 using UnityEngine;
 
-public class MobileTouchCamera : MonoBehaviour
+namespace BitBenderGames
 {
-	// The camera's orthographic size; Unity's default camera starts at 5.
-	[SerializeField]
-	private float camZoom = 5f;
+    public class MobileTouchCamera : MonoBehaviour
+    {
+        // The camera's orthographic size; Unity's default camera starts at 5.
+        [SerializeField]
+        private float camZoom = 5f;
 
-	public float CamZoom
-	{
-		get { return camZoom; }
-		set { camZoom = value; }
-	}
+        public float CamZoom
+        {
+            get { return camZoom; }
+            set { camZoom = value; }
+        }
+    }
 }

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-namespace SyvoTra
+namespace BitBenderGames
 {
     /// <summary>
     /// Keeps track of the pickable transform that is currently selected
