@@ -211,7 +211,7 @@ public class GameManager : MonoBehaviour {
     private int CountRangeGold = 10;
     private int CountRangeCash = 10;
     private int CountRangeEle = 10;
-    public readonly ObscuredBool ABCD = false;
+    public readonly ObscuredBool UseAlternateAmounts = false;
     public string hunterSaveData = string.Empty;
     public string evilSaveData = string.Empty;
     public string raidSaveData = string.Empty;
@@ -1530,7 +1530,7 @@ public class GameManager : MonoBehaviour {
             mUserData = new UserData();
             mUserData.userCode = SystemInfo.deviceUniqueIdentifier;
             mUserData.timeData = new TimeData();
-            if (ABCD) {
+            if (UseAlternateAmounts) {
                 mUserData.gold = 3000;
                 mUserData.cash = 0;
             }
@@ -1760,7 +1760,7 @@ public class GameManager : MonoBehaviour {
                     savetemp.newCheck = itemData.data[savetemp.index.ToString()].newCheck;
                 }
                 else {
-                    if (ABCD) {
+                    if (UseAlternateAmounts) {
                         savetemp.count = 0;
                     }
                     else {
@@ -1771,7 +1771,7 @@ public class GameManager : MonoBehaviour {
                 }
             }
             else {
-                if (ABCD) {
+                if (UseAlternateAmounts) {
                     savetemp.count = 0;
                 }
                 else {

@@ -81,7 +81,7 @@ public partial class HunterCtrl : MonoBehaviour {
         }
 
         // Both branches grant the same experience.
-        if (GameManager.getInstance().ABCD) {
+        if (GameManager.getInstance().UseAlternateAmounts) {
             PlusExp(bonusExp, true);
         } else {
             PlusExp(bonusExp, true);

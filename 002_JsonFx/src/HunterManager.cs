@@ -130,7 +130,7 @@ public class HunterManager : MonoBehaviour
 
         data.level = 0;
 
-        if ((bool)GameManager.getInstance().ABCD)
+        if ((bool)GameManager.getInstance().UseAlternateAmounts)
         {
             data.money = StageMoneyValues[(int)GameManager.getInstance().mUserData.mStageLevel];
         }
