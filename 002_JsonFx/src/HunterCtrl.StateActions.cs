@@ -151,20 +151,20 @@ public partial class HunterCtrl : MonoBehaviour
 				string potionStockLevelStr = i.ToString();
 				if (GameManager.getInstance().mConsumData.data.ContainsKey(potionIndexStr) && GameManager.getInstance().mConsumData.data[potionIndexStr].ContainsKey(potionStockLevelStr))
 				{
-					int realBuyCnt2 = 0;
+					int levelBuyCnt = 0;
 					if ((int)GameManager.getInstance().mConsumData.data[potionIndexStr][potionStockLevelStr].count < maxBuyCnt)
 					{
-						realBuyCnt2 = (int)GameManager.getInstance().mConsumData.data[potionIndexStr][potionStockLevelStr].count;
+						levelBuyCnt = (int)GameManager.getInstance().mConsumData.data[potionIndexStr][potionStockLevelStr].count;
 					}
 					else
 					{
-						realBuyCnt2 = maxBuyCnt;
+						levelBuyCnt = maxBuyCnt;
 					}
 					int usingGoldCount = 0;
-					// Counts down from realBuyCnt2 and adds one to usingGoldCount for each count the
-					// hunter cannot afford. Example: price 10, money 25, realBuyCnt2 3 gives 30
+					// Counts down from levelBuyCnt and adds one to usingGoldCount for each count the
+					// hunter cannot afford. Example: price 10, money 25, levelBuyCnt 3 gives 30
 					// unaffordable and 20 affordable, so usingGoldCount is 1.
-					for (int n = realBuyCnt2; n >= 0; n--)
+					for (int n = levelBuyCnt; n >= 0; n--)
 					{
 						int expectPrice = (int)DataManager.getInstance().mAdminConsumData[potionIdx].price[i] * n;
 						if ((int)getHunterData().money < expectPrice)
@@ -174,16 +174,16 @@ public partial class HunterCtrl : MonoBehaviour
 						}
 						break;
 					}
-					// The reduction is taken from realBuyCnt2, so the result is the affordable
+					// The reduction is taken from levelBuyCnt, so the result is the affordable
 					// count and can be 0. Only positive counts are bought.
-					realBuyCnt2 -= usingGoldCount;
-					if (realBuyCnt2 > 0)
+					levelBuyCnt -= usingGoldCount;
+					if (levelBuyCnt > 0)
 					{
-						if (BuyPotion(potionIdx, i, realBuyCnt2))
+						if (BuyPotion(potionIdx, i, levelBuyCnt))
 						{
 							// The remaining need is lowered only when the purchase succeeded.
-							maxBuyCnt -= realBuyCnt2;
-							realBuyCnt += realBuyCnt2;
+							maxBuyCnt -= levelBuyCnt;
+							realBuyCnt += levelBuyCnt;
 						}
 					}
 				}
@@ -215,30 +215,30 @@ public partial class HunterCtrl : MonoBehaviour
 			{
 				if (getHunterData().consumInventory[potionIndexStr].data.ContainsKey(potionLevelStr))
 				{
-					ConsumData consumData10 = getHunterData().consumInventory[potionIndexStr].data[potionLevelStr];
-					consumData10.count = (int)consumData10.count + (int)targetConsumData.count;
-					ConsumTotalData consumTotalData5 = getHunterData().consumInventory[potionIndexStr];
-					consumTotalData5.TotCount = (int)consumTotalData5.TotCount + (int)targetConsumData.count;
+					ConsumData heldLevelData = getHunterData().consumInventory[potionIndexStr].data[potionLevelStr];
+					heldLevelData.count = (int)heldLevelData.count + (int)targetConsumData.count;
+					ConsumTotalData heldTotalData = getHunterData().consumInventory[potionIndexStr];
+					heldTotalData.TotCount = (int)heldTotalData.TotCount + (int)targetConsumData.count;
 				}
 				else
 				{
-					ConsumTotalData consumTotalData6 = getHunterData().consumInventory[potionIndexStr];
-					consumTotalData6.TotCount = (int)consumTotalData6.TotCount + (int)targetConsumData.count;
+					ConsumTotalData heldTotalData = getHunterData().consumInventory[potionIndexStr];
+					heldTotalData.TotCount = (int)heldTotalData.TotCount + (int)targetConsumData.count;
 					getHunterData().consumInventory[potionIndexStr].data.Add(potionLevelStr, targetConsumData);
 				}
 			}
 			else
 			{
-				ConsumTotalData consumTotalData7 = new ConsumTotalData();
-				getHunterData().consumInventory.Add(potionIndexStr, consumTotalData7);
-				ConsumTotalData consumTotalData8 = getHunterData().consumInventory[potionIndexStr];
-				consumTotalData8.TotCount = (int)consumTotalData8.TotCount + (int)targetConsumData.count;
+				ConsumTotalData newTotalData = new ConsumTotalData();
+				getHunterData().consumInventory.Add(potionIndexStr, newTotalData);
+				ConsumTotalData heldTotalData = getHunterData().consumInventory[potionIndexStr];
+				heldTotalData.TotCount = (int)heldTotalData.TotCount + (int)targetConsumData.count;
 				getHunterData().consumInventory[potionIndexStr].data.Add(potionLevelStr, targetConsumData);
 			}
-			ConsumData consumData9 = GameManager.getInstance().mConsumData.data[potionIndexStr][potionLevelStr];
+			ConsumData shopStockData = GameManager.getInstance().mConsumData.data[potionIndexStr][potionLevelStr];
 			// Stock is lowered by the full potionCnt with no lower bound; callers limit potionCnt
 			// to the stock count.
-			consumData9.count = (int)consumData9.count - potionCnt;
+			shopStockData.count = (int)shopStockData.count - potionCnt;
 			// The gold popup and coin sound play only when a potion shop building object exists.
 			if (GameManager.getInstance().mBuildCtrl.ContainsKey(ConstantData.BUILD_POTIONSHOP_IDX.ToString()))
 			{
