@@ -1234,7 +1234,7 @@ public class GameManager : MonoBehaviour {
                                                   헌터생성 타이머
                  **************************************************************************/
                 try {
-                    if (mHunterData.data.Count < (int)(ObscuredInt)HunterMaxNumber) {
+                    if (mHunterData.data.Count < (int)HunterMaxNumber) {
                         // 대기 헌터 처리
                         if (getInstance().mHunterWaitData.data.Count > 0) {
                             string dicIndex = null;
@@ -1248,8 +1248,8 @@ public class GameManager : MonoBehaviour {
                         }
                         // 헌터 생성
                         else {
-                            if ((ObscuredFloat)getInstance().mUserData.timeData.hunterCreateSecond - mUserData.timeData.totalSecond > 0) {
-                                mHunterCreateTimer.text = new DateTime((long)((ObscuredFloat)getInstance().mUserData.timeData.hunterCreateSecond - mUserData.timeData.totalSecond) * 10000000).ToString("mm분 ss초");
+                            if (getInstance().mUserData.timeData.hunterCreateSecond - mUserData.timeData.totalSecond > 0) {
+                                mHunterCreateTimer.text = new DateTime((long)(getInstance().mUserData.timeData.hunterCreateSecond - mUserData.timeData.totalSecond) * 10000000).ToString("mm분 ss초");
                             }
                             else {
                                 HunterManager.getInstance().HunterTimerCreate();
@@ -1279,15 +1279,15 @@ public class GameManager : MonoBehaviour {
                             Arena03MonsterCount++;
                         }
                     }
-                    if (Arena01MonsterCount < mUserData.MonsterZoneRespawnCount01 && (ObscuredFloat)mUserData.timeData.totalSecond >= mUserData.MonsterRespawnTime01) {
+                    if (Arena01MonsterCount < mUserData.MonsterZoneRespawnCount01 && mUserData.timeData.totalSecond >= mUserData.MonsterRespawnTime01) {
                         HunterManager.getInstance().EvilCreate(0);
                     }
 
-                    if (Arena02MonsterCount < mUserData.MonsterZoneRespawnCount02 && (ObscuredFloat)mUserData.timeData.totalSecond >= mUserData.MonsterRespawnTime02) {
+                    if (Arena02MonsterCount < mUserData.MonsterZoneRespawnCount02 && mUserData.timeData.totalSecond >= mUserData.MonsterRespawnTime02) {
                         HunterManager.getInstance().EvilCreate(1);
                     }
                     
-                    if (Arena03MonsterCount < mUserData.MonsterZoneRespawnCount03 && (ObscuredFloat)mUserData.timeData.totalSecond >= mUserData.MonsterRespawnTime03) {
+                    if (Arena03MonsterCount < mUserData.MonsterZoneRespawnCount03 && mUserData.timeData.totalSecond >= mUserData.MonsterRespawnTime03) {
                         HunterManager.getInstance().EvilCreate(2);
                     }
                 }
@@ -1316,7 +1316,7 @@ public class GameManager : MonoBehaviour {
                     mLevelChangeTimer.gameObject.transform.localScale = new Vector3(0.9f, 1f, 1f);
                 }
 
-                if ((ObscuredBool)!mUserData.bossMode) {
+                if (!mUserData.bossMode) {
                     if (mUserData.timeData.bossScrollSecond > mUserData.timeData.totalSecond) {
                         mBossScrollText.text = new DateTime((long)(mUserData.timeData.bossScrollSecond - mUserData.timeData.totalSecond) * 10000000).ToString("mm:ss");
                         if (!BossScrollBorder.activeSelf) {
@@ -1411,12 +1411,12 @@ public class GameManager : MonoBehaviour {
 
     public GameObject Tip;
     public void BossModeEnd(bool sucess = false) {        
-        if ((ObscuredBool)mUserData.bossMode) {
+        if (mUserData.bossMode) {
             if (OverlayRoutine != null) {
                 StopCoroutine(OverlayRoutine);
             }
             Overlay.color = new Color32(0, 0, 0, 255);
-            mUserData.timeData.bossScrollSecond = (ObscuredFloat)mUserData.timeData.totalSecond + 1200;
+            mUserData.timeData.bossScrollSecond = mUserData.timeData.totalSecond + 1200;
             mBossScrollText.text = "20:00";
             PrevBossSucess = sucess;
             mUserData.timeData.bossModeSecond = -1;
@@ -3665,7 +3665,7 @@ public class GameManager : MonoBehaviour {
     #region mainBgmAction
     private IEnumerator BgmAction() {
         AudioClip clip = null;
-        if ((ObscuredBool)mUserData.bossMode) {
+        if (mUserData.bossMode) {
             if (CurrentBgm != 2) {
                 clip = SoundManager.getInstance().Boss;
                 CurrentBgm = 2;
@@ -3730,7 +3730,7 @@ public class GameManager : MonoBehaviour {
     }
 
     public void InitBgm() {
-        if ((ObscuredBool)mUserData.bossMode) {
+        if (mUserData.bossMode) {
             if (!PrefUtility.getPrefBool(PrefData.EDATA_GRAPHIC_YN_DATA)) {
                 StartOverlaySmooth();
             }
@@ -3811,7 +3811,7 @@ public class GameManager : MonoBehaviour {
     #region PremierValuePackAction
 
     public void ChackValuePackDay() {
-        if ((ObscuredBool)mUserData.valuePack && (int)getInstance().mUserData.valuePackCount < (int)getInstance().mUserData.valuePackMaxCount) {
+        if (mUserData.valuePack && (int)getInstance().mUserData.valuePackCount < (int)getInstance().mUserData.valuePackMaxCount) {
             if (mUserData.valuePackGiftDate == null || NowDate.Year > Convert.ToDateTime(mUserData.valuePackGiftDate).Year ||
                 NowDate.Month > Convert.ToDateTime(mUserData.valuePackGiftDate).Month || NowDate.Day > Convert.ToDateTime(mUserData.valuePackGiftDate).Day) {
                 getInstance().mUserData.valuePackCount++;
@@ -3844,7 +3844,7 @@ public class GameManager : MonoBehaviour {
         if (PathfindManager.getInstance().BuildingException(ConstantData.BUILD_BOSS_HORN_IDX)) {
             if (((int)BuildManager.getInstance().mBuildData.data[ConstantData.BUILD_BOSS_HORN_IDX.ToString()].value["0"].buildingLevel - 1) >= (int)getInstance().mUserData.mStageLevel) {
                 BossBtn.SetActive(true);
-                if ((ObscuredBool)mUserData.bossMode) {
+                if (mUserData.bossMode) {
                     BossScrollBorder.SetActive(false);
                     BossBack.SetActive(true);
                 }

@@ -449,7 +449,7 @@ public partial class HunterCtrl : MonoBehaviour
         BuffManager.getInstance().HunterBuff(mStringIndex, (int)getHunterData().job * (ConstantData.SKILL_JOB_NUM), DataManager.getInstance().mAdminSkillData[(int)getHunterData().job * (ConstantData.SKILL_JOB_NUM)].keepTime[(int)getHunterData().skill["0"].level - 1], (int)DataManager.getInstance().mAdminSkillData[(int)getHunterData().job * (ConstantData.SKILL_JOB_NUM)].value[(int)getHunterData().skill["0"].level - 1], (int)DataManager.getInstance().mAdminSkillData[(int)getHunterData().job * (ConstantData.SKILL_JOB_NUM)].valueCount[(int)getHunterData().skill["0"].level - 1]);
         // The cooldown is stored as an absolute game time: the current total seconds plus the
         // skill cooldown.
-        getHunterData().skill["0"].coolTime = GameManager.getInstance().mUserData.timeData.totalSecond + (ObscuredFloat)DataManager.getInstance().mAdminSkillData[(int)getHunterData().job * (ConstantData.SKILL_JOB_NUM)].coolTime;
+        getHunterData().skill["0"].coolTime = GameManager.getInstance().mUserData.timeData.totalSecond + DataManager.getInstance().mAdminSkillData[(int)getHunterData().job * (ConstantData.SKILL_JOB_NUM)].coolTime;
     }
 
     //사냥터 어태커

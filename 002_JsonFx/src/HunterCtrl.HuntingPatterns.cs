@@ -38,7 +38,7 @@ public partial class HunterCtrl : MonoBehaviour
         {
             // Random.Range with int arguments excludes the upper bound, so count is always a valid
             // index into buildPos.
-            int count = Random.Range(0, (int)buildPos.Count);
+            int count = Random.Range(0, buildPos.Count);
             TargetPosition pos = new TargetPosition(MapManager.mMapData[(int)buildPos[count].pos.x, (int)buildPos[count].pos.y].position);
             getHunterData().position = new Vector3(pos.position.x, pos.position.y, (float)ConvertUtility.convertIsometicZ(pos.position.x, pos.position.y));
             mTransform.localPosition = getHunterData().position;
@@ -80,7 +80,7 @@ public partial class HunterCtrl : MonoBehaviour
 
             if (buildPos.Count > 0)
             {
-                int count = Random.Range(0, (int)buildPos.Count);
+                int count = Random.Range(0, buildPos.Count);
                 FsmClearQueue();
                 // The visit steps are queued first, and the first one is then dequeued into the
                 // current state. Move receives that state, so the hunter is already in the

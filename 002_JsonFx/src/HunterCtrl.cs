@@ -336,8 +336,8 @@ public partial class HunterCtrl : MonoBehaviour
 	/// </summary>
 	public void Costume() 
 	{
-        ((SkeletonRenderer)this.mAnimation).skeleton.SetSkin(this.getHunterSkin(((SkeletonRenderer)this.mAnimation).skeleton.Data));
-        ((SkeletonRenderer)this.mAnimation).skeleton.SetSlotsToSetupPose();
+        this.mAnimation.skeleton.SetSkin(this.getHunterSkin(this.mAnimation.skeleton.Data));
+        this.mAnimation.skeleton.SetSlotsToSetupPose();
     }
 
     public void InitNickname() 

@@ -1195,7 +1195,7 @@ public class HunterManager : MonoBehaviour
             int queueCount = iter.Value.mFsmQueue.Count;
             for (int i = 0; i < queueCount; i++)
             {
-                fsmQueue.Enqueue((ObscuredInt)iter.Value.mFsmQueue.Dequeue());
+                fsmQueue.Enqueue(iter.Value.mFsmQueue.Dequeue());
             }
 
             GameManager.getInstance().mHunterData.data[iter.Value.index.ToString()].mFsmQueue = fsmQueue;
@@ -1221,7 +1221,7 @@ public class HunterManager : MonoBehaviour
             int queueCount = iter.Value.mFsmQueue.Count;
             for (int i = 0; i < queueCount; i++)
             {
-                fsmQueue.Enqueue((ObscuredInt)iter.Value.mFsmQueue.Dequeue());
+                fsmQueue.Enqueue(iter.Value.mFsmQueue.Dequeue());
             }
 
             GameManager.getInstance().mEvilData.data[iter.Value.index.ToString()].mFsmQueue = fsmQueue;
