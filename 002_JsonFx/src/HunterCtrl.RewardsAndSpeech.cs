@@ -88,7 +88,7 @@ public partial class HunterCtrl : MonoBehaviour {
         }
         
         // 럭키 스텟에 따른 확률로 돈을 2배로 지급
-        if ((UnityEngine.Random.Range(0,101)) < ((int)GameManager.getInstance().mStatusData[mStringIndex].GearProperty[9][0] - (int)GameManager.getInstance().mStatusData[mStringIndex].GearProperty[9][1])) {
+        if ((UnityEngine.Random.Range(0,101)) < ((int)GameManager.getInstance().mStatusData[mStringIndex].GearProperty[ConstantData.STATUS_9][0] - (int)GameManager.getInstance().mStatusData[mStringIndex].GearProperty[ConstantData.STATUS_9][1])) {
             // The doubled amount still goes through PlusGold, so the revive penalty applies after
             // doubling: 100 doubled to 200 becomes 60 when it applies.
             PlusGold((bonusMoney) * 2);

@@ -263,7 +263,7 @@ public partial class HunterCtrl : MonoBehaviour
 		else if ((int)getHunterData().job == 1)
 		{
 			GameManager.getInstance().mHunterCtrl[mStringIndex].BuffEndSetting(3);
-			if ((int)attackPercentIndex == 19)
+			if ((int)attackPercentIndex == ConstantData.STATUS_19)
 			{
 				GameManager.getInstance().mHunterCtrl[mStringIndex].BuffEndSetting(0);
 			}
@@ -275,7 +275,7 @@ public partial class HunterCtrl : MonoBehaviour
 		else if ((int)getHunterData().job == 3)
 		{
 			GameManager.getInstance().mHunterCtrl[mStringIndex].BuffEndSetting(7);
-			if ((int)attackPercentIndex == 19)
+			if ((int)attackPercentIndex == ConstantData.STATUS_19)
 			{
 				GameManager.getInstance().mHunterCtrl[mStringIndex].BuffEndSetting(0);
 			}

@@ -1126,7 +1126,7 @@ public partial class HunterCtrl : MonoBehaviour {
                 // Archer and rogue add a gear property (17 or 18) to the buff duration. The other
                 // jobs use the table value alone.
                 BuffManager.getInstance().HunterBuff(mStringIndex, getHunterData().job * 2 + 1,
-                    DataManager.getInstance().mAdminSkillData[getHunterData().job * 2 + 1].keepTime[getHunterData().skill["1"].level - 1] + (int)GameManager.getInstance().mStatusData[mStringIndex].GearProperty[17][0],
+                    DataManager.getInstance().mAdminSkillData[getHunterData().job * 2 + 1].keepTime[getHunterData().skill["1"].level - 1] + (int)GameManager.getInstance().mStatusData[mStringIndex].GearProperty[ConstantData.STATUS_17][0],
                     DataManager.getInstance().mAdminSkillData[getHunterData().job * 2 + 1].value[getHunterData().skill["1"].level - 1],
                     DataManager.getInstance().mAdminSkillData[getHunterData().job * 2 + 1].valueCount[getHunterData().skill["1"].level - 1]);
             }
@@ -1142,7 +1142,7 @@ public partial class HunterCtrl : MonoBehaviour {
             else if (getHunterData().job == 3)
             {
                 BuffManager.getInstance().HunterBuff(mStringIndex, getHunterData().job * 2 + 1,
-                    DataManager.getInstance().mAdminSkillData[getHunterData().job * 2 + 1].keepTime[getHunterData().skill["1"].level - 1] + (int)GameManager.getInstance().mStatusData[mStringIndex].GearProperty[18][0],
+                    DataManager.getInstance().mAdminSkillData[getHunterData().job * 2 + 1].keepTime[getHunterData().skill["1"].level - 1] + (int)GameManager.getInstance().mStatusData[mStringIndex].GearProperty[ConstantData.STATUS_18][0],
                     DataManager.getInstance().mAdminSkillData[getHunterData().job * 2 + 1].value[getHunterData().skill["1"].level - 1],
                     DataManager.getInstance().mAdminSkillData[getHunterData().job * 2 + 1].valueCount[getHunterData().skill["1"].level - 1]);
             }

@@ -767,45 +767,45 @@ public partial class HunterCtrl : MonoBehaviour
 
 		// Only the first gear attack property with a positive value, checked from 19 to 25, is
 		// kept; later ones are ignored.
-		if((int)GameManager.getInstance().mStatusData[this.mStringIndex].GearProperty[19][0] > 0)
+		if((int)GameManager.getInstance().mStatusData[this.mStringIndex].GearProperty[ConstantData.STATUS_19][0] > 0)
 		{
-			this.attackPercentIndex = 19;
+			this.attackPercentIndex = ConstantData.STATUS_19;
 			this.attackPercent = GameManager.getInstance().mStatusData[this.mStringIndex].GearProperty[(int)this.attackPercentIndex][0];
 			this.attackPercentCheck[0] = true;
 		}
-		else if((int)GameManager.getInstance().mStatusData[this.mStringIndex].GearProperty[20][0] > 0)
+		else if((int)GameManager.getInstance().mStatusData[this.mStringIndex].GearProperty[ConstantData.STATUS_20][0] > 0)
 		{
-			this.attackPercentIndex = 20;
+			this.attackPercentIndex = ConstantData.STATUS_20;
 			this.attackPercent = GameManager.getInstance().mStatusData[this.mStringIndex].GearProperty[(int)this.attackPercentIndex][0];
 			this.attackPercentCheck[0] = true;
 		}
-		else if((int)GameManager.getInstance().mStatusData[this.mStringIndex].GearProperty[21][0] > 0)
+		else if((int)GameManager.getInstance().mStatusData[this.mStringIndex].GearProperty[ConstantData.STATUS_21][0] > 0)
 		{
-			this.attackPercentIndex = 21;
+			this.attackPercentIndex = ConstantData.STATUS_21;
 			this.attackPercent = GameManager.getInstance().mStatusData[this.mStringIndex].GearProperty[(int)this.attackPercentIndex][0];
 			this.attackPercentCheck[0] = true;
 		}
-		else if((int)GameManager.getInstance().mStatusData[this.mStringIndex].GearProperty[22][0] > 0)
+		else if((int)GameManager.getInstance().mStatusData[this.mStringIndex].GearProperty[ConstantData.STATUS_22][0] > 0)
 		{
-			this.attackPercentIndex = 22;
+			this.attackPercentIndex = ConstantData.STATUS_22;
 			this.attackPercent = GameManager.getInstance().mStatusData[this.mStringIndex].GearProperty[(int)this.attackPercentIndex][0];
 			this.attackPercentCheck[0] = true;
 		}
-		else if((int)GameManager.getInstance().mStatusData[this.mStringIndex].GearProperty[23][0] > 0)
+		else if((int)GameManager.getInstance().mStatusData[this.mStringIndex].GearProperty[ConstantData.STATUS_23][0] > 0)
 		{
-			this.attackPercentIndex = 23;
+			this.attackPercentIndex = ConstantData.STATUS_23;
 			this.attackPercent = GameManager.getInstance().mStatusData[this.mStringIndex].GearProperty[(int)this.attackPercentIndex][0];
 			this.attackPercentCheck[2] = true;
 		}
-		else if((int)GameManager.getInstance().mStatusData[this.mStringIndex].GearProperty[24][0] > 0)
+		else if((int)GameManager.getInstance().mStatusData[this.mStringIndex].GearProperty[ConstantData.STATUS_24][0] > 0)
 		{
-			this.attackPercentIndex = 24;
+			this.attackPercentIndex = ConstantData.STATUS_24;
 			this.attackPercent = GameManager.getInstance().mStatusData[this.mStringIndex].GearProperty[(int)this.attackPercentIndex][0];
 			this.attackPercentCheck[0] = true;
 		}
-		else if((int)GameManager.getInstance().mStatusData[this.mStringIndex].GearProperty[25][0] > 0)
+		else if((int)GameManager.getInstance().mStatusData[this.mStringIndex].GearProperty[ConstantData.STATUS_25][0] > 0)
 		{
-			this.attackPercentIndex = 25;
+			this.attackPercentIndex = ConstantData.STATUS_25;
 			this.attackPercent = GameManager.getInstance().mStatusData[this.mStringIndex].GearProperty[(int)this.attackPercentIndex][0];
 			this.attackPercentCheck[1] = true;
 		}
@@ -818,9 +818,9 @@ public partial class HunterCtrl : MonoBehaviour
 			this.attackPercentCheck[2] = false;
 		}
 
-		if((int)GameManager.getInstance().mStatusData[this.mStringIndex].GearProperty[30][0] > 0)
+		if((int)GameManager.getInstance().mStatusData[this.mStringIndex].GearProperty[ConstantData.STATUS_30][0] > 0)
 		{
-			BuffManager.getInstance().HunterBuff(this.mStringIndex, 10, 5f, (int)GameManager.getInstance().mStatusData[this.mStringIndex].GearProperty[30][0], 0);
+			BuffManager.getInstance().HunterBuff(this.mStringIndex, 10, 5f, (int)GameManager.getInstance().mStatusData[this.mStringIndex].GearProperty[ConstantData.STATUS_30][0], 0);
 		}
 
 		InitHunterHpBar();
@@ -860,37 +860,37 @@ public partial class HunterCtrl : MonoBehaviour
 	private void AttackPercentAction()
 	{
 		// 혹시 동시 체크가 있을수도잇기 때문에 따로 때려줌
-		if((int)this.attackPercentIndex == 19)
+		if((int)this.attackPercentIndex == ConstantData.STATUS_19)
 		{
 			BuffManager.getInstance().HunterBuff(this.mStringIndex, 0, (float)DataManager.getInstance().mAdminSkillData[0].keepTime[0]
 				, (int)DataManager.getInstance().mAdminSkillData[0].value[0], 0);
 		}
-		else if((int)this.attackPercentIndex == 20)
+		else if((int)this.attackPercentIndex == ConstantData.STATUS_20)
 		{
 			BuffManager.getInstance().HunterBuff(this.mStringIndex, 5, (float)DataManager.getInstance().mAdminSkillData[5].keepTime[0]
 				, (int)DataManager.getInstance().mAdminSkillData[5].value[0], 0);
 		}
-		else if((int)this.attackPercentIndex == 21)
+		else if((int)this.attackPercentIndex == ConstantData.STATUS_21)
 		{
 			// Properties 21 and 24 act on the target, so mTargetEvil must be set when this runs.
 			this.mTargetEvil.WarcryAction(1, 2f, 0);
 		}
-		else if((int)this.attackPercentIndex == 22)
+		else if((int)this.attackPercentIndex == ConstantData.STATUS_22)
 		{
 			BuffManager.getInstance().HunterBuff(this.mStringIndex, 3, (float)DataManager.getInstance().mAdminSkillData[3].keepTime[2], (int)DataManager.getInstance().mAdminSkillData[3].value[2], 0);
 		}
-		else if((int)this.attackPercentIndex == 23)
+		else if((int)this.attackPercentIndex == ConstantData.STATUS_23)
 		{
 			BuffManager.getInstance().HunterBuff(this.mStringIndex, 6, (float)DataManager.getInstance().mAdminSkillData[6].keepTime[0]
 						, (int)DataManager.getInstance().mAdminSkillData[6].value[0], (int)DataManager.getInstance().mAdminSkillData[6].valueCount[0]);
 		}
-		else if((int)this.attackPercentIndex == 24)
+		else if((int)this.attackPercentIndex == ConstantData.STATUS_24)
 		{
 			// reviveCurse is used as a one-based index; a hunter without the curse revive gets the
 			// first level's time.
-			this.mTargetEvil.CurseDamage(8, (float)DataManager.getInstance().mAdminRevivePropertyData[2].valueTime[Mathf.Max((int)this.getHunterData().reviveCurse - 1, 0)], 20);
+			this.mTargetEvil.CurseDamage(8, (float)DataManager.getInstance().mAdminRevivePropertyData[ConstantData.REVIVE_CURSE].valueTime[Mathf.Max((int)this.getHunterData().reviveCurse - 1, 0)], 20);
 		}
-		else if((int)this.attackPercentIndex == 25)
+		else if((int)this.attackPercentIndex == ConstantData.STATUS_25)
 		{
 			BuffManager.getInstance().HunterBuff(this.mStringIndex, 9, 0
 				, 400, 0);
