@@ -31,9 +31,9 @@ public partial class HunterCtrl : MonoBehaviour
             // that skill must be present at level 1 or higher.
             if (skillIceArmorValue > 0)
             {
-                GameManager.getInstance().mEvilCtrl[evilIndex].IceArmorAction(7,
-                    DataManager.getInstance().mAdminSkillData[7].valueTime[getHunterData().skill["1"].level - 1],
-                    (int)DataManager.getInstance().mAdminSkillData[7].value[getHunterData().skill["1"].level - 1]);
+                GameManager.getInstance().mEvilCtrl[evilIndex].IceArmorAction(AdminSkillData.ICEARMOR_SKILL,
+                    DataManager.getInstance().mAdminSkillData[AdminSkillData.ICEARMOR_SKILL].valueTime[getHunterData().skill["1"].level - 1],
+                    (int)DataManager.getInstance().mAdminSkillData[AdminSkillData.ICEARMOR_SKILL].value[getHunterData().skill["1"].level - 1]);
             }
 
             //기력에 따른 방어력 계산

@@ -820,7 +820,7 @@ public partial class HunterCtrl : MonoBehaviour
 
 		if((int)GameManager.getInstance().mStatusData[this.mStringIndex].GearProperty[ConstantData.STATUS_30][0] > 0)
 		{
-			BuffManager.getInstance().HunterBuff(this.mStringIndex, 10, 5f, (int)GameManager.getInstance().mStatusData[this.mStringIndex].GearProperty[ConstantData.STATUS_30][0], 0);
+			BuffManager.getInstance().HunterBuff(this.mStringIndex, AdminSkillData.REGEN_SKILL, 5f, (int)GameManager.getInstance().mStatusData[this.mStringIndex].GearProperty[ConstantData.STATUS_30][0], 0);
 		}
 
 		InitHunterHpBar();
@@ -862,37 +862,37 @@ public partial class HunterCtrl : MonoBehaviour
 		// 혹시 동시 체크가 있을수도잇기 때문에 따로 때려줌
 		if((int)this.attackPercentIndex == ConstantData.STATUS_19)
 		{
-			BuffManager.getInstance().HunterBuff(this.mStringIndex, 0, (float)DataManager.getInstance().mAdminSkillData[0].keepTime[0]
-				, (int)DataManager.getInstance().mAdminSkillData[0].value[0], 0);
+			BuffManager.getInstance().HunterBuff(this.mStringIndex, AdminSkillData.BUSUKER_SKILL, (float)DataManager.getInstance().mAdminSkillData[AdminSkillData.BUSUKER_SKILL].keepTime[0]
+				, (int)DataManager.getInstance().mAdminSkillData[AdminSkillData.BUSUKER_SKILL].value[0], 0);
 		}
 		else if((int)this.attackPercentIndex == ConstantData.STATUS_20)
 		{
-			BuffManager.getInstance().HunterBuff(this.mStringIndex, 5, (float)DataManager.getInstance().mAdminSkillData[5].keepTime[0]
-				, (int)DataManager.getInstance().mAdminSkillData[5].value[0], 0);
+			BuffManager.getInstance().HunterBuff(this.mStringIndex, AdminSkillData.DODGE_SKILL, (float)DataManager.getInstance().mAdminSkillData[AdminSkillData.DODGE_SKILL].keepTime[0]
+				, (int)DataManager.getInstance().mAdminSkillData[AdminSkillData.DODGE_SKILL].value[0], 0);
 		}
 		else if((int)this.attackPercentIndex == ConstantData.STATUS_21)
 		{
 			// Properties 21 and 24 act on the target, so mTargetEvil must be set when this runs.
-			this.mTargetEvil.WarcryAction(1, 2f, 0);
+			this.mTargetEvil.WarcryAction(AdminSkillData.WARCRY_SKILL, 2f, 0);
 		}
 		else if((int)this.attackPercentIndex == ConstantData.STATUS_22)
 		{
-			BuffManager.getInstance().HunterBuff(this.mStringIndex, 3, (float)DataManager.getInstance().mAdminSkillData[3].keepTime[2], (int)DataManager.getInstance().mAdminSkillData[3].value[2], 0);
+			BuffManager.getInstance().HunterBuff(this.mStringIndex, AdminSkillData.BARRIER_SKILL, (float)DataManager.getInstance().mAdminSkillData[AdminSkillData.BARRIER_SKILL].keepTime[2], (int)DataManager.getInstance().mAdminSkillData[AdminSkillData.BARRIER_SKILL].value[2], 0);
 		}
 		else if((int)this.attackPercentIndex == ConstantData.STATUS_23)
 		{
-			BuffManager.getInstance().HunterBuff(this.mStringIndex, 6, (float)DataManager.getInstance().mAdminSkillData[6].keepTime[0]
-						, (int)DataManager.getInstance().mAdminSkillData[6].value[0], (int)DataManager.getInstance().mAdminSkillData[6].valueCount[0]);
+			BuffManager.getInstance().HunterBuff(this.mStringIndex, AdminSkillData.THUNDERBOLT_SKILL, (float)DataManager.getInstance().mAdminSkillData[AdminSkillData.THUNDERBOLT_SKILL].keepTime[0]
+						, (int)DataManager.getInstance().mAdminSkillData[AdminSkillData.THUNDERBOLT_SKILL].value[0], (int)DataManager.getInstance().mAdminSkillData[AdminSkillData.THUNDERBOLT_SKILL].valueCount[0]);
 		}
 		else if((int)this.attackPercentIndex == ConstantData.STATUS_24)
 		{
 			// reviveCurse is used as a one-based index; a hunter without the curse revive gets the
 			// first level's time.
-			this.mTargetEvil.CurseDamage(8, (float)DataManager.getInstance().mAdminRevivePropertyData[ConstantData.REVIVE_CURSE].valueTime[Mathf.Max((int)this.getHunterData().reviveCurse - 1, 0)], 20);
+			this.mTargetEvil.CurseDamage(AdminSkillData.CURSE_SKILL, (float)DataManager.getInstance().mAdminRevivePropertyData[ConstantData.REVIVE_CURSE].valueTime[Mathf.Max((int)this.getHunterData().reviveCurse - 1, 0)], 20);
 		}
 		else if((int)this.attackPercentIndex == ConstantData.STATUS_25)
 		{
-			BuffManager.getInstance().HunterBuff(this.mStringIndex, 9, 0
+			BuffManager.getInstance().HunterBuff(this.mStringIndex, AdminSkillData.QUARDRO_SKILL, 0
 				, 400, 0);
 		}
 	}
