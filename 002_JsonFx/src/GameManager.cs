@@ -1299,11 +1299,11 @@ public class GameManager : MonoBehaviour {
                  **************************************************************************/
 
                 if (mUserData.timeData.levelChangeSecond != -1) {
-                    float param1 = (int)DataManager.getInstance().mAdminOrganizeData[146].value;
+                    float levelChangeWaitSeconds = (int)DataManager.getInstance().mAdminOrganizeData[146].value;
                     try {
-                        mLevelChangeTimer.text = new DateTime((long)(param1 - mUserData.timeData.levelChangeSecond) * 10000000).ToString("mm:ss");
+                        mLevelChangeTimer.text = new DateTime((long)(levelChangeWaitSeconds - mUserData.timeData.levelChangeSecond) * 10000000).ToString("mm:ss");
                         mLevelChangeTimer.gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
-                        if (mUserData.timeData.levelChangeSecond >= param1) {
+                        if (mUserData.timeData.levelChangeSecond >= levelChangeWaitSeconds) {
                             mUserData.timeData.levelChangeSecond = -1;
                         }
                     }
@@ -1332,12 +1332,12 @@ public class GameManager : MonoBehaviour {
                 }
 
                 if (mUserData.timeData.bossModeSecond != -1) {
-                    float param1 = (int)DataManager.getInstance().mAdminOrganizeData[147].value;
-                    float param2 = (int)DataManager.getInstance().mAdminOrganizeData[148].value;
-                    float param3 = (int)DataManager.getInstance().mAdminOrganizeData[149].value;
+                    float bossFightSeconds = (int)DataManager.getInstance().mAdminOrganizeData[147].value;
+                    float bossReadySeconds = (int)DataManager.getInstance().mAdminOrganizeData[148].value;
+                    float bossRageSeconds = (int)DataManager.getInstance().mAdminOrganizeData[149].value;
                     try {
                         bossModeText = new StringBuilder();
-                        if (mUserData.timeData.bossModeSecond >= param2 + param1) {
+                        if (mUserData.timeData.bossModeSecond >= bossReadySeconds + bossFightSeconds) {
                             if (BossTime != BossMode.Post) {
                                 BossTime = BossMode.Post;
                                 getInstance().mToastMsg.ShowBossMode("<color='#CD0000'>필드보스 광폭화!</color>", "필드보스가 폭주해 어마어마하게 강력해졌습니다.", 5f);
@@ -1351,9 +1351,9 @@ public class GameManager : MonoBehaviour {
                             
                             bossModeText.Append("<color='#CD3C3C'>광폭중");
                             bossModeText.Append("</color>\n");
-                            bossModeText.Append(new DateTime((long)(param2 + param1 + param3 - getInstance().mUserData.timeData.bossModeSecond) * 10000000).ToString("mm:ss"));
+                            bossModeText.Append(new DateTime((long)(bossReadySeconds + bossFightSeconds + bossRageSeconds - getInstance().mUserData.timeData.bossModeSecond) * 10000000).ToString("mm:ss"));
                         }
-                        else if (mUserData.timeData.bossModeSecond >= param2) {
+                        else if (mUserData.timeData.bossModeSecond >= bossReadySeconds) {
                             if (BossTime != BossMode.Ing) {
                                 BossTime = BossMode.Ing;
                                 bool haveBoss = false;
@@ -1371,7 +1371,7 @@ public class GameManager : MonoBehaviour {
                             
                             bossModeText.Append("<color='#6E9FED'>진행중");
                             bossModeText.Append("</color>\n");
-                            bossModeText.Append(new DateTime((long)(param2 + param1 + param3 - getInstance().mUserData.timeData.bossModeSecond) * 10000000).ToString("mm:ss"));
+                            bossModeText.Append(new DateTime((long)(bossReadySeconds + bossFightSeconds + bossRageSeconds - getInstance().mUserData.timeData.bossModeSecond) * 10000000).ToString("mm:ss"));
                         }
                         else {
                             if (BossTime != BossMode.Pre) {
@@ -1380,11 +1380,11 @@ public class GameManager : MonoBehaviour {
 
                             bossModeText.Append("<color='#2ABCB4'>준비중");
                             bossModeText.Append("</color>\n");
-                            bossModeText.Append(new DateTime((long)(param2 - getInstance().mUserData.timeData.bossModeSecond) * 10000000).ToString("mm:ss"));
+                            bossModeText.Append(new DateTime((long)(bossReadySeconds - getInstance().mUserData.timeData.bossModeSecond) * 10000000).ToString("mm:ss"));
                         }
                         mBossModeTimer.text = bossModeText.ToString();
 
-                        if (getInstance().mUserData.timeData.bossModeSecond >= param2 + param1 + param3) {
+                        if (getInstance().mUserData.timeData.bossModeSecond >= bossReadySeconds + bossFightSeconds + bossRageSeconds) {
                             getInstance().mToastMsg.ShowBossMode("<color='#CD0000'>필드보스 섬멸전 실패</color>", "제한시간동안 필드보스를 처치하지 못했습니다.", 5f);
                             getInstance().mChattingInfo.InsertChat("<color='#CD0000'>제한시간동안 필드보스를 처치하지 못했습니다.</color>");
                             BossModeEnd();
