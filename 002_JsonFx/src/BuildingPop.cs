@@ -230,7 +230,7 @@ public class BuildingPop : MonoBehaviour
         // until Request assigns a new card.
         if (mRequestInfoList != null)
         {
-            PoolingSystem.Instance.DestroyList(mRequestInfoList.gameObject.gameObject, ConstantData.REQUEST_INFO_LIST_NAME);
+            PoolingSystem.Instance.DestroyList(mRequestInfoList.gameObject, ConstantData.REQUEST_INFO_LIST_NAME);
             mRequestInfoList = null;
         }
 
