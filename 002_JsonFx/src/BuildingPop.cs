@@ -2230,7 +2230,7 @@ public class BuildingPop : MonoBehaviour
                 mRequestInfoList.gold.text = "x" + ((int)DataManager.getInstance().mAdminOrganizeData[25].value * 0.01f).ToString("#,#.#") + "배";
                 mRequestInfoList.exp.text = "x" + ((int)DataManager.getInstance().mAdminOrganizeData[29].value * 0.01f).ToString("#,#.#") + "배";
                 mRequestInfoList.requestTypeText.text = "소형";
-                MaxCount = (int)(int)DataManager.getInstance().mAdminOrganizeData[21].value;
+                MaxCount = (int)DataManager.getInstance().mAdminOrganizeData[21].value;
             }
             else if ((int)GameManager.getInstance().mUserData.request.selectType == 1)
             {// 중형
@@ -2246,7 +2246,7 @@ public class BuildingPop : MonoBehaviour
                 mRequestInfoList.gold.text = "x" + ((int)DataManager.getInstance().mAdminOrganizeData[27].value * 0.01f).ToString("#,#.#") + "배";
                 mRequestInfoList.exp.text = "x" + ((int)DataManager.getInstance().mAdminOrganizeData[31].value * 0.01f).ToString("#,#.#") + "배";
                 mRequestInfoList.requestTypeText.text = "대형";
-                MaxCount = (int)(int)DataManager.getInstance().mAdminOrganizeData[23].value;
+                MaxCount = (int)DataManager.getInstance().mAdminOrganizeData[23].value;
             }
             else
             {// 초대형
@@ -2254,10 +2254,10 @@ public class BuildingPop : MonoBehaviour
                 mRequestInfoList.gold.text = "x" + ((int)DataManager.getInstance().mAdminOrganizeData[28].value * 0.01f).ToString("#,#.#") + "배";
                 mRequestInfoList.exp.text = "x" + ((int)DataManager.getInstance().mAdminOrganizeData[32].value * 0.01f).ToString("#,#.#") + "배";
                 mRequestInfoList.requestTypeText.text = "초대형";
-                MaxCount = (int)(int)DataManager.getInstance().mAdminOrganizeData[24].value;
+                MaxCount = (int)DataManager.getInstance().mAdminOrganizeData[24].value;
             }
             mRequestInfoList.amountCountText.text = GameManager.getInstance().mUserData.request.nowCount + " / " + MaxCount;
-            mRequestInfoList.amountCountBar.fillAmount = (int)GameManager.getInstance().mUserData.request.nowCount / (float)MaxCount;
+            mRequestInfoList.amountCountBar.fillAmount = (int)GameManager.getInstance().mUserData.request.nowCount / MaxCount;
             mRequestInfoList.compCountText.text = string.Format("{0:#,##0}", GameManager.getInstance().mUserData.request.CompGoldCount);
             // Fills the hunter slots in request order. The card needs at least as many hunterObj
             // slots as hunters on the request.
