@@ -97,7 +97,7 @@ public class BuildCtrl : MonoBehaviour
 			y = ConvertUtility.convertIsometricY(wx, wy, true);
 		}
 
-		this.transform.position = new Vector3((float)(MapManager.mMapData[x, y].position.x), (float)(MapManager.mMapData[x, y].position.y + mBottomTileY), (float)(ConstantData.POSITION_Z_SELECT));
+		this.transform.position = new Vector3(MapManager.mMapData[x, y].position.x, (float)(MapManager.mMapData[x, y].position.y + mBottomTileY), (float)(ConstantData.POSITION_Z_SELECT));
 	}
 
 	/// <summary>
@@ -870,7 +870,7 @@ public class BuildCtrl : MonoBehaviour
 		int x = ConvertUtility.convertIsometricX(wp.x, wp.y, true);
 		int y = ConvertUtility.convertIsometricY(wp.x, wp.y, true);
 
-		transform.position = new Vector3((float)MapManager.mMapData[x, y].position.x, (float)(MapManager.mMapData[x, y].position.y + mBottomTileY), (float)ConstantData.POSITION_Z_SELECT);
+		transform.position = new Vector3(MapManager.mMapData[x, y].position.x, (float)(MapManager.mMapData[x, y].position.y + mBottomTileY), (float)ConstantData.POSITION_Z_SELECT);
 	}
 
 	private void dragBuildingEditor()
@@ -879,7 +879,7 @@ public class BuildCtrl : MonoBehaviour
 		int x = ConvertUtility.convertIsometricX(wp.x, wp.y, true);
 		int y = ConvertUtility.convertIsometricY(wp.x, wp.y, true);
 
-		transform.position = new Vector3((float)MapManager.mMapData[x, y].position.x, (float)(MapManager.mMapData[x, y].position.y + mBottomTileY), (float)ConstantData.POSITION_Z_SELECT);
+		transform.position = new Vector3(MapManager.mMapData[x, y].position.x, (float)(MapManager.mMapData[x, y].position.y + mBottomTileY), (float)ConstantData.POSITION_Z_SELECT);
 	}
 
 	/// <summary>
@@ -1536,7 +1536,7 @@ public class BuildCtrl : MonoBehaviour
         setBuildingImage(data.buildingIndex);
 
         mBuilding.GetComponent<Transform>().localScale = new Vector2(mBuildingRote, mBuilding.GetComponent<Transform>().localScale.y);
-        transform.position = new Vector3((float)MapManager.mMapData[data.isoX, data.isoY].position.x, (float)(MapManager.mMapData[data.isoX, data.isoY].position.y + mBottomTileY), ConstantData.POSITION_Z + BUILD_POSITION_TEMP - data.isoX + data.isoY - (mBuildAreaX == 3 ? 2 : 0) - (mBuildAreaX == 2 ? 1 : 0));
+        transform.position = new Vector3(MapManager.mMapData[data.isoX, data.isoY].position.x, (float)(MapManager.mMapData[data.isoX, data.isoY].position.y + mBottomTileY), ConstantData.POSITION_Z + BUILD_POSITION_TEMP - data.isoX + data.isoY - (mBuildAreaX == 3 ? 2 : 0) - (mBuildAreaX == 2 ? 1 : 0));
 
         saveMapData(mBuildIndex, mBuildingIndex, mBuildingName, this);
         mBuildArea.sprite = null;

@@ -1277,7 +1277,7 @@ public class BuildManager : MonoBehaviour {
 		// A state of 1500 plus the building index marks a hero waiting on production; only heroes
 		// aimed at this exact copy, both build index and type, play the product wait.
 		foreach(KeyValuePair<string, HunterData> kvp in GameManager.getInstance().mHunterData.data){
-				if((int)kvp.Value.state == ((int)buildingIndex + 1500)){
+				if((int)kvp.Value.state == (buildingIndex + 1500)){
 					if((int)kvp.Value.targetBuildIndex == buildIndex && (int)kvp.Value.targetBuildingIndex == buildingIndex ){
 						GameManager.getInstance().mHunterCtrl[kvp.Key].WaitProductPlay(buildIndex, buildingIndex);
 					}
@@ -1291,7 +1291,7 @@ public class BuildManager : MonoBehaviour {
 		foreach(KeyValuePair<string, HunterData> kvp in GameManager.getInstance().mHunterData.data){
 				if((int)kvp.Value.inBuildingIndex == buildingIndex){
 					GameManager.getInstance().mHunterCtrl[kvp.Value.index.ToString()].OutBuilding(buildIndex, buildingIndex);
-				}else if((int)kvp.Value.state == ((int)buildingIndex + 1500)){
+				}else if((int)kvp.Value.state == (buildingIndex + 1500)){
 					GameManager.getInstance().mHunterCtrl[kvp.Value.index.ToString()].SpeakTextHide();
 					GameManager.getInstance().mHunterCtrl[kvp.Value.index.ToString()].PatternExit();
 				}
@@ -1312,7 +1312,7 @@ public class BuildManager : MonoBehaviour {
 		}
 
 
-		if(DataManager.getInstance().mAdminBuildData[(int)index].type == 0 )
+		if(DataManager.getInstance().mAdminBuildData[index].type == 0 )
 		{	
 			GameManager.getInstance().mBuildCtrl.Add(index.ToString(), obj.GetComponent<BuildCtrl>());
 		}

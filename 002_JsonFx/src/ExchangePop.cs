@@ -104,7 +104,7 @@ public class ExchangePop : MonoBehaviour {
                 else{
                     tmpUser = PoolingSystem.Instance.InstantiateAPSList(ConstantData.EX_USER_LIST_NAME, userParent).GetComponent<ExUserList>();
                 }
-                tmpUser.index = (string)item.Key;
+                tmpUser.index = item.Key;
                 tmpUser.countText.text = string.Format("{0:#,##0}", item.Value[1]);
                 tmpUser.icon.sprite = GameManager.getInstance().GetMetImage(item.Value[0]);
                 mOrderUserList.Add(tmpUser);
