@@ -1230,7 +1230,7 @@ public class BuildManager : MonoBehaviour {
 				// drives the revive building flag.
 				if((int)kvp.Value.state > 1300 && (int)kvp.Value.state <= 1328){
 					mBuildIndex.Add((int)kvp.Value.inBuildingIndex);
-				}else if((int)kvp.Value.state == 23){
+				}else if((int)kvp.Value.state == ConstantUnitData.UNIT_FSM_REVIVE_ING){
 					mHunterRest = true;
 				}
 		}
