@@ -480,12 +480,12 @@ public class EvilCtrl : MonoBehaviour
     //버프상태 업데이트
     public void BuffSetting(int buffIndex, int value, bool load)
     {
-        if (buffIndex == 1)
+        if (buffIndex == AdminSkillData.WARCRY_SKILL)
         {
             sturn = true;
             mSturn.SetActive(true);
         }
-        else if (buffIndex == 7)
+        else if (buffIndex == AdminSkillData.ICEARMOR_SKILL)
         {
             attackSpeedSlow = value * 0.01f;
 
@@ -496,7 +496,7 @@ public class EvilCtrl : MonoBehaviour
 
             mIceArmor.SetActive(true);
         }
-        else if (buffIndex == 8)
+        else if (buffIndex == AdminSkillData.CURSE_SKILL)
         {
             curseDamageValue = (value * 0.01f);
 
@@ -507,7 +507,7 @@ public class EvilCtrl : MonoBehaviour
 
             mCurse.SetActive(true);
         }
-        else if (buffIndex == 11)
+        else if (buffIndex == AdminSkillData.BURN_SKILL)
         {
             mFire.SetActive(true);
         }
@@ -516,12 +516,12 @@ public class EvilCtrl : MonoBehaviour
     //버프 제거
     public void BuffEndSetting(int buffIndex)
     {
-        if (buffIndex == 1)
+        if (buffIndex == AdminSkillData.WARCRY_SKILL)
         {
             sturn = false;
             mSturn.SetActive(false);
         }
-        else if (buffIndex == 7)
+        else if (buffIndex == AdminSkillData.ICEARMOR_SKILL)
         {
             attackSpeedSlow = 0f;
 
@@ -532,7 +532,7 @@ public class EvilCtrl : MonoBehaviour
 
             mIceArmor.SetActive(false);
         }
-        else if (buffIndex == 8)
+        else if (buffIndex == AdminSkillData.CURSE_SKILL)
         {
             curseDamageValue = 0;
 
@@ -543,7 +543,7 @@ public class EvilCtrl : MonoBehaviour
 
             mCurse.SetActive(false);
         }
-        else if (buffIndex == 11)
+        else if (buffIndex == AdminSkillData.BURN_SKILL)
         {
             FireEffectEnd();
         }
