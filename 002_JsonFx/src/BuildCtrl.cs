@@ -1174,7 +1174,7 @@ public class BuildCtrl : MonoBehaviour
             aroundRoadImage();
             // Auto-extension stops once the road count, which is stored under key "0", reaches the
             // admin maximum for index 0.
-            if (isBuildRoad && (int)(BuildManager.getInstance().mBuildData.data["0"].indexCount) < (int)(DataManager.getInstance().mAdminBuildData[0].maxBuild))
+            if (isBuildRoad && (int)(BuildManager.getInstance().mBuildData.data[ConstantData.BUILD_ROAD_IDX.ToString()].indexCount) < (int)(DataManager.getInstance().mAdminBuildData[ConstantData.BUILD_ROAD_IDX].maxBuild))
             {
                 buildRoad();
             }
@@ -1237,7 +1237,7 @@ public class BuildCtrl : MonoBehaviour
         // Roads (index 0) take their id from totCount, which deleteBuild never decreases, so road
         // ids stay unique after demolitions. Other buildings start from indexCount and skip ids
         // that are still in use.
-        if (index == 0)
+        if (index == ConstantData.BUILD_ROAD_IDX)
         {
             mBuildIndex = (int)(BuildManager.getInstance().mBuildData.data[index.ToString()].totCount);
         }
