@@ -2305,35 +2305,35 @@ public class BuildingPop : MonoBehaviour
 
             // Picks the per-tier reward table from RequestPop. Tiers above 6 keep the first table,
             // which is the initial value.
-            ObscuredInt[] smallRequestCount = RequestPop.RequestCompCount01;
+            ObscuredInt[] requestCompCount = RequestPop.RequestCompCount01;
 
             if (stageIndex == 0)
             {
-                smallRequestCount = RequestPop.RequestCompCount01;
+                requestCompCount = RequestPop.RequestCompCount01;
             }
             else if (stageIndex == 1)
             {
-                smallRequestCount = RequestPop.RequestCompCount02;
+                requestCompCount = RequestPop.RequestCompCount02;
             }
             else if (stageIndex == 2)
             {
-                smallRequestCount = RequestPop.RequestCompCount03;
+                requestCompCount = RequestPop.RequestCompCount03;
             }
             else if (stageIndex == 3)
             {
-                smallRequestCount = RequestPop.RequestCompCount04;
+                requestCompCount = RequestPop.RequestCompCount04;
             }
             else if (stageIndex == 4)
             {
-                smallRequestCount = RequestPop.RequestCompCount05;
+                requestCompCount = RequestPop.RequestCompCount05;
             }
             else if (stageIndex == 5)
             {
-                smallRequestCount = RequestPop.RequestCompCount06;
+                requestCompCount = RequestPop.RequestCompCount06;
             }
             else if(stageIndex == 6)
             {
-                smallRequestCount = RequestPop.RequestCompCount07;
+                requestCompCount = RequestPop.RequestCompCount07;
             }
 
             for (int i = 0; i < DataManager.getInstance().mAdminEvilData.Length; ++i)
@@ -2362,15 +2362,15 @@ public class BuildingPop : MonoBehaviour
                                 // Area 0 pays 60% and area 1 pays 80% of the tier's reward for
                                 // this size. Other areas pay the full amount. Example: a table
                                 // value of 1000 gives 600, 800 or 1000.
-                                request.CompGoldCount = (ObscuredInt)((int)smallRequestCount[0] * 0.6f);
+                                request.CompGoldCount = (ObscuredInt)((int)requestCompCount[0] * 0.6f);
                             }
                             else if ((int)DataManager.getInstance().mAdminEvilData[i].area == 1)
                             {
-                                request.CompGoldCount = (ObscuredInt)((int)smallRequestCount[0] * 0.8f);
+                                request.CompGoldCount = (ObscuredInt)((int)requestCompCount[0] * 0.8f);
                             }
                             else
                             {
-                                request.CompGoldCount = smallRequestCount[0];
+                                request.CompGoldCount = requestCompCount[0];
                             }
                             request.compCount.text = string.Format("{0:#,##0}", request.CompGoldCount);
                         }
@@ -2381,15 +2381,15 @@ public class BuildingPop : MonoBehaviour
                             request.expCount.text = "x" + ((int)DataManager.getInstance().mAdminOrganizeData[30].value * 0.01f).ToString("#,#.#") + "배";
                             if ((int)DataManager.getInstance().mAdminEvilData[i].area == 0)
                             {
-                                request.CompGoldCount = (ObscuredInt)((int)smallRequestCount[1] * 0.6f);
+                                request.CompGoldCount = (ObscuredInt)((int)requestCompCount[1] * 0.6f);
                             }
                             else if ((int)DataManager.getInstance().mAdminEvilData[i].area == 1)
                             {
-                                request.CompGoldCount = (ObscuredInt)((int)smallRequestCount[1] * 0.8f);
+                                request.CompGoldCount = (ObscuredInt)((int)requestCompCount[1] * 0.8f);
                             }
                             else
                             {
-                                request.CompGoldCount = smallRequestCount[1];
+                                request.CompGoldCount = requestCompCount[1];
                             }
                             request.compCount.text = string.Format("{0:#,##0}", request.CompGoldCount);
                         }
@@ -2400,15 +2400,15 @@ public class BuildingPop : MonoBehaviour
                             request.expCount.text = "x" + ((int)DataManager.getInstance().mAdminOrganizeData[31].value * 0.01f).ToString("#,#.#") + "배";
                             if ((int)DataManager.getInstance().mAdminEvilData[i].area == 0)
                             {
-                                request.CompGoldCount = (ObscuredInt)((int)smallRequestCount[2] * 0.6f);
+                                request.CompGoldCount = (ObscuredInt)((int)requestCompCount[2] * 0.6f);
                             }
                             else if ((int)DataManager.getInstance().mAdminEvilData[i].area == 1)
                             {
-                                request.CompGoldCount = (ObscuredInt)((int)smallRequestCount[2] * 0.8f);
+                                request.CompGoldCount = (ObscuredInt)((int)requestCompCount[2] * 0.8f);
                             }
                             else
                             {
-                                request.CompGoldCount = smallRequestCount[2];
+                                request.CompGoldCount = requestCompCount[2];
                             }
                             request.compCount.text = string.Format("{0:#,##0}", request.CompGoldCount);
                         }
@@ -2419,15 +2419,15 @@ public class BuildingPop : MonoBehaviour
                             request.expCount.text = "x" + ((int)DataManager.getInstance().mAdminOrganizeData[32].value * 0.01f).ToString("#,#.#") + "배";
                             if ((int)DataManager.getInstance().mAdminEvilData[i].area == 0)
                             {
-                                request.CompGoldCount = (ObscuredInt)((int)smallRequestCount[3] * 0.6f);
+                                request.CompGoldCount = (ObscuredInt)((int)requestCompCount[3] * 0.6f);
                             }
                             else if ((int)DataManager.getInstance().mAdminEvilData[i].area == 1)
                             {
-                                request.CompGoldCount = (ObscuredInt)((int)smallRequestCount[3] * 0.8f);
+                                request.CompGoldCount = (ObscuredInt)((int)requestCompCount[3] * 0.8f);
                             }
                             else
                             {
-                                request.CompGoldCount = smallRequestCount[3];
+                                request.CompGoldCount = requestCompCount[3];
                             }
                             request.compCount.text = string.Format("{0:#,##0}", request.CompGoldCount);
                         }
