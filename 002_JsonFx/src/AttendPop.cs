@@ -105,11 +105,11 @@ public class AttendPop : MonoBehaviour
             }
         }
 
-        DateTime chck = Convert.ToDateTime((string)GameManager.getInstance().mUserData.attendDate);
+        DateTime lastAttendDate = Convert.ToDateTime((string)GameManager.getInstance().mUserData.attendDate);
 
         // A new check-in is granted only when at least one full day has passed since the stored
         // date.
-        if ((GameManager.getInstance().getNowDate() - chck).TotalDays >= 1)
+        if ((GameManager.getInstance().getNowDate() - lastAttendDate).TotalDays >= 1)
         {
             GameManager.getInstance().mUserData.attendCount++;
 
