@@ -986,32 +986,32 @@ public class EvilCtrl : MonoBehaviour
         {
             Vector2 mRespawn = MapManager.getInstance().mHuntingArea1[UnityEngine.Random.Range(0, MapManager.getInstance().mHuntingArea1.Count)];
 
-            Vector3 temp3 = ConvertUtility.convertScreenVector((int)mRespawn.x, (int)mRespawn.y, true, true);
-            getEvilData().position = new Vector3(temp3.x, temp3.y, (float)ConvertUtility.convertIsometicZ(temp3.x, temp3.y, true));
+            Vector3 respawnPos = ConvertUtility.convertScreenVector((int)mRespawn.x, (int)mRespawn.y, true, true);
+            getEvilData().position = new Vector3(respawnPos.x, respawnPos.y, (float)ConvertUtility.convertIsometicZ(respawnPos.x, respawnPos.y, true));
             mTransform.localPosition = getEvilData().position;
         }
         else if (getEvilData().areaIndex == ConstantData.AREA_HUNTING2_IDX)
         {
             Vector2 mRespawn = MapManager.getInstance().mHuntingArea2[UnityEngine.Random.Range(0, MapManager.getInstance().mHuntingArea2.Count)];
 
-            Vector3 temp3 = ConvertUtility.convertScreenVector((int)mRespawn.x, (int)mRespawn.y, true, true);
-            getEvilData().position = new Vector3(temp3.x, temp3.y, (float)ConvertUtility.convertIsometicZ(temp3.x, temp3.y, true));
+            Vector3 respawnPos = ConvertUtility.convertScreenVector((int)mRespawn.x, (int)mRespawn.y, true, true);
+            getEvilData().position = new Vector3(respawnPos.x, respawnPos.y, (float)ConvertUtility.convertIsometicZ(respawnPos.x, respawnPos.y, true));
             mTransform.localPosition = getEvilData().position;
         }
         else if (getEvilData().areaIndex == ConstantData.AREA_HUNTING3_IDX)
         {
             Vector2 mRespawn = MapManager.getInstance().mHuntingArea3[UnityEngine.Random.Range(0, MapManager.getInstance().mHuntingArea3.Count)];
 
-            Vector3 temp3 = ConvertUtility.convertScreenVector((int)mRespawn.x, (int)mRespawn.y, true, true);
-            getEvilData().position = new Vector3(temp3.x, temp3.y, (float)ConvertUtility.convertIsometicZ(temp3.x, temp3.y, true));
+            Vector3 respawnPos = ConvertUtility.convertScreenVector((int)mRespawn.x, (int)mRespawn.y, true, true);
+            getEvilData().position = new Vector3(respawnPos.x, respawnPos.y, (float)ConvertUtility.convertIsometicZ(respawnPos.x, respawnPos.y, true));
             mTransform.localPosition = getEvilData().position;
         }
         else if (getEvilData().areaIndex == ConstantData.AREA_BOSS1_IDX)
         {
             Vector2 mRespawn = MapManager.getInstance().mBossArea[UnityEngine.Random.Range(0, MapManager.getInstance().mBossArea.Count)];
 
-            Vector3 temp3 = ConvertUtility.convertScreenVector((int)mRespawn.x, (int)mRespawn.y, true, true);
-            getEvilData().position = new Vector3(temp3.x, temp3.y, (float)ConvertUtility.convertIsometicZ(temp3.x, temp3.y, true));
+            Vector3 respawnPos = ConvertUtility.convertScreenVector((int)mRespawn.x, (int)mRespawn.y, true, true);
+            getEvilData().position = new Vector3(respawnPos.x, respawnPos.y, (float)ConvertUtility.convertIsometicZ(respawnPos.x, respawnPos.y, true));
             mTransform.localPosition = getEvilData().position;
         }
 
