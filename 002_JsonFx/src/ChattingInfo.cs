@@ -189,7 +189,7 @@ public class ChattingInfo : MonoBehaviour
 		mChaatingList.Add(listScript);
 	}
 
-	public void InsertChat(string value1)
+	public void InsertChat(string text)
 	{
 		if (!initCheck)
 		{
@@ -198,7 +198,7 @@ public class ChattingInfo : MonoBehaviour
 		
 		string mChat = string.Format("[{0}] ", DateTime.Now.ToString("HH:mm"));
 
-		mChat += value1;
+		mChat += text;
 		ChattingList listScript = PoolingSystem.Instance.InstantiateAPSList(ConstantData.CHATTING_LIST_NAME, parent).GetComponent<ChattingList>();
 		listScript.chat.text = mChat;
 
