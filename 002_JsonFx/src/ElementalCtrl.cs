@@ -364,8 +364,7 @@ public class ElementalCtrl : MonoBehaviour
 		{
 			if (GameManager.getInstance().mUserData.currentMissionIdx == ConstantMissionData.MISSION_29 || GameManager.getInstance().mUserData.currentMissionIdx == ConstantMissionData.MISSION_63)
 			{
-				UserData mUserData = GameManager.getInstance().mUserData;
-				mUserData.currentMissionCount += this.ElementCnt;
+				GameManager.getInstance().mUserData.currentMissionCount += this.ElementCnt;
 				GameManager.getInstance().mMissionCtrl.InitContents();
 				// valueFirst is the mission target. For example, 25 + 1000 points against a target
 				// of 1000 completes the mission.
