@@ -169,67 +169,67 @@ public class PetCtrl : MonoBehaviour
 	public Vector2 GetBuildRePosition(Vector2 hunterPos)
 	{
 		Vector2 result = new Vector2(0f, 0f);
-		bool flag = false;
-		int num = (int)hunterPos.x;
-		int num2 = (int)hunterPos.y;
+		bool isCorrect = false;
+		int cenX = (int)hunterPos.x;
+		int cenY = (int)hunterPos.y;
 		for (int i = 1; i < 50; i++)
 		{
-			int num3 = num - i;
-			int num4 = num2 - i;
-			int num5 = num + i;
-			int num6 = num2 + i;
-			for (int j = num3; j <= num5; j++)
+			int leftX = cenX - i;
+			int bottomY = cenY - i;
+			int rightX = cenX + i;
+			int topY = cenY + i;
+			for (int j = leftX; j <= rightX; j++)
 			{
-				if (!PathfindManager.getInstance().MoveException(j, num4, ConstantData.AREA_BUILD_IDX))
+				if (!PathfindManager.getInstance().MoveException(j, bottomY, ConstantData.AREA_BUILD_IDX))
 				{
-					result = new Vector2(j, num4);
-					flag = true;
+					result = new Vector2(j, bottomY);
+					isCorrect = true;
 				}
 			}
-			if (flag)
+			if (isCorrect)
 			{
 				break;
 			}
-			for (int k = num4 + 1; k <= num6; k++)
+			for (int k = bottomY + 1; k <= topY; k++)
 			{
-				if (!PathfindManager.getInstance().MoveException(num5, k, ConstantData.AREA_BUILD_IDX))
+				if (!PathfindManager.getInstance().MoveException(rightX, k, ConstantData.AREA_BUILD_IDX))
 				{
-					result = new Vector2(num5, k);
-					flag = true;
+					result = new Vector2(rightX, k);
+					isCorrect = true;
 				}
 			}
-			if (flag)
+			if (isCorrect)
 			{
 				break;
 			}
-			for (int l = num4 + 1; l <= num6; l++)
+			for (int l = bottomY + 1; l <= topY; l++)
 			{
-				if (!PathfindManager.getInstance().MoveException(num3, l, ConstantData.AREA_BUILD_IDX))
+				if (!PathfindManager.getInstance().MoveException(leftX, l, ConstantData.AREA_BUILD_IDX))
 				{
-					result = new Vector2(num3, l);
-					flag = true;
+					result = new Vector2(leftX, l);
+					isCorrect = true;
 				}
 			}
-			if (flag)
+			if (isCorrect)
 			{
 				break;
 			}
 			// The corners were already covered by the bottom row and the two columns, so this runs
-			// from num3+1 to num5-1.
-			for (int m = num3 + 1; m <= num5 - 1; m++)
+			// from leftX+1 to rightX-1.
+			for (int m = leftX + 1; m <= rightX - 1; m++)
 			{
-				if (!PathfindManager.getInstance().MoveException(m, num6, ConstantData.AREA_BUILD_IDX))
+				if (!PathfindManager.getInstance().MoveException(m, topY, ConstantData.AREA_BUILD_IDX))
 				{
-					result = new Vector2(m, num6);
-					flag = true;
+					result = new Vector2(m, topY);
+					isCorrect = true;
 				}
 			}
-			if (flag)
+			if (isCorrect)
 			{
 				break;
 			}
 		}
-		if (flag)
+		if (isCorrect)
 		{
 			SeldenixLog.Log("절대 이동 시키기 : " + result);
 		}
