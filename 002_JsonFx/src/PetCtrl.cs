@@ -127,8 +127,8 @@ public class PetCtrl : MonoBehaviour
 		{
 			return;
 		}
-		int num = GameManager.getInstance().mPetData.data[mStringIndex].mFsmQueue.Peek();
-		if (num == ConstantUnitData.PET_FSM_HOUSE_AUTO)
+		int state = GameManager.getInstance().mPetData.data[mStringIndex].mFsmQueue.Peek();
+		if (state == ConstantUnitData.PET_FSM_HOUSE_AUTO)
 		{
 			// The arrival threshold is compared against squared distance, so 0.0001 means within
 			// 0.01 units of the target.
@@ -146,13 +146,13 @@ public class PetCtrl : MonoBehaviour
 				FsmInsertQueue(ConstantUnitData.PET_FSM_HOUSE_AUTO);
 			}
 		}
-		else if (num == ConstantUnitData.UNIT_FSM_BUILD_MOVE_REPOSITION)
+		else if (state == ConstantUnitData.UNIT_FSM_BUILD_MOVE_REPOSITION)
 		{
 			if (getPetData().mFsmQueue != null && getPetData().mFsmQueue.Count > 0)
 			{
 				getPetData().state = (int)getPetData().mFsmQueue.Dequeue();
 			}
-			Move(num, GetBuildRePosition(ConvertUtility.convertMapVector(mTransform.position.x, mTransform.position.y)), ConstantData.AREA_ABSOLUTE_IDX);
+			Move(state, GetBuildRePosition(ConvertUtility.convertMapVector(mTransform.position.x, mTransform.position.y)), ConstantData.AREA_ABSOLUTE_IDX);
 			if (GameManager.getInstance().mPetData.data[mStringIndex].mFsmQueue.Count == 0)
 			{
 				FsmInsertQueue(ConstantUnitData.PET_FSM_HOUSE_AUTO);
