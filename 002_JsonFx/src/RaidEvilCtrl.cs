@@ -725,29 +725,29 @@ public class RaidEvilCtrl : MonoBehaviour
 	{
 		// Ratio of current to maximum HP; a max of 0 would make this a division by zero and give
 		// NaN or infinity.
-		float num = (int)getEvilData().nowHp / (float)(int)getEvilData().hp;
-		if (num <= 0f)
+		float value = (int)getEvilData().nowHp / (float)(int)getEvilData().hp;
+		if (value <= 0f)
 		{
-			num = 0f;
+			value = 0f;
 			HpBarRender.color = new Color32(231, 48, 32, byte.MaxValue);
 		}
-		else if (num >= 0.5f)
+		else if (value >= 0.5f)
 		{
 			HpBarRender.color = new Color32(102, 231, 32, byte.MaxValue);
 		}
-		else if (num >= 0.2f)
+		else if (value >= 0.2f)
 		{
 			// Below half HP the bar gets 0.05 added so it stays visible; at 10% HP it is drawn at
 			// 0.15 width.
-			num += 0.05f;
+			value += 0.05f;
 			HpBarRender.color = new Color32(231, 153, 32, byte.MaxValue);
 		}
 		else
 		{
-			num += 0.05f;
+			value += 0.05f;
 			HpBarRender.color = new Color32(231, 48, 32, byte.MaxValue);
 		}
-		HpBar.transform.localScale = new Vector3(num, 1f);
+		HpBar.transform.localScale = new Vector3(value, 1f);
 	}
 
 	public void SettingProperty()
