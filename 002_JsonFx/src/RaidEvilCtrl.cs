@@ -953,11 +953,11 @@ public class RaidEvilCtrl : MonoBehaviour
 	{
 		if (getEvilData().mFsmQueue.Count > 0)
 		{
-			int num = getEvilData().mFsmQueue.Peek();
+			int tState = getEvilData().mFsmQueue.Peek();
 			// Every transition resets the speed to its base value; only the hunting-position
 			// branch raises it afterwards.
 			moveSpeed = 105f;
-			if (num == ConstantUnitData.EVIL_FSM_RAID_DEAD)
+			if (tState == ConstantUnitData.EVIL_FSM_RAID_DEAD)
 			{
 				mWalkCheck = false;
 				mAttackCheck = false;
@@ -976,7 +976,7 @@ public class RaidEvilCtrl : MonoBehaviour
 				StartCoroutine(DeadDelay());
 				FsmQueueDequeueSetState();
 			}
-			else if (num == ConstantUnitData.EVIL_FSM_RAID_FIRST_VISIT)
+			else if (tState == ConstantUnitData.EVIL_FSM_RAID_FIRST_VISIT)
 			{
 				mWalkCheck = false;
 				mAttackAniCheck = false;
@@ -990,7 +990,7 @@ public class RaidEvilCtrl : MonoBehaviour
 				// state in the same call.
 				FsmActionQueue();
 			}
-			else if (num == ConstantUnitData.EVIL_FSM_RAID_HUNTING_POSITION)
+			else if (tState == ConstantUnitData.EVIL_FSM_RAID_HUNTING_POSITION)
 			{
 				mWalkCheck = true;
 				mAttackCheck = false;
@@ -1003,7 +1003,7 @@ public class RaidEvilCtrl : MonoBehaviour
 				mTargetPosition = new TargetPosition(new Vector3(respawn[mListIndex].x - 330f, respawn[mListIndex].y));
 				FsmQueueDequeueSetState();
 			}
-			else if (num == ConstantUnitData.EVIL_FSM_RAID_HUNTING_POSITION_END)
+			else if (tState == ConstantUnitData.EVIL_FSM_RAID_HUNTING_POSITION_END)
 			{
 				mWalkCheck = true;
 				mAttackCheck = false;
@@ -1017,12 +1017,12 @@ public class RaidEvilCtrl : MonoBehaviour
 				// arrives.
 				GameManager.getInstance().mRaidInfo.mRaidActionList.RaidFightStart();
 			}
-			else if (num == ConstantUnitData.EVIL_FSM_RAID_END)
+			else if (tState == ConstantUnitData.EVIL_FSM_RAID_END)
 			{
 				mTargetPosition = new TargetPosition(new Vector3(respawn[mListIndex].x - 330f, respawn[mListIndex].y));
 				BuffAllEndSetting();
 			}
-			else if (num == ConstantUnitData.EVIL_FSM_RAID_HUNTING_START)
+			else if (tState == ConstantUnitData.EVIL_FSM_RAID_HUNTING_START)
 			{
 				mWalkCheck = false;
 				mAttackCheck = true;
@@ -1030,7 +1030,7 @@ public class RaidEvilCtrl : MonoBehaviour
 				mRange = 1500f;
 				FsmQueueDequeueSetState();
 			}
-			else if (num == ConstantUnitData.EVIL_FSM_RAID_MOVE_STOP)
+			else if (tState == ConstantUnitData.EVIL_FSM_RAID_MOVE_STOP)
 			{
 				mWalkCheck = false;
 				mAttackCheck = false;
