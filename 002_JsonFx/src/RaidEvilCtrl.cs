@@ -1389,22 +1389,22 @@ public class RaidEvilCtrl : MonoBehaviour
 			mAttackAniCheck = true;
 			// A slow effect lowers the attack animation speed; at aniSpeed 1.4 and a 30% slow
 			// (0.3) this gives 1.4 - 0.42 = 0.98.
-			float num = aniSpeed - aniSpeed * attackSpeedSlow;
+			float tempAtkAniSpeed = aniSpeed - aniSpeed * attackSpeedSlow;
 			if (mTransform.position.y > mTargetUnit.transform.position.y)
 			{
-				setAnimation(ConstantUnitData.ANI_EVIL_ATTACK, "atk", num, false);
+				setAnimation(ConstantUnitData.ANI_EVIL_ATTACK, "atk", tempAtkAniSpeed, false);
 			}
 			else if (mTransform.position.y < mTargetUnit.transform.position.y)
 			{
-				setAnimation(ConstantUnitData.ANI_EVIL_ATTACK_BACK, "atk_b", num, false);
+				setAnimation(ConstantUnitData.ANI_EVIL_ATTACK_BACK, "atk_b", tempAtkAniSpeed, false);
 			}
 			else if (mNowAnimation == ConstantUnitData.ANI_EVIL_ATTACK)
 			{
-				setAnimation(ConstantUnitData.ANI_EVIL_ATTACK, "atk", num, false);
+				setAnimation(ConstantUnitData.ANI_EVIL_ATTACK, "atk", tempAtkAniSpeed, false);
 			}
 			else
 			{
-				setAnimation(ConstantUnitData.ANI_EVIL_ATTACK_BACK, "atk_b", num, false);
+				setAnimation(ConstantUnitData.ANI_EVIL_ATTACK_BACK, "atk_b", tempAtkAniSpeed, false);
 			}
 		}
 		PlaySound(ConstantData.EVIL_ATTACK_SOUND);
