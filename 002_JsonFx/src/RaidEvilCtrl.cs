@@ -638,10 +638,10 @@ public class RaidEvilCtrl : MonoBehaviour
 		{
 			// Find returns null when no thunder bolt is attached; the resulting exception is
 			// swallowed, so calling this is harmless with no bolt present.
-			GameObject gameObject = base.gameObject.transform.Find("ThunderBoltRaid(Clone)").gameObject;
-			if (gameObject != null)
+			GameObject thunderBolt = base.gameObject.transform.Find("ThunderBoltRaid(Clone)").gameObject;
+			if (thunderBolt != null)
 			{
-				PoolingSystem.Instance.DestroyList(gameObject, ConstantData.THUNDER_RAID_OBJ_NAME);
+				PoolingSystem.Instance.DestroyList(thunderBolt, ConstantData.THUNDER_RAID_OBJ_NAME);
 			}
 		}
 		catch (Exception)
