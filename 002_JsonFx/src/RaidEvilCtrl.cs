@@ -1117,8 +1117,7 @@ public class RaidEvilCtrl : MonoBehaviour
 			{
 				if (!PrefUtility.getPrefBool(PrefData.EDATA_GRAPHIC_YN_DATA))
 				{
-					GameObject obj = PoolingSystem.Instance.InstantiateAPSCtrl(ConstantData.DAMAGE_EFFECT_RAID, 1f, base.gameObject);
-					obj.GetComponent<DamageEffectRaidCtrl>().Show();
+					PoolingSystem.Instance.InstantiateAPSCtrl(ConstantData.DAMAGE_EFFECT_RAID, 1f, base.gameObject).GetComponent<DamageEffectRaidCtrl>().Show();
 				}
 				EvilData evilData = getEvilData();
 				evilData.nowHp = (ObscuredInt)evilData.nowHp - 1;
@@ -1128,8 +1127,7 @@ public class RaidEvilCtrl : MonoBehaviour
 			{
 				if (!PrefUtility.getPrefBool(PrefData.EDATA_GRAPHIC_YN_DATA))
 				{
-					GameObject obj2 = PoolingSystem.Instance.InstantiateAPSCtrl(ConstantData.DAMAGE_EFFECT_RAID, 1f, base.gameObject);
-					obj2.GetComponent<DamageEffectRaidCtrl>().Show();
+					PoolingSystem.Instance.InstantiateAPSCtrl(ConstantData.DAMAGE_EFFECT_RAID, 1f, base.gameObject).GetComponent<DamageEffectRaidCtrl>().Show();
 				}
 				EvilData evilData2 = getEvilData();
 				evilData2.nowHp = (ObscuredInt)evilData2.nowHp - (damage - (int)armor);
