@@ -1129,8 +1129,8 @@ public class RaidEvilCtrl : MonoBehaviour
 				{
 					PoolingSystem.Instance.InstantiateAPSCtrl(ConstantData.DAMAGE_EFFECT_RAID, 1f, base.gameObject).GetComponent<DamageEffectRaidCtrl>().Show();
 				}
-				EvilData evilData2 = getEvilData();
-				evilData2.nowHp = (ObscuredInt)evilData2.nowHp - (damage - (int)armor);
+				EvilData evilData = getEvilData();
+				evilData.nowHp = (ObscuredInt)evilData.nowHp - (damage - (int)armor);
 				DamageManager.getInstance().RaidShow(critical, damage - (int)armor, mTransform.position, type);
 				// Life steal only happens when a hit gets through armor, and only if the attacking
 				// hunter is tracked in both tables, is alive, and has gear property 34 or the pet
