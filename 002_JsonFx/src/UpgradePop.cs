@@ -1027,19 +1027,19 @@ public class UpgradePop : MonoBehaviour
 				}
 				else
 				{
-					bool matirial = false;
-					// A failure from level 10 upward drops the level by one. `matirial` tells the
+					bool levelDown = false;
+					// A failure from level 10 upward drops the level by one. `levelDown` tells the
 					// result popup whether that drop happened.
 					if ((int)getHunterData().gearInventory[targetData.index.ToString()].level >= 10)
 					{
 						getHunterData().gearInventory[targetData.index.ToString()].level--;
-						matirial = true;
+						levelDown = true;
 					}
 					GameManager.getInstance().Save(delegate
 					{
 						SeldenixLog.Log("게임 저장 후 진행...");
 					});
-					GameManager.getInstance().mUpgradeResultPop.PopupShow(mStringIndex, targetData.index.ToString(), false, (int)type, matirial);
+					GameManager.getInstance().mUpgradeResultPop.PopupShow(mStringIndex, targetData.index.ToString(), false, (int)type, levelDown);
 					GameManager.getInstance().PlusAchieveData(16);
 				}
 				// Gear index 0 is the one that re-initialises the hunter controller right away.
