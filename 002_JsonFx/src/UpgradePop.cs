@@ -1002,8 +1002,8 @@ public class UpgradePop : MonoBehaviour
 				int num = 0;
 				if (PlusStoneYn == true)
 				{
-					ItemData itemData2 = GameManager.getInstance().mItemData.data["137"];
-					itemData2.count = (int)itemData2.count - (int)lightStoneCount;
+					ItemData lightStone = GameManager.getInstance().mItemData.data["137"];
+					lightStone.count = (int)lightStone.count - (int)lightStoneCount;
 					num = (int)upgradeStonePercent + (int)lightStonePercent;
 				}
 				else
@@ -1073,13 +1073,13 @@ public class UpgradePop : MonoBehaviour
 		if (GameManager.getInstance().mHunterCtrl[mStringIndex].MinusGold(improveMoney))
 		{
 			GameManager.getInstance().GoldPlus(improveMoney);
-			ItemData itemData3 = GameManager.getInstance().mItemData.data[StoneIndex.ToString()];
-			itemData3.count = (int)itemData3.count - (int)improveStoneCount;
+			ItemData itemData = GameManager.getInstance().mItemData.data[StoneIndex.ToString()];
+			itemData.count = (int)itemData.count - (int)improveStoneCount;
 			int num2 = 0;
 			if (PlusStoneYn == true)
 			{
-				ItemData itemData4 = GameManager.getInstance().mItemData.data["138"];
-				itemData4.count = (int)itemData4.count - (int)darkStoneCount;
+				ItemData darkStone = GameManager.getInstance().mItemData.data["138"];
+				darkStone.count = (int)darkStone.count - (int)darkStoneCount;
 				num2 = (int)improveStonePercent + (int)darkStonePercent;
 			}
 			else
