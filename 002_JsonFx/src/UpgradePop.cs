@@ -999,21 +999,21 @@ public class UpgradePop : MonoBehaviour
 				// whenever the stone key was absent.
 				ItemData itemData = GameManager.getInstance().mItemData.data[StoneIndex.ToString()];
 				itemData.count = (int)itemData.count - (int)upgradeStoneCount;
-				int num = 0;
+				int successPercent = 0;
 				if (PlusStoneYn == true)
 				{
 					ItemData lightStone = GameManager.getInstance().mItemData.data["137"];
 					lightStone.count = (int)lightStone.count - (int)lightStoneCount;
-					num = (int)upgradeStonePercent + (int)lightStonePercent;
+					successPercent = (int)upgradeStonePercent + (int)lightStonePercent;
 				}
 				else
 				{
-					num = upgradeStonePercent;
+					successPercent = upgradeStonePercent;
 				}
 				// Range(0, 101) returns an int from 0 to 100 inclusive, so success has probability
-				// (num+1)/101. For example, num 30 succeeds on 31 of 101 outcomes, and num 0 still
-				// succeeds on 1 of 101.
-				if (UnityEngine.Random.Range(0, 101) <= num)
+				// (successPercent+1)/101. For example, successPercent 30 succeeds on 31 of 101
+				// outcomes, and successPercent 0 still succeeds on 1 of 101.
+				if (UnityEngine.Random.Range(0, 101) <= successPercent)
 				{
 					// The gear is written through targetData.index.ToString(). This must match the
 					// inventory key that was selected, or a different entry is changed.
@@ -1075,18 +1075,18 @@ public class UpgradePop : MonoBehaviour
 			GameManager.getInstance().GoldPlus(improveMoney);
 			ItemData itemData = GameManager.getInstance().mItemData.data[StoneIndex.ToString()];
 			itemData.count = (int)itemData.count - (int)improveStoneCount;
-			int num2 = 0;
+			int successPercent = 0;
 			if (PlusStoneYn == true)
 			{
 				ItemData darkStone = GameManager.getInstance().mItemData.data["138"];
 				darkStone.count = (int)darkStone.count - (int)darkStoneCount;
-				num2 = (int)improveStonePercent + (int)darkStonePercent;
+				successPercent = (int)improveStonePercent + (int)darkStonePercent;
 			}
 			else
 			{
-				num2 = improveStonePercent;
+				successPercent = improveStonePercent;
 			}
-			if (UnityEngine.Random.Range(0, 101) <= num2)
+			if (UnityEngine.Random.Range(0, 101) <= successPercent)
 			{
 				GearData gearData = getHunterData().gearInventory[targetData.index.ToString()];
 				// A successful improve raises the rating by one and resets the level to 0, as the
