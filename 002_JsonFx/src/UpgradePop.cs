@@ -242,7 +242,7 @@ public class UpgradePop : MonoBehaviour
 			{
 				StoneIndex = 156;
 			}
-			float num = 0f;
+			float allValue = 0f;
 			// Each group reads its own block of organize rows, and each level band (0-4, 5-9,
 			// 10-14, 15 and up) picks one row within the block. For group 0 or 1 at level 7, for
 			// example, the rows read are 46, 50, 54 and 58, and the value comes from allValue[1].
@@ -254,7 +254,7 @@ public class UpgradePop : MonoBehaviour
 					upgradeStonePercent = DataManager.getInstance().mAdminOrganizeData[49].value;
 					lightStoneCount = DataManager.getInstance().mAdminOrganizeData[53].value;
 					lightStonePercent = DataManager.getInstance().mAdminOrganizeData[57].value;
-					num = (int)DataManager.getInstance().mAdminGearData[(int)targetData.index][(int)targetData.gearIndex].allValue[0];
+					allValue = (int)DataManager.getInstance().mAdminGearData[(int)targetData.index][(int)targetData.gearIndex].allValue[0];
 				}
 				else if ((int)targetData.level >= 5 && (int)targetData.level < 10)
 				{
@@ -262,7 +262,7 @@ public class UpgradePop : MonoBehaviour
 					upgradeStonePercent = DataManager.getInstance().mAdminOrganizeData[50].value;
 					lightStoneCount = DataManager.getInstance().mAdminOrganizeData[54].value;
 					lightStonePercent = DataManager.getInstance().mAdminOrganizeData[58].value;
-					num = (int)DataManager.getInstance().mAdminGearData[(int)targetData.index][(int)targetData.gearIndex].allValue[1];
+					allValue = (int)DataManager.getInstance().mAdminGearData[(int)targetData.index][(int)targetData.gearIndex].allValue[1];
 				}
 				else if ((int)targetData.level >= 10 && (int)targetData.level < 15)
 				{
@@ -270,7 +270,7 @@ public class UpgradePop : MonoBehaviour
 					upgradeStonePercent = DataManager.getInstance().mAdminOrganizeData[51].value;
 					lightStoneCount = DataManager.getInstance().mAdminOrganizeData[55].value;
 					lightStonePercent = DataManager.getInstance().mAdminOrganizeData[59].value;
-					num = (int)DataManager.getInstance().mAdminGearData[(int)targetData.index][(int)targetData.gearIndex].allValue[2];
+					allValue = (int)DataManager.getInstance().mAdminGearData[(int)targetData.index][(int)targetData.gearIndex].allValue[2];
 				}
 				else
 				{
@@ -278,7 +278,7 @@ public class UpgradePop : MonoBehaviour
 					upgradeStonePercent = DataManager.getInstance().mAdminOrganizeData[52].value;
 					lightStoneCount = DataManager.getInstance().mAdminOrganizeData[56].value;
 					lightStonePercent = DataManager.getInstance().mAdminOrganizeData[60].value;
-					num = (int)DataManager.getInstance().mAdminGearData[(int)targetData.index][(int)targetData.gearIndex].allValue[3];
+					allValue = (int)DataManager.getInstance().mAdminGearData[(int)targetData.index][(int)targetData.gearIndex].allValue[3];
 				}
 				// The substitute stone overrides the stone, count and cost chosen above but keeps
 				// the band's success percentages.
@@ -303,7 +303,7 @@ public class UpgradePop : MonoBehaviour
 					upgradeStonePercent = DataManager.getInstance().mAdminOrganizeData[69].value;
 					lightStoneCount = DataManager.getInstance().mAdminOrganizeData[73].value;
 					lightStonePercent = DataManager.getInstance().mAdminOrganizeData[77].value;
-					num = (int)DataManager.getInstance().mAdminGearData[(int)targetData.index][(int)targetData.gearIndex].allValue[0];
+					allValue = (int)DataManager.getInstance().mAdminGearData[(int)targetData.index][(int)targetData.gearIndex].allValue[0];
 				}
 				else if ((int)targetData.level >= 5 && (int)targetData.level < 10)
 				{
@@ -311,7 +311,7 @@ public class UpgradePop : MonoBehaviour
 					upgradeStonePercent = DataManager.getInstance().mAdminOrganizeData[70].value;
 					lightStoneCount = DataManager.getInstance().mAdminOrganizeData[74].value;
 					lightStonePercent = DataManager.getInstance().mAdminOrganizeData[78].value;
-					num = (int)DataManager.getInstance().mAdminGearData[(int)targetData.index][(int)targetData.gearIndex].allValue[1];
+					allValue = (int)DataManager.getInstance().mAdminGearData[(int)targetData.index][(int)targetData.gearIndex].allValue[1];
 				}
 				else if ((int)targetData.level >= 10 && (int)targetData.level < 15)
 				{
@@ -319,7 +319,7 @@ public class UpgradePop : MonoBehaviour
 					upgradeStonePercent = DataManager.getInstance().mAdminOrganizeData[71].value;
 					lightStoneCount = DataManager.getInstance().mAdminOrganizeData[75].value;
 					lightStonePercent = DataManager.getInstance().mAdminOrganizeData[79].value;
-					num = (int)DataManager.getInstance().mAdminGearData[(int)targetData.index][(int)targetData.gearIndex].allValue[2];
+					allValue = (int)DataManager.getInstance().mAdminGearData[(int)targetData.index][(int)targetData.gearIndex].allValue[2];
 				}
 				else
 				{
@@ -327,7 +327,7 @@ public class UpgradePop : MonoBehaviour
 					upgradeStonePercent = DataManager.getInstance().mAdminOrganizeData[72].value;
 					lightStoneCount = DataManager.getInstance().mAdminOrganizeData[76].value;
 					lightStonePercent = DataManager.getInstance().mAdminOrganizeData[80].value;
-					num = (int)DataManager.getInstance().mAdminGearData[(int)targetData.index][(int)targetData.gearIndex].allValue[3];
+					allValue = (int)DataManager.getInstance().mAdminGearData[(int)targetData.index][(int)targetData.gearIndex].allValue[3];
 				}
 				if (OriStoneYn == true)
 				{
@@ -348,7 +348,7 @@ public class UpgradePop : MonoBehaviour
 					upgradeStonePercent = DataManager.getInstance().mAdminOrganizeData[89].value;
 					lightStoneCount = DataManager.getInstance().mAdminOrganizeData[93].value;
 					lightStonePercent = DataManager.getInstance().mAdminOrganizeData[97].value;
-					num = (int)DataManager.getInstance().mAdminGearData[(int)targetData.index][(int)targetData.gearIndex].allValue[0];
+					allValue = (int)DataManager.getInstance().mAdminGearData[(int)targetData.index][(int)targetData.gearIndex].allValue[0];
 				}
 				else if ((int)targetData.level >= 5 && (int)targetData.level < 10)
 				{
@@ -356,7 +356,7 @@ public class UpgradePop : MonoBehaviour
 					upgradeStonePercent = DataManager.getInstance().mAdminOrganizeData[90].value;
 					lightStoneCount = DataManager.getInstance().mAdminOrganizeData[94].value;
 					lightStonePercent = DataManager.getInstance().mAdminOrganizeData[98].value;
-					num = (int)DataManager.getInstance().mAdminGearData[(int)targetData.index][(int)targetData.gearIndex].allValue[1];
+					allValue = (int)DataManager.getInstance().mAdminGearData[(int)targetData.index][(int)targetData.gearIndex].allValue[1];
 				}
 				else if ((int)targetData.level >= 10 && (int)targetData.level < 15)
 				{
@@ -364,7 +364,7 @@ public class UpgradePop : MonoBehaviour
 					upgradeStonePercent = DataManager.getInstance().mAdminOrganizeData[91].value;
 					lightStoneCount = DataManager.getInstance().mAdminOrganizeData[95].value;
 					lightStonePercent = DataManager.getInstance().mAdminOrganizeData[99].value;
-					num = (int)DataManager.getInstance().mAdminGearData[(int)targetData.index][(int)targetData.gearIndex].allValue[2];
+					allValue = (int)DataManager.getInstance().mAdminGearData[(int)targetData.index][(int)targetData.gearIndex].allValue[2];
 				}
 				else
 				{
@@ -372,7 +372,7 @@ public class UpgradePop : MonoBehaviour
 					upgradeStonePercent = DataManager.getInstance().mAdminOrganizeData[92].value;
 					lightStoneCount = DataManager.getInstance().mAdminOrganizeData[96].value;
 					lightStonePercent = DataManager.getInstance().mAdminOrganizeData[100].value;
-					num = (int)DataManager.getInstance().mAdminGearData[(int)targetData.index][(int)targetData.gearIndex].allValue[3];
+					allValue = (int)DataManager.getInstance().mAdminGearData[(int)targetData.index][(int)targetData.gearIndex].allValue[3];
 				}
 				if (OriStoneYn == true)
 				{
@@ -412,12 +412,12 @@ public class UpgradePop : MonoBehaviour
 				// Base plus booster, capped at 100 for display. For example, 85 plus 30 shows
 				// 100%. UpgradeAction rolls against the same uncapped sum, and any value of 100 or
 				// more always succeeds.
-				int num2 = upgradeStonePercent + lightStonePercent;
-				if (num2 > 100)
+				int successPercent = upgradeStonePercent + lightStonePercent;
+				if (successPercent > 100)
 				{
-					num2 = 100;
+					successPercent = 100;
 				}
-				upgradePercent.text = "성공률은 <color='#008080'>" + num2 + "%</color>일세...";
+				upgradePercent.text = "성공률은 <color='#008080'>" + successPercent + "%</color>일세...";
 				PlusStoneCheck.sprite = ImageManager.getInstance().mCheckImage[1];
 				// The key check only guards the comparison. The text on the next line still
 				// indexes "137" directly.
@@ -475,11 +475,11 @@ public class UpgradePop : MonoBehaviour
 			}
 			if ((int)targetData.index == 0)
 			{
-				if (num > 0f)
+				if (allValue > 0f)
 				{
 					// The table value is shown divided by 100. For example, allValue 150 displays
 					// as "1.5%".
-					upgradeDesc.text = "강화 성공시 <color=#E9B93F>전체 데미지 " + num * 0.01f + "% 증가</color>";
+					upgradeDesc.text = "강화 성공시 <color=#E9B93F>전체 데미지 " + allValue * 0.01f + "% 증가</color>";
 				}
 				else
 				{
@@ -488,18 +488,18 @@ public class UpgradePop : MonoBehaviour
 			}
 			else if ((int)targetData.index == 1 || (int)targetData.index == 2)
 			{
-				if (num > 0f)
+				if (allValue > 0f)
 				{
-					upgradeDesc.text = "강화 성공시 <color=#E9B93F>전체 체력 " + num * 0.01f + "% 증가</color>";
+					upgradeDesc.text = "강화 성공시 <color=#E9B93F>전체 체력 " + allValue * 0.01f + "% 증가</color>";
 				}
 				else
 				{
 					upgradeDesc.text = string.Empty;
 				}
 			}
-			else if (num > 0f)
+			else if (allValue > 0f)
 			{
-				upgradeDesc.text = "강화 성공시 <color=#E9B93F>받는 데미지 " + num * 0.01f + "% 감소</color>";
+				upgradeDesc.text = "강화 성공시 <color=#E9B93F>받는 데미지 " + allValue * 0.01f + "% 감소</color>";
 			}
 			else
 			{
@@ -507,12 +507,12 @@ public class UpgradePop : MonoBehaviour
 			}
 			// Highest gear rating the smelter allows, equal to its building level minus 1. Without
 			// a smelter entry this stays 0, so only rating-0 gear passes.
-			int num3 = 0;
+			int maxRating = 0;
 			if (BuildManager.getInstance().mBuildData.data.ContainsKey(ConstantData.BUILD_SMELT_IDX.ToString()))
 			{
 				if (BuildManager.getInstance().mBuildData.data[ConstantData.BUILD_SMELT_IDX.ToString()].value.ContainsKey("0"))
 				{
-					num3 = BuildManager.getInstance().mBuildData.data[ConstantData.BUILD_SMELT_IDX.ToString()].value["0"].buildingLevel - 1;
+					maxRating = BuildManager.getInstance().mBuildData.data[ConstantData.BUILD_SMELT_IDX.ToString()].value["0"].buildingLevel - 1;
 				}
 			}
 			// Only one of the gold and building messages is shown. Missing gold takes precedence
@@ -524,7 +524,7 @@ public class UpgradePop : MonoBehaviour
 				upgradePercent.text = "돈을 가져오시게..";
 				actionPoss = false;
 			}
-			else if ((int)targetData.rating > num3)
+			else if ((int)targetData.rating > maxRating)
 			{
 				needMoneyCount.text = "---";
 				characterSpeak.text = "<color='#631919'>이거 강화되요?</color>";
