@@ -747,12 +747,12 @@ public class UpgradePop : MonoBehaviour
 			PlusStoneGroup.SetActive(true);
 			if (PlusStoneYn == true)
 			{
-				int num = improveStonePercent + darkStonePercent;
-				if (num > 100)
+				int successPercent = improveStonePercent + darkStonePercent;
+				if (successPercent > 100)
 				{
-					num = 100;
+					successPercent = 100;
 				}
-				upgradePercent.text = "성공률은 <color='#008080'>" + num + "%</color>일세...";
+				upgradePercent.text = "성공률은 <color='#008080'>" + successPercent + "%</color>일세...";
 				PlusStoneCheck.sprite = ImageManager.getInstance().mCheckImage[1];
 				if (!GameManager.getInstance().mItemData.data.ContainsKey("138") || (int)GameManager.getInstance().mItemData.data["138"].count < (int)darkStoneCount)
 				{
@@ -813,7 +813,7 @@ public class UpgradePop : MonoBehaviour
 				characterSpeak.text = "이걸 개량해볼까?";
 			}
 			// Minimum level needed to improve. The text in `Ment` states the same value of 15.
-			int num2 = 15;
+			int minLevel = 15;
 			// Rating 4 or higher cannot be improved further. This check runs before the level
 			// check, so a max-rating gear shows the rating message even when its level is low.
 			if ((int)targetData.rating >= 4)
@@ -823,7 +823,7 @@ public class UpgradePop : MonoBehaviour
 				upgradePercent.text = "더이상은 무리라네..";
 				actionPoss = false;
 			}
-			else if ((int)targetData.level < num2)
+			else if ((int)targetData.level < minLevel)
 			{
 				hunterMoneyGroup.SetActive(false);
 				failedMent.text = "장비의 강화수치가 부족합니다.";
