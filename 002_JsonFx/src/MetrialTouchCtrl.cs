@@ -63,8 +63,8 @@ public class MetrialTouchCtrl : MonoBehaviour {
 		{
 			if(GameManager.getInstance().mItemData.data.ContainsKey(MetIndex.ToString()))
 			{
-				ItemData basket2 = GameManager.getInstance().mItemData.data[MetIndex.ToString()];
-				basket2.count = basket2.count + MetCount; 
+				ItemData basket = GameManager.getInstance().mItemData.data[MetIndex.ToString()];
+				basket.count = basket.count + MetCount; 
 				GameManager.getInstance().mItemData.data[MetIndex.ToString()].newCheck = true;
 				StringBuilder SendMsg = new StringBuilder(MetCount.ToString());
 				SendMsg.Append("개 획득");
