@@ -1170,7 +1170,7 @@ public class RaidHunterCtrl : MonoBehaviour
 					if (!PrefUtility.getPrefBool (PrefData.EDATA_GRAPHIC_YN_DATA)) {
 						PoolingSystem.Instance.InstantiateAPSCtrl (ConstantData.DAMAGE_EFFECT_RAID, 1, gameObject).GetComponent<DamageEffectRaidCtrl> ().Show ();
 					}
-					DamageManager.getInstance ().RaidShow (0, (int)1, mTransform.position);
+					DamageManager.getInstance ().RaidShow (0, 1, mTransform.position);
 				} else {
 					getHunterData ().nowHp = (int)(getHunterData ().nowHp) - takeDamageValue;
 					if (!PrefUtility.getPrefBool (PrefData.EDATA_GRAPHIC_YN_DATA)) {
@@ -1553,7 +1553,7 @@ public class RaidHunterCtrl : MonoBehaviour
 			// skillSpeedValue becomes a fraction of the buff value. A value of 50 gives 0.5, and
 			// FurySpeed becomes 1 + 0.5 * 0.2 = 1.1. BuffEndSetting puts both back to 1.
 			skillSpeedValue = 0.01f * (float)value;
-			FurySpeed = 1f + (float)skillSpeedValue * 0.2f;
+			FurySpeed = 1f + skillSpeedValue * 0.2f;
 		} else if (buffIndex == ConstantData.BUFF_WARCRY) {
 			if (!load) {
 				mSkillMent [ConstantData.MENT_WARCRY].RaidShow ();
