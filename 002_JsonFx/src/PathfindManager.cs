@@ -358,12 +358,12 @@ public class PathfindManager : MonoBehaviour
                         int _endY = (int)pair.Value.isoY + 1;
                         for (int j = _startX; j < _endX; j++)
                         {//starty1
-                            if (!MoveException((int)j, (int)_startY, ConstantData.AREA_BUILD_IDX))
+                            if (!MoveException(j, _startY, ConstantData.AREA_BUILD_IDX))
                             {
                                 TargetBuildData _target = new TargetBuildData();
                                 _target.buildIndex = (int)pair.Value.buildIndex;
                                 _target.buildingIndex = (int)pair.Value.buildingIndex;
-                                _target.pos = new Vector2((int)j, (int)_startY);
+                                _target.pos = new Vector2(j, _startY);
                                 tempTarget.Add(_target);
                             }
                         }
@@ -371,34 +371,34 @@ public class PathfindManager : MonoBehaviour
                         // twice, though corners the sides do not cover are never checked.
                         for (int j = _startY + 1; j < _endY; j++)
                         {//endx1
-                            if (!MoveException((int)_endX, (int)j, ConstantData.AREA_BUILD_IDX))
+                            if (!MoveException(_endX, j, ConstantData.AREA_BUILD_IDX))
                             {
                                 TargetBuildData _target = new TargetBuildData();
                                 _target.buildIndex = (int)pair.Value.buildIndex;
                                 _target.buildingIndex = (int)pair.Value.buildingIndex;
-                                _target.pos = new Vector2((int)_endX, (int)j);
+                                _target.pos = new Vector2(_endX, j);
                                 tempTarget.Add(_target);
                             }
                         }
                         for (int j = _startX; j < _endX; j++)
                         {//endy1
-                            if (!MoveException((int)j, (int)_endY, ConstantData.AREA_BUILD_IDX))
+                            if (!MoveException(j, _endY, ConstantData.AREA_BUILD_IDX))
                             {
                                 TargetBuildData _target = new TargetBuildData();
                                 _target.buildIndex = (int)pair.Value.buildIndex;
                                 _target.buildingIndex = (int)pair.Value.buildingIndex;
-                                _target.pos = new Vector2((int)j, (int)_endY);
+                                _target.pos = new Vector2(j, _endY);
                                 tempTarget.Add(_target);
                             }
                         }
                         for (int j = _startY + 1; j < _endY; j++)
                         {//startx1
-                            if (!MoveException((int)_startX, (int)j, ConstantData.AREA_BUILD_IDX))
+                            if (!MoveException(_startX, j, ConstantData.AREA_BUILD_IDX))
                             {
                                 TargetBuildData _target = new TargetBuildData();
                                 _target.buildIndex = (int)pair.Value.buildIndex;
                                 _target.buildingIndex = (int)pair.Value.buildingIndex;
-                                _target.pos = new Vector2((int)_startX, (int)j);
+                                _target.pos = new Vector2(_startX, j);
                                 tempTarget.Add(_target);
                             }
                         }
@@ -448,45 +448,45 @@ public class PathfindManager : MonoBehaviour
                         int _endY = (int)data.isoY + 1;
                         for (int j = _startX; j < _endX; j++)
                         {//starty1
-                            if (!MoveException((int)j, (int)_startY, ConstantData.AREA_BUILD_IDX))
+                            if (!MoveException(j, _startY, ConstantData.AREA_BUILD_IDX))
                             {
                                 TargetBuildData _target = new TargetBuildData();
                                 _target.buildIndex = (int)data.buildIndex;
                                 _target.buildingIndex = (int)data.buildingIndex;
-                                _target.pos = new Vector2((int)j, (int)_startY);
+                                _target.pos = new Vector2(j, _startY);
                                 result.Add(_target);
                             }
                         }
                         for (int j = _startY + 1; j < _endY; j++)
                         {//endx1
-                            if (!MoveException((int)_endX, (int)j, ConstantData.AREA_BUILD_IDX))
+                            if (!MoveException(_endX, j, ConstantData.AREA_BUILD_IDX))
                             {
                                 TargetBuildData _target = new TargetBuildData();
                                 _target.buildIndex = (int)data.buildIndex;
                                 _target.buildingIndex = (int)data.buildingIndex;
-                                _target.pos = new Vector2((int)_endX, (int)j);
+                                _target.pos = new Vector2(_endX, j);
                                 result.Add(_target);
                             }
                         }
                         for (int j = _startX; j < _endX; j++)
                         {//endy1
-                            if (!MoveException((int)j, (int)_endY, ConstantData.AREA_BUILD_IDX))
+                            if (!MoveException(j, _endY, ConstantData.AREA_BUILD_IDX))
                             {
                                 TargetBuildData _target = new TargetBuildData();
                                 _target.buildIndex = (int)data.buildIndex;
                                 _target.buildingIndex = (int)data.buildingIndex;
-                                _target.pos = new Vector2((int)j, (int)_endY);
+                                _target.pos = new Vector2(j, _endY);
                                 result.Add(_target);
                             }
                         }
                         for (int j = _startY + 1; j < _endY; j++)
                         {//startx1
-                            if (!MoveException((int)_startX, (int)j, ConstantData.AREA_BUILD_IDX))
+                            if (!MoveException(_startX, j, ConstantData.AREA_BUILD_IDX))
                             {
                                 TargetBuildData _target = new TargetBuildData();
                                 _target.buildIndex = (int)data.buildIndex;
                                 _target.buildingIndex = (int)data.buildingIndex;
-                                _target.pos = new Vector2((int)_startX, (int)j);
+                                _target.pos = new Vector2(_startX, j);
                                 result.Add(_target);
                             }
                         }
@@ -519,45 +519,45 @@ public class PathfindManager : MonoBehaviour
                     int _endY = (int)data.isoY + 1;
                     for (int j = _startX; j < _endX; j++)
                     {//starty1
-                        if (!MoveException((int)j, (int)_startY, ConstantData.AREA_BUILD_IDX))
+                        if (!MoveException(j, _startY, ConstantData.AREA_BUILD_IDX))
                         {
                             TargetBuildData _target = new TargetBuildData();
                             _target.buildIndex = buildIndex;
                             _target.buildingIndex = buildingIndex;
-                            _target.pos = new Vector2((int)j, (int)_startY);
+                            _target.pos = new Vector2(j, _startY);
                             result.Add(_target);
                         }
                     }
                     for (int j = _startY + 1; j < _endY; j++)
                     {//endx1
-                        if (!MoveException((int)_endX, (int)j, ConstantData.AREA_BUILD_IDX))
+                        if (!MoveException(_endX, j, ConstantData.AREA_BUILD_IDX))
                         {
                             TargetBuildData _target = new TargetBuildData();
                             _target.buildIndex = buildIndex;
                             _target.buildingIndex = buildingIndex;
-                            _target.pos = new Vector2((int)_endX, (int)j);
+                            _target.pos = new Vector2(_endX, j);
                             result.Add(_target);
                         }
                     }
                     for (int j = _startX; j < _endX; j++)
                     {//endy1
-                        if (!MoveException((int)j, (int)_endY, ConstantData.AREA_BUILD_IDX))
+                        if (!MoveException(j, _endY, ConstantData.AREA_BUILD_IDX))
                         {
                             TargetBuildData _target = new TargetBuildData();
                             _target.buildIndex = buildIndex;
                             _target.buildingIndex = buildingIndex;
-                            _target.pos = new Vector2((int)j, (int)_endY);
+                            _target.pos = new Vector2(j, _endY);
                             result.Add(_target);
                         }
                     }
                     for (int j = _startY + 1; j < _endY; j++)
                     {//startx1
-                        if (!MoveException((int)_startX, (int)j, ConstantData.AREA_BUILD_IDX))
+                        if (!MoveException(_startX, j, ConstantData.AREA_BUILD_IDX))
                         {
                             TargetBuildData _target = new TargetBuildData();
                             _target.buildIndex = buildIndex;
                             _target.buildingIndex = buildingIndex;
-                            _target.pos = new Vector2((int)_startX, (int)j);
+                            _target.pos = new Vector2(_startX, j);
                             result.Add(_target);
                         }
                     }
