@@ -139,7 +139,7 @@ public class PetCtrl : MonoBehaviour
 			StartCoroutine(AutoMoveRoutine(ConstantUnitData.PET_FSM_HOUSE_AUTO));
 			if (getPetData().mFsmQueue != null && getPetData().mFsmQueue.Count > 0)
 			{
-				getPetData().state = (int)getPetData().mFsmQueue.Dequeue();
+				getPetData().state = getPetData().mFsmQueue.Dequeue();
 			}
 			if (GameManager.getInstance().mPetData.data[mStringIndex].mFsmQueue.Count == 0)
 			{
@@ -150,7 +150,7 @@ public class PetCtrl : MonoBehaviour
 		{
 			if (getPetData().mFsmQueue != null && getPetData().mFsmQueue.Count > 0)
 			{
-				getPetData().state = (int)getPetData().mFsmQueue.Dequeue();
+				getPetData().state = getPetData().mFsmQueue.Dequeue();
 			}
 			Move(state, GetBuildRePosition(ConvertUtility.convertMapVector(mTransform.position.x, mTransform.position.y)), ConstantData.AREA_ABSOLUTE_IDX);
 			if (GameManager.getInstance().mPetData.data[mStringIndex].mFsmQueue.Count == 0)
