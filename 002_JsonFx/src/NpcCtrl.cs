@@ -550,7 +550,7 @@ public class NpcCtrl : MonoBehaviour
     {
         if (mPath.Count > 0)
         {
-            mNextMovePos = new Vector2((int)mPath[mPathPrograss].gridX, (int)mPath[mPathPrograss].gridY);
+            mNextMovePos = new Vector2(mPath[mPathPrograss].gridX, mPath[mPathPrograss].gridY);
             // mMyCurPos is set to the node ahead before the unit reaches it; FsmMoveEnd recomputes
             // it from the transform on arrival.
             mMyCurPos = mNextMovePos;
