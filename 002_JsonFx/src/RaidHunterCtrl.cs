@@ -1542,9 +1542,7 @@ public class RaidHunterCtrl : MonoBehaviour
 
 	public void BuffSetting (int buffIndex, int value, bool load, int valueCount)
 	{
-		// Index 0 is compared as a literal, and BuffEndSetting tests the same buff through
-		// BUFF_SKILLSPEED.
-		if (buffIndex == 0) { //ConstantData.BUFF_SKILLSPEED
+		if (buffIndex == ConstantData.BUFF_SKILLSPEED) {
 			if (!load) {
 				mSkillMent [ConstantData.MENT_BUSUKER].RaidShow ();
 			}
