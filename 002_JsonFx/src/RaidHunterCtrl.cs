@@ -527,7 +527,7 @@ public class RaidHunterCtrl : MonoBehaviour
 		}
 
 		if ((int)GameManager.getInstance ().mStatusData [mStringIndex].GearProperty [ConstantData.STATUS_30] [0] > 0) {
-			BuffManager.getInstance ().RaidHunterBuff (mListIndex, mStringIndex, 10, 5, (int)GameManager.getInstance ().mStatusData [mStringIndex].GearProperty [ConstantData.STATUS_30] [0]);
+			BuffManager.getInstance ().RaidHunterBuff (mListIndex, mStringIndex, ConstantData.BUFF_HEAL, 5, (int)GameManager.getInstance ().mStatusData [mStringIndex].GearProperty [ConstantData.STATUS_30] [0]);
 		}
 
 		InitHunterHpBar ();
@@ -556,7 +556,7 @@ public class RaidHunterCtrl : MonoBehaviour
 		if ((int)attackPercentIndex == ConstantData.STATUS_19) {
 			BuffManager.getInstance ().RaidHunterBuff (mListIndex, mStringIndex, ConstantData.BUFF_SKILLSPEED, DataManager.getInstance ().mAdminSkillData [ConstantData.BUFF_SKILLSPEED].keepTime [0], DataManager.getInstance ().mAdminSkillData [ConstantData.BUFF_SKILLSPEED].value [0]);
 		} else if ((int)attackPercentIndex == ConstantData.STATUS_20) {
-			BuffManager.getInstance ().RaidHunterBuff (mListIndex, mStringIndex, 5, DataManager.getInstance ().mAdminSkillData [ConstantData.BUFF_DODGE].keepTime [0], DataManager.getInstance ().mAdminSkillData [ConstantData.BUFF_DODGE].value [0]);
+			BuffManager.getInstance ().RaidHunterBuff (mListIndex, mStringIndex, ConstantData.BUFF_DODGE, DataManager.getInstance ().mAdminSkillData [ConstantData.BUFF_DODGE].keepTime [0], DataManager.getInstance ().mAdminSkillData [ConstantData.BUFF_DODGE].value [0]);
 		} else if ((int)attackPercentIndex == ConstantData.STATUS_21) {
 			mTargetEvil.WarcryAction (1, 2, 0);
 		} else if ((int)attackPercentIndex == ConstantData.STATUS_22) {
@@ -566,7 +566,7 @@ public class RaidHunterCtrl : MonoBehaviour
 		} else if ((int)attackPercentIndex == ConstantData.STATUS_24) {
 			mTargetEvil.CurseDamage (8, (float)DataManager.getInstance ().mAdminRevivePropertyData [ConstantData.REVIVE_CURSE].valueTime [Mathf.Max ((int)getOriHunterData ().reviveCurse - 1, 0)], 20);
 		} else if ((int)attackPercentIndex == ConstantData.STATUS_25) {
-			BuffManager.getInstance ().RaidHunterBuff (mListIndex, mStringIndex, 9, 0, 400);
+			BuffManager.getInstance ().RaidHunterBuff (mListIndex, mStringIndex, ConstantData.BUFF_QUADRO, 0, 400);
 		}
 	}
 
