@@ -333,7 +333,7 @@ public class RaidHunterCtrl : MonoBehaviour
 		string tempBodySkinString;
 		string tempSkinString;
 
-		if ((int)getOriHunterData ().job == 0) {
+		if ((int)getOriHunterData ().job == ConstantData.SWORD) {
 			if (bodyIndex < 60) {
 				// Body indices below 60 use the f set numbered from 1, and 60 and above use the m
 				// set numbered from 1, so 62 gives "hunter_m_03". The revive costume is 2r + 2 for
@@ -349,7 +349,7 @@ public class RaidHunterCtrl : MonoBehaviour
 			costumeSkin = mAnimation.skeleton.Data.FindSkin (tempSkinString);
 			weaponSkin = mAnimation.skeleton.Data.FindSkin (getWeaponImage (gearIndex, gearLevel));
 			atkSkin = mAnimation.skeleton.Data.FindSkin ("atk_effect_h1");
-		} else if ((int)getOriHunterData ().job == 1) {
+		} else if ((int)getOriHunterData ().job == ConstantData.HAMMER) {
 			if (bodyIndex < 60) {
 				tempBodySkinString = "hunter_f_" + string.Format ("{0:00}", (bodyIndex + 1));
 				tempSkinString = "costum_h2_" + string.Format ("{0:00}", (reviveCount * 2 + 2));
@@ -361,7 +361,7 @@ public class RaidHunterCtrl : MonoBehaviour
 			costumeSkin = mAnimation.skeleton.Data.FindSkin (tempSkinString);
 			weaponSkin = mAnimation.skeleton.Data.FindSkin (getWeaponImage (gearIndex, gearLevel));
 			atkSkin = mAnimation.skeleton.Data.FindSkin ("atk_effect_h2");
-		} else if ((int)getOriHunterData ().job == 2) {
+		} else if ((int)getOriHunterData ().job == ConstantData.BOW) {
 			if (bodyIndex < 60) {
 				tempBodySkinString = "hunter_f_" + string.Format ("{0:00}", (bodyIndex + 1));
 				tempSkinString = "costum_h3_" + string.Format ("{0:00}", (reviveCount * 2 + 2));
