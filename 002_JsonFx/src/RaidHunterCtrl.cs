@@ -558,13 +558,13 @@ public class RaidHunterCtrl : MonoBehaviour
 		} else if ((int)attackPercentIndex == ConstantData.STATUS_20) {
 			BuffManager.getInstance ().RaidHunterBuff (mListIndex, mStringIndex, ConstantData.BUFF_DODGE, DataManager.getInstance ().mAdminSkillData [ConstantData.BUFF_DODGE].keepTime [0], DataManager.getInstance ().mAdminSkillData [ConstantData.BUFF_DODGE].value [0]);
 		} else if ((int)attackPercentIndex == ConstantData.STATUS_21) {
-			mTargetEvil.WarcryAction (1, 2, 0);
+			mTargetEvil.WarcryAction (AdminSkillData.WARCRY_SKILL, 2, 0);
 		} else if ((int)attackPercentIndex == ConstantData.STATUS_22) {
 			BuffManager.getInstance ().RaidHunterBuff (mListIndex, mStringIndex, ConstantData.BUFF_SHIELD, DataManager.getInstance ().mAdminSkillData [ConstantData.BUFF_SHIELD].keepTime [2], DataManager.getInstance ().mAdminSkillData [ConstantData.BUFF_SHIELD].value [2]);
 		} else if ((int)attackPercentIndex == ConstantData.STATUS_23) {
 			BuffManager.getInstance ().RaidHunterBuff (mListIndex, mStringIndex, ConstantData.BUFF_THUNDERBOLT, DataManager.getInstance ().mAdminSkillData [ConstantData.BUFF_THUNDERBOLT].keepTime [0], DataManager.getInstance ().mAdminSkillData [ConstantData.BUFF_THUNDERBOLT].value [0], DataManager.getInstance ().mAdminSkillData [ConstantData.BUFF_THUNDERBOLT].valueCount [0]);
 		} else if ((int)attackPercentIndex == ConstantData.STATUS_24) {
-			mTargetEvil.CurseDamage (8, (float)DataManager.getInstance ().mAdminRevivePropertyData [ConstantData.REVIVE_CURSE].valueTime [Mathf.Max ((int)getOriHunterData ().reviveCurse - 1, 0)], 20);
+			mTargetEvil.CurseDamage (AdminSkillData.CURSE_SKILL, (float)DataManager.getInstance ().mAdminRevivePropertyData [ConstantData.REVIVE_CURSE].valueTime [Mathf.Max ((int)getOriHunterData ().reviveCurse - 1, 0)], 20);
 		} else if ((int)attackPercentIndex == ConstantData.STATUS_25) {
 			BuffManager.getInstance ().RaidHunterBuff (mListIndex, mStringIndex, ConstantData.BUFF_QUADRO, 0, 400);
 		}
@@ -608,10 +608,10 @@ public class RaidHunterCtrl : MonoBehaviour
 				StartCoroutine (FireDamageAction ());
 			}
 			if (warcryCheck && (UnityEngine.Random.Range (0, 101) <= skillSturnValue)) {
-				mTargetEvil.WarcryAction (1, (float)DataManager.getInstance ().mAdminSkillData [ConstantData.BUFF_WARCRY].valueTime [(int)getOriHunterData ().skill ["1"].level - 1], 0);
+				mTargetEvil.WarcryAction (AdminSkillData.WARCRY_SKILL, (float)DataManager.getInstance ().mAdminSkillData [ConstantData.BUFF_WARCRY].valueTime [(int)getOriHunterData ().skill ["1"].level - 1], 0);
 			}
 			if ((int)(getOriHunterData ().reviveCurse) > 0 && UnityEngine.Random.Range (0, 101) < (int)DataManager.getInstance ().mAdminRevivePropertyData [ConstantData.REVIVE_CURSE].value [(int)(getOriHunterData ().reviveCurse) - 1]) {
-				mTargetEvil.CurseDamage (8, (float)DataManager.getInstance ().mAdminRevivePropertyData [ConstantData.REVIVE_CURSE].valueTime [(int)(getOriHunterData ().reviveCurse) - 1], 20);
+				mTargetEvil.CurseDamage (AdminSkillData.CURSE_SKILL, (float)DataManager.getInstance ().mAdminRevivePropertyData [ConstantData.REVIVE_CURSE].valueTime [(int)(getOriHunterData ().reviveCurse) - 1], 20);
 			}
 			DamageData tempDamage = getDamage ();
 
@@ -735,8 +735,8 @@ public class RaidHunterCtrl : MonoBehaviour
 		if (mTargetEvil != null) {
 			DamageData tempDamage = getDamage (true);
 
-			mTargetEvil.Damaged (mStringIndex, mListIndex, (int)((int)tempDamage.damage * ((int)GameManager.getInstance ().mStatusData [mStringIndex].GearProperty [ConstantData.STATUS_36] [0] * 0.01f)), tempDamage.type, false, 11, this);
-			mTargetEvil.FireDamage (11, 1, 0);
+			mTargetEvil.Damaged (mStringIndex, mListIndex, (int)((int)tempDamage.damage * ((int)GameManager.getInstance ().mStatusData [mStringIndex].GearProperty [ConstantData.STATUS_36] [0] * 0.01f)), tempDamage.type, false, AdminSkillData.BURN_SKILL, this);
+			mTargetEvil.FireDamage (AdminSkillData.BURN_SKILL, 1, 0);
 		}
 	}
 
