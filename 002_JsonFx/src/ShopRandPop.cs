@@ -134,7 +134,7 @@ public class ShopRandPop : MonoBehaviour
         else if (Index == 41)
             Icon.sprite = ImageManager.getInstance().mCashCostumeImage[3];
         else
-            Icon.sprite = ImageManager.getInstance().mDefaultGearInventory[7];
+            Icon.sprite = ImageManager.getInstance().mDefaultGearInventory[(int)ENUM.HUNTER_INVENTORY_INDEX.COSTUME];
     }
 
     /// <summary>
