@@ -170,7 +170,7 @@ public class RaidMoreInfoPop : MonoBehaviour
 
             // The order decides which status shows when several apply: pattern 22, then zero
             // fatigue, then 24, then 23. PlusHunter turns away the same four states.
-            if (v.Value.patternIdx == 22)
+            if (v.Value.patternIdx == (int)HUNTER_PATTERN.OUT)
             {
                 newItem.poss.text = "<color='#EB4646'>추방중</color>";
             }
@@ -178,11 +178,11 @@ public class RaidMoreInfoPop : MonoBehaviour
             {
                 newItem.poss.text = "<color='#EB4646'>피곤함</color>";
             }
-            else if (v.Value.patternIdx == 24)
+            else if (v.Value.patternIdx == (int)HUNTER_PATTERN.TRAIN)
             {
                 newItem.poss.text = "<color='#EB4646'>수련중</color>";
             }
-            else if (v.Value.patternIdx == 23)
+            else if (v.Value.patternIdx == (int)HUNTER_PATTERN.REPEAT)
             {
                 newItem.poss.text = "<color='#EB4646'>환생중</color>";
             }
@@ -252,10 +252,10 @@ public class RaidMoreInfoPop : MonoBehaviour
         if (GameManager.getInstance().mHunterData.data.ContainsKey(index))
         {
             //상태 체크..
-            if (GameManager.getInstance().mHunterData.data[index].patternIdx == 22 || 
+            if (GameManager.getInstance().mHunterData.data[index].patternIdx == (int)HUNTER_PATTERN.OUT || 
                 GameManager.getInstance().mHunterData.data[index].nowTire == 0f ||
-                GameManager.getInstance().mHunterData.data[index].patternIdx == 24 || 
-                GameManager.getInstance().mHunterData.data[index].patternIdx == 23)
+                GameManager.getInstance().mHunterData.data[index].patternIdx == (int)HUNTER_PATTERN.TRAIN || 
+                GameManager.getInstance().mHunterData.data[index].patternIdx == (int)HUNTER_PATTERN.REPEAT)
                 return false;
 
             // Rejects a new hunter once the party is full. A hunter key already in TempHunter
