@@ -114,7 +114,7 @@ public class NpcCtrl : MonoBehaviour
         string skinName;
         if (getNpcData().type == 1)
         {
-            if (GameManager.getInstance().mUserData.heroType == 0)
+            if (GameManager.getInstance().mUserData.heroType == E_HERO_GENDER.MEN)
             {
                 targetSkin = mAnimation.skeleton.Data.FindSkin("me_01");
                 skinName = "me";

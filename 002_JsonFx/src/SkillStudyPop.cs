@@ -47,7 +47,7 @@ public class SkillStudyPop : MonoBehaviour
         // The amount shown is the hunter's own gold, not the player's.
         moneyText.text = string.Format("{0:#,##0}", GameManager.getInstance().mHunterData.data[mStringIndex].money);
 
-        if (GameManager.getInstance().mUserData.heroType == 0)
+        if (GameManager.getInstance().mUserData.heroType == E_HERO_GENDER.MEN)
             npcImage.sprite = ImageManager.getInstance().mSkillNpcImage[0];
         else
             npcImage.sprite = ImageManager.getInstance().mSkillNpcImage[1];

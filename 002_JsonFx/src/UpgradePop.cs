@@ -165,7 +165,7 @@ public class UpgradePop : MonoBehaviour
 		targetData = null;
 		PlusStoneYn = false;
 		OriStoneYn = false;
-		if ((int)GameManager.getInstance().mUserData.heroType == 0)
+		if ((int)GameManager.getInstance().mUserData.heroType == E_HERO_GENDER.MEN)
 		{
 			npcImage.sprite = Npc[0];
 		}
