@@ -280,19 +280,19 @@ public class RaidHunterCtrl : MonoBehaviour
 
 	private void initConst ()
 	{
-		if ((int)(getOriHunterData ().job) == 0) {
+		if ((int)(getOriHunterData ().job) == ConstantData.SWORD) {
 			normalAttackSound = ConstantData.SWORD_SOUND;
 
 			ANI_ATTACK_NAME = "h1_hit";
 			ANI_ATTACK_BACK_NAME = "h1_hit_back";
 			mSkillRange = 0;
-		} else if ((int)(getOriHunterData ().job) == 1) {
+		} else if ((int)(getOriHunterData ().job) == ConstantData.HAMMER) {
 			normalAttackSound = ConstantData.MACE_SOUND;
 
 			ANI_ATTACK_NAME = "h2_hit";
 			ANI_ATTACK_BACK_NAME = "h2_hit_back";
 			mSkillRange = 300 * 100;
-		} else if ((int)(getOriHunterData ().job) == 2) {
+		} else if ((int)(getOriHunterData ().job) == ConstantData.BOW) {
 			normalAttackSound = ConstantData.ARROW_SOUND;
 
 			ANI_ATTACK_NAME = "h3_hit";
