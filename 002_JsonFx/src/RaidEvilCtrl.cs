@@ -778,12 +778,12 @@ public class RaidEvilCtrl : MonoBehaviour
 
 	public void BuffSetting(int buffIndex, int value, bool load)
 	{
-		if (buffIndex == 1)
+		if (buffIndex == AdminSkillData.WARCRY_SKILL)
 		{
 			sturn = true;
 			mSturn.SetActive(true);
 		}
-		else if (buffIndex == 7)
+		else if (buffIndex == AdminSkillData.ICEARMOR_SKILL)
 		{
 			attackSpeedSlow = value * 0.01f;
 			// Only enemies without a special type are tinted; when the effect ends the color goes
@@ -794,7 +794,7 @@ public class RaidEvilCtrl : MonoBehaviour
 			}
 			mIceArmor.SetActive(true);
 		}
-		else if (buffIndex == 8)
+		else if (buffIndex == AdminSkillData.CURSE_SKILL)
 		{
 			curseDamageValue = value * 0.01f;
 			if ((int)getEvilData().specialType == 0 && bossPost == 1)
@@ -803,7 +803,7 @@ public class RaidEvilCtrl : MonoBehaviour
 			}
 			mCurse.SetActive(true);
 		}
-		else if (buffIndex == 11)
+		else if (buffIndex == AdminSkillData.BURN_SKILL)
 		{
 			mFire.SetActive(true);
 		}
@@ -811,12 +811,12 @@ public class RaidEvilCtrl : MonoBehaviour
 
 	public void BuffEndSetting(int buffIndex)
 	{
-		if (buffIndex == 1)
+		if (buffIndex == AdminSkillData.WARCRY_SKILL)
 		{
 			sturn = false;
 			mSturn.SetActive(false);
 		}
-		else if (buffIndex == 7)
+		else if (buffIndex == AdminSkillData.ICEARMOR_SKILL)
 		{
 			attackSpeedSlow = 0f;
 			if ((int)getEvilData().specialType == 0 && bossPost == 1)
@@ -825,7 +825,7 @@ public class RaidEvilCtrl : MonoBehaviour
 			}
 			mIceArmor.SetActive(false);
 		}
-		else if (buffIndex == 8)
+		else if (buffIndex == AdminSkillData.CURSE_SKILL)
 		{
 			curseDamageValue = 0f;
 			if ((int)getEvilData().specialType == 0 && bossPost == 1)
@@ -834,7 +834,7 @@ public class RaidEvilCtrl : MonoBehaviour
 			}
 			mCurse.SetActive(false);
 		}
-		else if (buffIndex == 11)
+		else if (buffIndex == AdminSkillData.BURN_SKILL)
 		{
 			FireEffectEnd();
 		}
