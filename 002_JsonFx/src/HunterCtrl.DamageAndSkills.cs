@@ -349,7 +349,7 @@ public partial class HunterCtrl : MonoBehaviour
                             //전역포션쿨타임 5초 적용
                             GlobalPotionDeday = 5f;
 
-                            GameManager.getInstance().PlusAchieveData(5);
+                            GameManager.getInstance().PlusAchieveData(ConstantData.COUNT_POTION);
 
                             //개성 보냄
                             if (getHunterData().personality == ConstantData.PERSONAL_18)
