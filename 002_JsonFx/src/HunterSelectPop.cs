@@ -140,7 +140,7 @@ public class HunterSelectPop : MonoBehaviour {
 
             // Status 22 is checked before 2, and both take priority over the "changeable" label;
             // PlusHunter rejects the same two values.
-            if (pair.Value.patternIdx == 22)
+            if (pair.Value.patternIdx == (int)HUNTER_PATTERN.OUT)
             { req.poss.text = "<color='#EB4646'>추방중</color>"; }
             else if (pair.Value.patternIdx == 2)
             { req.poss.text = "<color='#EB4646'>탐험중</color>"; }
@@ -191,7 +191,7 @@ public class HunterSelectPop : MonoBehaviour {
             HunterManager.getInstance().setHunterCostumeThumb(req.characterBodyImage, req.characterCoostumeImage, req.characterHatImage, pair.Key);
             req.HunterBackground.sprite = GameManager.getInstance().GetHunterBackground(GameManager.getInstance().mHunterData.data[pair.Key].rankTotal);
 
-            if (pair.Value.patternIdx == 22)
+            if (pair.Value.patternIdx == (int)HUNTER_PATTERN.OUT)
             { req.poss.text = "<color='#EB4646'>추방중</color>"; }
             else if (pair.Value.patternIdx == 2)
             { req.poss.text = "<color='#EB4646'>탐험중</color>"; }
@@ -241,7 +241,7 @@ public class HunterSelectPop : MonoBehaviour {
             HunterManager.getInstance().setHunterCostumeThumb(req.characterBodyImage, req.characterCoostumeImage, req.characterHatImage, pair.Key);
             req.HunterBackground.sprite = GameManager.getInstance().GetHunterBackground(GameManager.getInstance().mHunterData.data[pair.Key].rankTotal);
 
-            if (pair.Value.patternIdx == 22)
+            if (pair.Value.patternIdx == (int)HUNTER_PATTERN.OUT)
             { req.poss.text = "<color='#EB4646'>추방중</color>"; }
             else if (pair.Value.patternIdx == 2)
             { req.poss.text = "<color='#EB4646'>탐험중</color>"; }
@@ -293,7 +293,7 @@ public class HunterSelectPop : MonoBehaviour {
             HunterManager.getInstance().setHunterCostumeThumb(req.characterBodyImage, req.characterCoostumeImage, req.characterHatImage, pair.Key);
             req.HunterBackground.sprite = GameManager.getInstance().GetHunterBackground(GameManager.getInstance().mHunterData.data[pair.Key].rankTotal);
 
-            if (pair.Value.patternIdx == 22)
+            if (pair.Value.patternIdx == (int)HUNTER_PATTERN.OUT)
             { req.poss.text = "<color='#EB4646'>추방중</color>"; }
             else if (pair.Value.patternIdx == 2)
             { req.poss.text = "<color='#EB4646'>탐험중</color>"; }
@@ -322,7 +322,7 @@ public class HunterSelectPop : MonoBehaviour {
     {
         // The indexer throws for a key not in mHunterData.data, so the ContainsKey checks below
         // are reached only for existing keys.
-        if (GameManager.getInstance().mHunterData.data[index].patternIdx == 22 || GameManager.getInstance().mHunterData.data[index].patternIdx == 2 || (Type == 0 && GameManager.getInstance().mHunterData.data[index].costumeIndex != 0) || (Type == 3 && GameManager.getInstance().mHunterData.data[index].fairyIndex != 0))
+        if (GameManager.getInstance().mHunterData.data[index].patternIdx == (int)HUNTER_PATTERN.OUT || GameManager.getInstance().mHunterData.data[index].patternIdx == 2 || (Type == 0 && GameManager.getInstance().mHunterData.data[index].costumeIndex != 0) || (Type == 3 && GameManager.getInstance().mHunterData.data[index].fairyIndex != 0))
         {
             return false;
         }
