@@ -82,6 +82,13 @@ tap HunterPatternCtrl.ChangePattern 4
             Assert.Equal(5, (int)Game.mHunterData.data["1"].consumInventory["0"].TotCount);
             Assert.Equal(5, (int)Game.mConsumData.data["0"]["0"].count);
             Assert.True((int)Game.mUserData.gold >= goldBefore + 5 * DataManager.getInstance().mAdminConsumData[0].price[0]);
+            // A speed potion (50%) and berserk (50%) together shorten the attack interval more
+            // than the potion alone.
+            StatusData status = Game.mStatusData["1"];
+            status.SetPotionSpeed(50);
+            float potionOnly = status.CalcAttackSpeed;
+            status.SetSkillSpeed(50);
+            Assert.True(status.CalcAttackSpeed < potionOnly);
         }
 
         [Fact]

@@ -245,6 +245,10 @@ namespace Tests
 
             Assert.True(Backend.Chart.GetChartAndSave().IsSuccess());
             Assert.Equal(contents, PlayerPrefs.GetString(name));
+            // The async form saves the charts too.
+            PlayerPrefs.SetString(name, "");
+            Assert.True(Wait(Backend.Chart.GetChartAndSave).IsSuccess());
+            Assert.Equal(contents, PlayerPrefs.GetString(name));
 
             // A download that fails leaves the cached chart as it was.
             BackendReturnObject list = Backend.Chart.GetChartList();

@@ -215,15 +215,11 @@ public class StatusData
         AttackSpeed = WeaponSpeed * (1f + (PersonalAttackSpeed + OptionAttackSpeed + RankAttackSpeed) * 0.01f);
 
         float tempQuicken = Quicken + FuryValue + SpeedPotionValue;
-        // A combined value below 1 is raised by 1, so the division always speeds attacks up. For
-        // example, 0.3 divides by 1.3, while 1.5 divides by 1.5. Zero or less leaves the interval
-        // unchanged.
+        // The combined value is raised by 1, so the division always speeds attacks up. For
+        // example, 0.3 divides by 1.3, and 1.5 by 2.5. Zero or less leaves the interval unchanged.
         if (tempQuicken > 0f)
         {
-            if (tempQuicken < 1f)
-            {
-                tempQuicken = tempQuicken + 1f;
-            }
+            tempQuicken = tempQuicken + 1f;
 
             AttackSpeed /= tempQuicken;
         }

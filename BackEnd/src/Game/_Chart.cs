@@ -144,11 +144,15 @@ namespace BackEnd.Game
         }
 
         /// <summary>
-        /// Only fetches the list; nothing is saved to PlayerPrefs in this async path.
+        /// As the blocking form: the charts of the list are saved before isfinish gets the list.
         /// </summary>
         public void GetChartAndSave(FinishChecker.isCompleted isfinish)
         {
-            GetChartList(isfinish);
+            GetChartList(result =>
+            {
+                SaveChart(result);
+                isfinish(result);
+            });
         }
 
         public void GetChartContents(string chart, FinishChecker.isCompleted isfinish)
